@@ -1,0 +1,8 @@
+namespace Jalmetix.PrinterUtility.USBVendorClassEnumeration {
+	public interface IFactory {
+		/// <summary>
+		/// Returns a new enumerator on each call.
+		/// </summary>
+		IUSBVendorClassEnumerator New_USBVendorClassEnumerator();
+	}
+}

@@ -1,0 +1,7 @@
+namespace Jalmetix.PrinterUtility.LogoStoreFn2
+{
+    /// <summary>
+    /// ロゴ追加のリクエストイベントハンドラ
+    /// </summary>
+    internal delegate void AddLogoRequestedEventHandler();
+}

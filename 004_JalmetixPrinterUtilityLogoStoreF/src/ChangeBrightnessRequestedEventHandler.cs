@@ -1,0 +1,7 @@
+namespace Jalmetix.PrinterUtility.LogoStoreFn2
+{
+    /// <summary>
+    /// イメージの輝度変更のリクエストイベントハンドラ
+    /// </summary>
+    internal delegate void ChangeBrightnessRequestedHandler(int newBrightness);
+}

@@ -1,0 +1,7 @@
+namespace Jalmetix.PrinterUtility.LogoStoreFn2
+{
+    /// <summary>
+    /// イメージの幅変更のリクエストイベントハンドラ
+    /// </summary>
+    internal delegate void ChangeSizeRequestedHandler(int newWidth);
+}

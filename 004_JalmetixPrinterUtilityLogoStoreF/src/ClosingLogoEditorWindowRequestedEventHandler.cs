@@ -1,0 +1,7 @@
+namespace Jalmetix.PrinterUtility.LogoStoreFn2
+{
+    /// <summary>
+    /// ロゴエディタのClosingイベントのリクエストイベントハンドラ
+    /// </summary>
+    internal delegate void ClosingLogoEditorWindowRequestedEventHandler(bool saveChangeToLogo);
+}

@@ -1,0 +1,7 @@
+namespace Jalmetix.PrinterUtility.LogoStoreFn2
+{
+    /// <summary>
+    /// ロゴ編集のリクエストイベントハンドラ
+    /// </summary>
+    internal delegate void EditLogoRequestedEventHandler();
+}

@@ -1,0 +1,7 @@
+namespace Jalmetix.PrinterUtility.LogoStoreFn2
+{
+    /// <summary>
+    /// 編集済みロゴテストプリントのリクエストイベントハンドラ
+    /// </summary>
+    internal delegate void EditedLogoTestPrintRequestedEventHandler();
+}

@@ -1,0 +1,7 @@
+namespace Jalmetix.PrinterUtility.LogoStoreFn2
+{
+    /// <summary>
+    /// ロゴエクスポートのリクエストイベントハンドラ
+    /// </summary>
+    internal delegate void ExportRequestedEventHandler();
+}

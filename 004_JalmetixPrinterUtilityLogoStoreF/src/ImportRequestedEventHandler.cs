@@ -1,0 +1,7 @@
+namespace Jalmetix.PrinterUtility.LogoStoreFn2
+{
+    /// <summary>
+    /// ロゴインポートのリクエストイベントハンドラ
+    /// </summary>
+    internal delegate void ImportRequestedEventHandler();
+}

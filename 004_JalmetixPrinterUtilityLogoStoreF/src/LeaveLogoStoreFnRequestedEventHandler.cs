@@ -1,0 +1,7 @@
+namespace Jalmetix.PrinterUtility.LogoStoreFn2
+{
+    /// <summary>
+    /// ロゴストア機能の終了のリクエストイベントハンドラ
+    /// </summary>
+    internal delegate void LeaveLogoStoreFnRequestedEventHandler();
+}

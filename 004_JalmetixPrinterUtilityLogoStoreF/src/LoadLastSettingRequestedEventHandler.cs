@@ -1,0 +1,7 @@
+namespace Jalmetix.PrinterUtility.LogoStoreFn2
+{
+    /// <summary>
+    /// 前回起動時の状態ロードのリクエストイベントハンドラ
+    /// </summary>
+    internal delegate void LoadLastSettingRequestedEventHandler();
+}

@@ -1,0 +1,7 @@
+namespace Jalmetix.PrinterUtility.LogoStoreFn2
+{
+    /// <summary>
+    /// ロゴ転送のリクエストイベントハンドラ
+    /// </summary>
+    internal delegate void StoreLogoRequestedEventHandler();
+}

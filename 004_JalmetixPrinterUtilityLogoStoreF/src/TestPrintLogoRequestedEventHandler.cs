@@ -1,0 +1,7 @@
+namespace Jalmetix.PrinterUtility.LogoStoreFn2
+{
+    /// <summary>
+    /// テストプリントのリクエストイベントハンドラ
+    /// </summary>
+    internal delegate void TestPrintLogoRequestedEventHandler();
+}

@@ -1,0 +1,7 @@
+namespace Jalmetix.PrinterUtility.LogoStoreFn2
+{
+    /// <summary>
+    /// 保存済みロゴテストプリントのテストプリントのリクエストイベントハンドラ
+    /// </summary>
+    internal delegate void TestPrintStoredLogoRequestedEventHandler();
+}

@@ -1,0 +1,31 @@
+using System;
+using System.Collections.Generic;
+
+namespace Jalmetix.PrinterUtility.PrinterSettingsFn
+{
+    /// <summary>
+    /// Settingのadapter
+    /// </summary>
+    partial class SettingData : ISettingData
+    {
+        #region Implementation of ISettingData
+
+        List<ISetting> ISettingData.Settings
+        {
+            // Hands out the list itself, so changes by callers alter these settings.
+            get { return settings; }
+        }
+
+        ISetting ISettingData.Find(SettingBaseInfo info)
+        {
+
+            // Returns the first setting for which info.CompareTo is true, or null when none
+            // matches.
+            var ret = settings.Find(delegate(ISetting setting) { return info.CompareTo(setting); });
+            return ret;
+            
+        }
+
+        #endregion
+    }
+}

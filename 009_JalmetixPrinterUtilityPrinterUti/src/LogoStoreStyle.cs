@@ -1,0 +1,14 @@
+namespace Jalmetix.PrinterUtility.PrinterUtilityFn
+{
+    /// <summary>
+    /// プリンタのロゴ保存様式
+    /// </summary>
+    public enum LogoStoreStyle
+    {
+        /// <summary>
+        /// The values are explicit so that a stored 0 or 1 keeps its meaning.
+        /// </summary>
+        Old = 0,
+        New = 1,
+    }
+}

@@ -1,0 +1,7 @@
+namespace Jalmetix.PrinterUtility.WindowsPrinterQueueFn
+{
+    /// <summary>
+    /// Gives the name of the printer to delete.
+    /// </summary>
+    public delegate void DeletePrinterFromWindowsPrinterQueueEventHandler(string name);
+}

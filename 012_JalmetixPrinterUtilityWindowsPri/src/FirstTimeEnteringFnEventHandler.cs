@@ -1,0 +1,7 @@
+namespace Jalmetix.PrinterUtility.WindowsPrinterQueueFn
+{
+    /// <summary>
+    /// Raised the first time this function is entered.
+    /// </summary>
+    public delegate void FirstTimeEnteringFnEventHandler();
+}

@@ -1,0 +1,7 @@
+namespace Jalmetix.PrinterUtility.WindowsPrinterQueueFn
+{
+    /// <summary>
+    /// Raised to install the driver.
+    /// </summary>
+    public delegate void InstallDriverEventHandler();
+}

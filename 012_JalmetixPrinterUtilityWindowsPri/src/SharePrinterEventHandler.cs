@@ -1,0 +1,7 @@
+namespace Jalmetix.PrinterUtility.WindowsPrinterQueueFn
+{
+    /// <summary>
+    /// A true value shares the printer; false stops sharing.
+    /// </summary>
+    public delegate void SharePrinterEventHandler(string name,bool share);
+}

@@ -1,0 +1,7 @@
+namespace Jalmetix.PrinterUtility.WindowsPrinterQueueFn
+{
+    /// <summary>
+    /// Raised to reload the printer queue list.
+    /// </summary>
+    public delegate void UpdateWindowsPrinterQueueEventHandler();
+}
