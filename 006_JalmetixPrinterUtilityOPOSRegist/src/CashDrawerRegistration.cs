@@ -345,7 +345,7 @@ namespace Jalmetix.PrinterUtility.OPOSRegistryFn
 			{
 				values["Emulation"] = "1";
 			}
-			else if (printerEmulation == PrinterEmulation.StarLine)
+			else if (printerEmulation == PrinterEmulation.ESCPOS)
 			{
 				values["Emulation"] = "2";
 			}
@@ -363,7 +363,7 @@ namespace Jalmetix.PrinterUtility.OPOSRegistryFn
 				values["Stop"] = OPOSValues.MapSerialStopBits(portSettings);
 				values["FlowControl"] = OPOSValues.MapSerialFlowControl(portSettings);
 			}
-			else if (interfaceType == InterfaceType.Serial && printerEmulation == PrinterEmulation.StarLine)
+			else if (interfaceType == InterfaceType.Serial && printerEmulation == PrinterEmulation.ESCPOS)
 			{
 				values["Interface"] = "4";
 				values["Port"] = OPOSValues.MapSerialPort(portName);
@@ -393,7 +393,7 @@ namespace Jalmetix.PrinterUtility.OPOSRegistryFn
 				values["Stop"] = "0";
 				values["FlowControl"] = "1";
 			}
-			else if ((interfaceType == InterfaceType.Parallel && printerEmulation == PrinterEmulation.StarLine))
+			else if ((interfaceType == InterfaceType.Parallel && printerEmulation == PrinterEmulation.ESCPOS))
 			{
 				values["Interface"] = "32";
 				values["Port"] = OPOSValues.MapParallelPort(portName);
@@ -413,7 +413,7 @@ namespace Jalmetix.PrinterUtility.OPOSRegistryFn
 				values["Stop"] = "0";
 				values["FlowControl"] = "1";
 			}
-			else if (interfaceType == InterfaceType.USB && portName.StartsWith("USBPRN:") && printerEmulation == PrinterEmulation.StarLine)
+			else if (interfaceType == InterfaceType.USB && portName.StartsWith("USBPRN:") && printerEmulation == PrinterEmulation.ESCPOS)
 			{
 				values["Interface"] = "16384";
 				values["Port"] = OPOSValues.MapUSBPrnPort(portName);
@@ -433,7 +433,7 @@ namespace Jalmetix.PrinterUtility.OPOSRegistryFn
 				values["Stop"] = "0";
 				values["FlowControl"] = "1";
 			}
-			else if (interfaceType == InterfaceType.USB && printerEmulation == PrinterEmulation.StarLine)
+			else if (interfaceType == InterfaceType.USB && printerEmulation == PrinterEmulation.ESCPOS)
 			{
 				values["Interface"] = "512";
 				values["Port"] = OPOSValues.MapUSBVenPort(portName);
@@ -473,7 +473,7 @@ namespace Jalmetix.PrinterUtility.OPOSRegistryFn
 				values["Stop"] = "0";
 				values["FlowControl"] = "1";
 			}
-			else if (interfaceType == InterfaceType.Bluetooth && printerEmulation == PrinterEmulation.StarLine)
+			else if (interfaceType == InterfaceType.Bluetooth && printerEmulation == PrinterEmulation.ESCPOS)
 			{
 				values["Interface"] = "131072";
 				values["Port"] = OPOSValues.MapBluetoothPort(portName);
@@ -533,7 +533,7 @@ namespace Jalmetix.PrinterUtility.OPOSRegistryFn
 			{
 				emulation = "1";
 			}
-			else if (printerEmulation == PrinterEmulation.StarLine)
+			else if (printerEmulation == PrinterEmulation.ESCPOS)
 			{
 				emulation = "2";
 			}
@@ -557,7 +557,7 @@ namespace Jalmetix.PrinterUtility.OPOSRegistryFn
 				stopBits = OPOSValues.MapSerialStopBits(portSettings);
 				OPOSValues.MapSerialFlowControl(portSettings);
 			}
-			else if (interfaceType == InterfaceType.Serial && printerEmulation == PrinterEmulation.StarLine)
+			else if (interfaceType == InterfaceType.Serial && printerEmulation == PrinterEmulation.ESCPOS)
 			{
 				interfaceLevel = "4";
 				port = OPOSValues.MapSerialPort(portName);
@@ -585,7 +585,7 @@ namespace Jalmetix.PrinterUtility.OPOSRegistryFn
 				dataBits = "1";
 				stopBits = "0";
 			}
-			else if (interfaceType == InterfaceType.Parallel && printerEmulation == PrinterEmulation.StarLine)
+			else if (interfaceType == InterfaceType.Parallel && printerEmulation == PrinterEmulation.ESCPOS)
 			{
 				interfaceLevel = "32";
 				port = OPOSValues.MapParallelPort(portName);
@@ -603,7 +603,7 @@ namespace Jalmetix.PrinterUtility.OPOSRegistryFn
 				dataBits = "1";
 				stopBits = "0";
 			}
-			else if (interfaceType == InterfaceType.USB && portName.StartsWith("USBPRN:") && printerEmulation == PrinterEmulation.StarLine)
+			else if (interfaceType == InterfaceType.USB && portName.StartsWith("USBPRN:") && printerEmulation == PrinterEmulation.ESCPOS)
 			{
 				interfaceLevel = "16384";
 				port = OPOSValues.MapUSBPrnPort(portName);
@@ -621,7 +621,7 @@ namespace Jalmetix.PrinterUtility.OPOSRegistryFn
 				dataBits = "1";
 				stopBits = "0";
 			}
-			else if (interfaceType == InterfaceType.USB && printerEmulation == PrinterEmulation.StarLine)
+			else if (interfaceType == InterfaceType.USB && printerEmulation == PrinterEmulation.ESCPOS)
 			{
 				interfaceLevel = "512";
 				port = OPOSValues.MapUSBVenPort(portName);
@@ -657,7 +657,7 @@ namespace Jalmetix.PrinterUtility.OPOSRegistryFn
 				dataBits = "1";
 				stopBits = "0";
 			}
-			else if (interfaceType == InterfaceType.Bluetooth && printerEmulation == PrinterEmulation.StarLine)
+			else if (interfaceType == InterfaceType.Bluetooth && printerEmulation == PrinterEmulation.ESCPOS)
 			{
 				interfaceLevel = "131072";
 				port = OPOSValues.MapBluetoothPort(portName);

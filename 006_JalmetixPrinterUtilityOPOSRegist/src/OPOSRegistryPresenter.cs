@@ -119,8 +119,8 @@ namespace Jalmetix.PrinterUtility.OPOSRegistryFn {
             #endregion
 
             // CashDrawer...
-            if (printerConnection.PrinterModel == Jalmetix.PrinterUtility.PrinterUtilityFn.PrinterModel.BSC10 || printerConnection.PrinterModel == Jalmetix.PrinterUtility.PrinterUtilityFn.PrinterModel.BSP10 || printerConnection.PrinterModel == Jalmetix.PrinterUtility.PrinterUtilityFn.PrinterModel.PRP250 || printerConnection.PrinterModel == Jalmetix.PrinterUtility.PrinterUtilityFn.PrinterModel.PRP350) {
-                view.CashDrawerDisplayVisible = false;  //  BSC10 ...PRP350 printers does not use CashDrawer SO.
+            if (printerConnection.PrinterModel == Jalmetix.PrinterUtility.PrinterUtilityFn.PrinterModel.BSP10 || printerConnection.PrinterModel == Jalmetix.PrinterUtility.PrinterUtilityFn.PrinterModel.PRP250 || printerConnection.PrinterModel == Jalmetix.PrinterUtility.PrinterUtilityFn.PrinterModel.PRP350) {
+                view.CashDrawerDisplayVisible = false;  //  BSP10 ...PRP350 printers does not use CashDrawer SO.
             } else {
                 view.CashDrawerDisplayVisible = true;
             }

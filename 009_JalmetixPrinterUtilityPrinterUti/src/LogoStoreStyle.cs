@@ -10,5 +10,8 @@ namespace Jalmetix.PrinterUtility.PrinterUtilityFn
         /// </summary>
         Old = 0,
         New = 1,
+        // The names the main program uses for the two styles.
+        NONE__PRINTERMODEL__TSP650II = Old,
+        T2000 = New,
     }
 }
