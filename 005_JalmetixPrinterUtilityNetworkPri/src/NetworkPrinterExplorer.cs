@@ -243,7 +243,7 @@ namespace Jalmetix.PrinterUtility.NetworkPrinterDiscovery
             {
                 // Record n starts n * SizeOf(DiscoveryRecord) bytes in. For example, n = 2 starts
                 // at offset 672 with the 336-byte record.
-                var dataPtr = new IntPtr(receiveBuffer.ToInt32() + n * Marshal.SizeOf(typeof (DiscoveryRecord)));
+                var dataPtr = new IntPtr(receiveBuffer.ToInt64() + n * Marshal.SizeOf(typeof (DiscoveryRecord)));
                 // ReSharper disable AccessToStaticMemberViaDerivedType
                 var receivedData = (DiscoveryRecord) Marshal.PtrToStructure(dataPtr, typeof (DiscoveryRecord));
                 // ReSharper restore AccessToStaticMemberViaDerivedType

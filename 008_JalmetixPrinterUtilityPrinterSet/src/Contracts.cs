@@ -8,9 +8,7 @@ using Jalmetix.PrinterUtility.PrinterSettingsFn.Properties;
 using Microsoft.Win32;
 
 using Jalmetix.PrinterUtility.PrinterUtilityFn;
-using Jalmetix.Helpers.IOConnection;
 using Jalmetix.Helpers.CommandBuilders;
-using Jalmetix.Helpers.CommandBuilders.SearchableCommandBuilder;
 
 namespace Jalmetix.PrinterUtility.PrinterSettingsFn
 {

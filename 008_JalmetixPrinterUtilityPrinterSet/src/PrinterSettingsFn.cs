@@ -4,8 +4,6 @@ using Jalmetix.PrinterUtility.PrinterUtilityFn;
 
 using Jalmetix.Helpers;
 using Jalmetix.Helpers.CommandBuilders;
-using Jalmetix.Helpers.IOConnection;
-using Jalmetix.Helpers.CommandBuilders.SearchableCommandBuilder;
 
 
 using System.Windows.Forms;

@@ -3,9 +3,7 @@ using System.Windows.Forms;
 using Jalmetix.PrinterUtility.TextSearchFn.ActionClass;
 using Jalmetix.PrinterUtility.TextSearchFn.CommandClass;
 using Jalmetix.PrinterUtility.PrinterUtilityFn;
-using Jalmetix.Helpers.WindowsFormLibrary;
 using Jalmetix.PrinterUtility.TextSearchFn.Properties;
-using Jalmetix.Helpers.PrinterDriver;
 using Jalmetix.Helpers.CommandBuilders;
 
 namespace Jalmetix.PrinterUtility.TextSearchFn

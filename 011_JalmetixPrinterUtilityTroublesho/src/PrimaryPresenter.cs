@@ -3,7 +3,6 @@ using Jalmetix.PrinterUtility.TroubleshootingFn.Properties;
 using Jalmetix.Helpers.OpenFileDialog;
 using System.Windows.Forms;
 using System.IO;
-using Jalmetix.Helpers.StarMiscUtility;
 using Jalmetix.Helpers.ByteReader;
 using System.Runtime.InteropServices;
 

@@ -1,6 +1,5 @@
 using Jalmetix.PrinterUtility.PrinterUtilityFn;
 using Jalmetix.PrinterUtility.TroubleshootingFn.Properties;
-using Jalmetix.Helpers.StarMiscUtility;
 
 namespace Jalmetix.PrinterUtility.TroubleshootingFn
 {

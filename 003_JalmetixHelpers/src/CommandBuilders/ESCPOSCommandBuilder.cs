@@ -16,7 +16,7 @@ namespace Jalmetix.Helpers.CommandBuilders
             FullCut,
             PartialCut,
             FullCutWithFeed,
-            PartialCutWithFeed,
+            PartialCutWithFeed, PartialWithFeed = PartialCutWithFeed,
         }
 
         private ESCPOSCommandBuilder() {/* Shuts up FXCop */}

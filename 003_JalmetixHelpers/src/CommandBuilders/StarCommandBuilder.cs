@@ -32,7 +32,7 @@ namespace Jalmetix.Helpers.CommandBuilders {
 			/// <summary>
 			/// Partial cut with feed, cut position is at [paper end + cut position offset]
 			/// </summary>
-			PartialCutWithFeed
+			PartialCutWithFeed, PartialWithFeed = PartialCutWithFeed
 		}
 
 		public enum FeedType {
@@ -46,7 +46,7 @@ namespace Jalmetix.Helpers.CommandBuilders {
 		/// Available colors for logo printing
 		/// </summary>
 		public enum ColorType {
-			Black
+			Black, Mono = Black
 		}
 
 		/// <summary>

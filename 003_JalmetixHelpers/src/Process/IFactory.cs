@@ -12,5 +12,10 @@ namespace Jalmetix.Helpers.Process
         /// </summary>
         /// <returns></returns>
         IProcessToolBox New_ProcessToolBox();
+
+        /// <summary>
+        /// Create a new IProcessStarter
+        /// </summary>
+        IProcessStarter New_ProcessStarter();
     }
 }

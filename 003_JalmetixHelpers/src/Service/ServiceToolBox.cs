@@ -1,6 +1,7 @@
 using System;
 using System.ServiceProcess;
 using System.ComponentModel;
+using Jalmetix.Helpers.Printing;
 
 namespace Jalmetix.Helpers.Service
 {

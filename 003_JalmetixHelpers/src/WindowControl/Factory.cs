@@ -1,9 +1,7 @@
-using System.Windows.Automation;
 using System.Windows.Forms;
 using System.Drawing.Imaging;
 using System.Management;
 using System.ServiceProcess;
-using Jalmetix.Utilities;
 
 
 namespace Jalmetix.Helpers.WindowControl

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Jalmetix.PrinterUtility.TextSearchFn.Properties;
-using _Encoding;
 using Jalmetix.PrinterUtility.TextSearchFn.CommandClass;
 using Jalmetix.PrinterUtility.TextSearchFn.Controller;
 using Jalmetix.PrinterUtility.TextSearchFn.Controller.Macro;

@@ -1,5 +1,4 @@
 using Jalmetix.PrinterUtility.TextSearchFn.CommandClass;
-using _Encoding;
 using Jalmetix.PrinterUtility.TextSearchFn.Properties;
 using Jalmetix.PrinterUtility.TextSearchFn.Controller;
 using Jalmetix.PrinterUtility.TextSearchFn.Controller.Macro;
