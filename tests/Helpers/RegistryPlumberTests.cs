@@ -13,6 +13,7 @@ namespace Jalmetix.Tests.Helpers
         public void KeysAndValuesRoundTripInTheMachineStore()
         {
             // Mono keeps the machine registry in files below MONO_REGISTRY_PATH.
+            string previousStore = Environment.GetEnvironmentVariable("MONO_REGISTRY_PATH");
             string store = Path.Combine(Path.GetTempPath(), "jalmetix-registry-" + Guid.NewGuid().ToString("N"));
             Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", store);
             IRegistryPlumber plumber = Factory.I.New_RegistryPlumber();
@@ -41,6 +42,7 @@ namespace Jalmetix.Tests.Helpers
             }
             finally
             {
+                Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", previousStore);
                 if (Directory.Exists(store))
                 {
                     Directory.Delete(store, true);
