@@ -216,7 +216,7 @@ namespace Jalmetix.PrinterUtility.LogoStoreFn2
 
             // The stored image is the scaled and dithered bitmap, not the one the logo started
             // from.
-            var cmd = ESCPOSCommandBuilder.BuildLogoStoreCommand2(logo.ScaledAndDitheredBitmap.Bitmap, keyCode.ToCharArray());
+            var cmd = ESCPOSCommandBuilder.BuildLogoStoreCommand2(logo.ScaledAndDitheredBitmap.Bitmap, keyCode.ToCharArray(), ESCPOSCommandBuilder.ColorType.Black);
 
             return printerConnection.SendDataToPrinter(
                 view.View,

@@ -34,7 +34,7 @@ namespace Jalmetix.PrinterUtility.LogoStoreFn2 {
 		private Size size;
 		
 		internal Logo(string path){
-			this.originalBitmap			= Factory.I.New_Bitmap(path);
+			this.originalBitmap			= Jalmetix.Helpers.Imaging.Factory.I.New_Bitmap(path);
 			// Until the first Resize, the scaled copy is the same instance as the original.
 			this.scaledBitmap			= this.originalBitmap;
 			this.scaledAndDitheredBitmap = this.scaledBitmap.DoFloydSteinbergDithering(1f);
@@ -145,7 +145,7 @@ namespace Jalmetix.PrinterUtility.LogoStoreFn2 {
 		/// width, method and brightness.
 		/// </summary>
 		void ILogo.ReloadBitmap(){
-			this.originalBitmap = Factory.I.New_Bitmap(this.exportBitmap);
+			this.originalBitmap = Jalmetix.Helpers.Imaging.Factory.I.New_Bitmap(this.exportBitmap);
 			this.scaledBitmap = this.originalBitmap.Resize(size.Width);
 			if (this.ditheringMethod == DitheringMethod.FloydSteignberg) {
 				this.scaledAndDitheredBitmap = this.scaledBitmap.DoFloydSteinbergDithering(this.brightness);

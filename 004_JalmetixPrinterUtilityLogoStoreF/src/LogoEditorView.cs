@@ -119,11 +119,11 @@ namespace Jalmetix.PrinterUtility.LogoStoreFn2
 				// before it is returned.
 				DialogResult dlg = DialogResult.Ignore;
 				
-				Invoke((MethodInvoker) (() => dlg = Factory.I.New_MsgBoxProvider().Show(text, caption, buttons, icon)));
+				Invoke((MethodInvoker) (() => dlg = Jalmetix.Helpers.MsgBox.Factory.I.New_MsgBoxProvider().Show(text, caption, buttons, icon)));
 				
 				return dlg;
 			}
-			return Factory.I.New_MsgBoxProvider().Show(text, caption, buttons, icon);
+			return Jalmetix.Helpers.MsgBox.Factory.I.New_MsgBoxProvider().Show(text, caption, buttons, icon);
 		}
 
 		void button_Cancel_Click(object sender, EventArgs e)

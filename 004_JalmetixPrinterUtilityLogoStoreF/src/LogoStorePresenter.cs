@@ -6,7 +6,6 @@ using Jalmetix.PrinterUtility.PrinterUtilityFn;
 using Jalmetix.Helpers.CommandBuilders;
 using Jalmetix.Helpers.CRC;
 using System.Drawing;
-using Jalmetix.PrinterUtility.LogoUtility;
 using System.IO;
 using System.Runtime.Serialization.Formatters.Binary;
 

@@ -407,7 +407,7 @@ namespace Jalmetix.PrinterUtility.LogoStoreFn2 {
                 throw new InvalidOperationException( "Port is already opened." );
             try {
                 // The 5000 is passed to GetPort along with the port name and settings.
-                this.port = Factory.I.GetPort( this.printerConnection.PortName, this.printerConnection.PortSettings, 5000 );
+                this.port = Jalmetix.IOConnection.Factory.I.GetPort( this.printerConnection.PortName, this.printerConnection.PortSettings, 5000 );
                 if( this.port == null ) {
                     this.isOpened = false;
                     return false;
@@ -415,7 +415,7 @@ namespace Jalmetix.PrinterUtility.LogoStoreFn2 {
 
                 // Port release when pulled out.
                 if( this.port.GetOnlineStatus() == false ) {
-                    Factory.I.ReleasePort( port );
+                    Jalmetix.IOConnection.Factory.I.ReleasePort( port );
                     this.isOpened = false;
                     return false;
                 }
@@ -435,7 +435,7 @@ namespace Jalmetix.PrinterUtility.LogoStoreFn2 {
                 return;
 
             try {
-                Factory.I.ReleasePort( this.port );
+                Jalmetix.IOConnection.Factory.I.ReleasePort( this.port );
             } catch( PortException ) {
             }
         }

@@ -46,5 +46,19 @@ namespace Jalmetix.Tests.Helpers
             closer.Join();
             display.Show(null);
         }
+
+        [Fact]
+        public void ASecondShowWaitsForItsOwnClose()
+        {
+            IProgressDisplay display = Factory.I.New_ProgressDisplay();
+            for (int i = 0; i < 2; i++)
+            {
+                bool closed = false;
+                System.Threading.Thread closer = new System.Threading.Thread(() => { System.Threading.Thread.Sleep(500); closed = true; display.Close(); });
+                closer.Start();
+                display.Show(null);
+                Assert.True(closed);
+            }
+        }
     }
 }

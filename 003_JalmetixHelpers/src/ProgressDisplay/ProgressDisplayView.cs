@@ -47,6 +47,11 @@ namespace Jalmetix.Helpers.ProgressDisplay
         void IProgressDisplay.Show(IWin32Window owner)
         {
             ShowDialog(owner);
+            // Ready for the next Show (Load comes again with it), whose Close may come first.
+            lock (sync)
+            {
+                loaded = closeRequested = false;
+            }
         }
 
         void IProgressDisplay.Close()
