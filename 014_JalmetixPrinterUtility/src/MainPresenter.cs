@@ -895,7 +895,7 @@ namespace Jalmetix.PrinterUtility
 
 		private void WhenReturnToDashboardRequested(MainFormDisplaying displaying)
 		{
-			if (displaying == MainFormDisplaying.ConnectionWizard)
+			if (displaying == MainFormDisplaying.PrinterConnectionWizard)
 			{
 				WhenPrinterConnectionWizardCanceled();
 				return;

@@ -1,0 +1,4 @@
+using System.Runtime.CompilerServices;
+
+// The tests create the program's classes (PrinterConnection through InternalFactory).
+[assembly: InternalsVisibleTo("Jalmetix.Tests")]
