@@ -70,6 +70,14 @@ namespace Jalmetix.Helpers.Process
             info.Verb = verb;
             info.WorkingDirectory = workingDirectory;
             info.UseShellExecute = true;
+            // Mono's shell execute opens no documents on Unix; there the desktop's opener, xdg-open,
+            // does "open", given the path with '/' separators.
+            if (verb == "open" && Environment.OSVersion.Platform == PlatformID.Unix)
+            {
+                info = new System.Diagnostics.ProcessStartInfo("xdg-open", "\"" + file.Replace('\\', '/') + "\"");
+                info.WorkingDirectory = workingDirectory;
+                info.UseShellExecute = false;
+            }
             return Wrap(System.Diagnostics.Process.Start(info));
         }
 
