@@ -135,6 +135,7 @@ namespace Jalmetix.PrinterUtility.LogoStoreFn2 {
 			// Widths above 576 are capped, e.g. 800 becomes 576, while 400 stays 400.
 			int defaultWidth = (this.originalBitmap.Size.Width > 576) ? 576 : this.originalBitmap.Size.Width;
 			this.scaledBitmap = this.originalBitmap.Resize(defaultWidth);
+			this.size = this.scaledBitmap.Size;
 			this.ditheringMethod = DitheringMethod.FloydSteignberg;
 			this.brightness = 1.0f;
 			this.scaledAndDitheredBitmap = this.scaledBitmap.DoFloydSteinbergDithering(this.brightness);

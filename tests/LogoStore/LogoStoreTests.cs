@@ -196,6 +196,18 @@ namespace Jalmetix.Tests.LogoStore
                 program.Click("button_EditLogo");
                 program.Select(Queue, 0);
                 Assert.StartsWith("200 x ", program.Get<Label>("label_PreviewSize").Text);
+
+                // Restored, the logo keeps its original width when the queue is read back.
+                program.On("LogoEditorView", editor => LogoStoreProgram.Get<Button>(editor, "button_RestoreOriginal").PerformClick());
+                program.On("LogoEditorView", editor => LogoStoreProgram.Get<Button>(editor, "button_Close").PerformClick());
+                program.Click("button_EditLogo");
+                string set = Path.Combine(program.Folder, "queue.dat");
+                program.OnFile(set);
+                program.Click("button_Export");
+                program.OnFile(set);
+                program.Click("button_Import");
+                program.Select(Queue, 0);
+                Assert.StartsWith("576 x ", program.Get<Label>("label_PreviewSize").Text);
             }
         }
 
