@@ -16,7 +16,7 @@ namespace Jalmetix.PrinterUtility.TroubleshootingFn
         public AcceptableModelEmulationInterface(
             PrinterModel _model,
             PrinterEmulation _emulation,
-            InterfaceType[] _supportedInterfaces)
+            params InterfaceType[] _supportedInterfaces)
         {
             model = _model;
             emulation = _emulation;

@@ -7,7 +7,7 @@ namespace Jalmetix.PrinterUtility.TroubleshootingFn
     /// Supplies the print-density troubleshooting tests; each property builds a new Test on every
     /// read, so callers get fresh arrays they may change without affecting later reads.
     /// </summary>
-    class TestFactory : ITestFactory
+    partial class TestFactory : ITestFactory
     {
 
         #region ITestFactory メンバ

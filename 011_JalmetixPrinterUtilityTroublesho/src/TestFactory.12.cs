@@ -9,7 +9,7 @@ namespace Jalmetix.PrinterUtility.TroubleshootingFn
     /// description from Resources, the model, emulation and interface combinations that may run it,
     /// and the command data to send.
     /// </summary>
-    internal class TestFactory : ITestFactory
+    internal partial class TestFactory : ITestFactory
     {
         #region -- ITestFactory メンバ --
 

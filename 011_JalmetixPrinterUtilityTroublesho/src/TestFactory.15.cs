@@ -1,5 +1,3 @@
-using Jalmetix.IFBD_Automation;
-using Jalmetix.IFBD_Automation.API;
 using Jalmetix.PrinterUtility.TroubleshootingFn.Properties;
 using Jalmetix.PrinterUtility.PrinterUtilityFn;
 

@@ -9,7 +9,7 @@ namespace Jalmetix.PrinterUtility.TroubleshootingFn
     /// variable. Name and description text comes from Resources and is shared by both tests, so
     /// only the accepted models and command data tell them apart.
     /// </summary>
-    class TestFactory : ITestFactory
+    partial class TestFactory : ITestFactory
     {
         #region ITestFactory メンバ
         /// <summary>

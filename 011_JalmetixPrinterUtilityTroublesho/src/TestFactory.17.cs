@@ -8,7 +8,7 @@ namespace Jalmetix.PrinterUtility.TroubleshootingFn
 	/// must reach its members through an ITestFactory reference rather than through TestFactory
 	/// itself.
 	/// </summary>
-	internal class TestFactory : ITestFactory
+	internal partial class TestFactory : ITestFactory
 	{
 		#region ITestFactory メンバ
 

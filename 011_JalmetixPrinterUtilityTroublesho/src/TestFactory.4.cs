@@ -7,7 +7,7 @@ namespace Jalmetix.PrinterUtility.TroubleshootingFn
     /// localized name and description with the model, emulation and interface combinations it
     /// accepts, and with the command bytes for each emulation.
     /// </summary>
-    class TestFactory : ITestFactory
+    partial class TestFactory : ITestFactory
     {
         #region ITestFactory Members
         /// <summary>

@@ -5,7 +5,7 @@ namespace Jalmetix.PrinterUtility.TroubleshootingFn
     /// <summary>
     /// テストケースを返すファクトリです。
     /// </summary>
-    internal class TestFactory : ITestFactory
+    internal partial class TestFactory : ITestFactory
     {
         #region ITestFactory メンバー
 

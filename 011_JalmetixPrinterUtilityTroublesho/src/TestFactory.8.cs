@@ -8,7 +8,7 @@ namespace Jalmetix.PrinterUtility.TroubleshootingFn
 	/// Builds the cut tests, each holding the models it supports and the cut commands for each
 	/// command language.
 	/// </summary>
-	internal class TestFactory : ITestFactory
+	internal partial class TestFactory : ITestFactory
 	{
 		ITest ITestFactory.PartialCut
 		{

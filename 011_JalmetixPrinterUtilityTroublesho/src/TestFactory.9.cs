@@ -8,7 +8,7 @@ namespace Jalmetix.PrinterUtility.TroubleshootingFn
     /// Supplies the colour-printing test pages through explicit interface properties, so they are
     /// reachable only through an ITestFactory reference, not through a TestFactory variable.
     /// </summary>
-    internal class TestFactory : ITestFactory
+    internal partial class TestFactory : ITestFactory
     {
         /// <summary>
         /// Builds a new Test on every read, including a fresh combination table, so callers never
