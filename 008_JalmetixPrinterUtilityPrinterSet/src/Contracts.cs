@@ -194,6 +194,7 @@ namespace Jalmetix.PrinterUtility.PrinterSettingsFn
 	        /// All is 0 and means every category; the other values are stored and compared as
 	        /// numbers, so keep the existing numbers when adding categories.
 	        /// </summary>
+	        None = -1,
 	        All = 0,
 	        Region = 1,
 	        CharacterEncoding = 2,
@@ -204,7 +205,8 @@ namespace Jalmetix.PrinterUtility.PrinterSettingsFn
 		SerialInterface = 7,
 		ParallelInterface = 8,
 		USBInterface = 9,
-		EthernetInterface = 10
+		EthernetInterface = 10,
+		Interface = 11
 	}
 
 	internal delegate void ChangeDefaultOptionIndexEventHandler();

@@ -162,9 +162,9 @@ namespace Jalmetix.PrinterUtility.PrinterSettingsFn
             {
                 return false;
             }
-            if (condition == FitCondition.AllMatch)
+            if (condition == FitCondition.JustFitConnection)
             {
-                // Only the AllMatch condition also filters Japanese-only settings, by testing
+                // Only the JustFitConnection condition also filters Japanese-only settings, by testing
                 // whether the current culture's English name contains "Japanese"; other conditions
                 // skip this check.
                 if (!CultureInfo.CurrentCulture.EnglishName.Contains("Japanese") && traits.JapaneseOnlySupport)

@@ -7,7 +7,7 @@ namespace Jalmetix.PrinterUtility.PrinterSettingsFn
     /// the bit mask it owns in that group, an optional model variant number, a category, and the
     /// raw values of its options. Every option value is meant to fall inside its entry's mask.
     /// </summary>
-    internal class SettingData : ISettingData
+    internal partial class SettingData : ISettingData
     {
         /// <summary>
         /// Filled once by the constructor and sorted at the end of it, so the order of the Add
@@ -991,7 +991,7 @@ namespace Jalmetix.PrinterUtility.PrinterSettingsFn
                       new Option(Properties.Resources.Setting5_Presenter_Min_Page_Length_Op3, 0x2000),
                       new Option(Properties.Resources.Setting5_Presenter_Min_Page_Length_Op4, 0x3000)
                 }, Traits.HiddenTraits.Copy));
-            settings.Add(new Setting(5, 0x0800, Properties.Resources.Setting5_HandShake_Title, Properties.Resources.Setting5_HandShake_Description, CatId.Serial, new IOption[]{
+            settings.Add(new Setting(5, 0x0800, Properties.Resources.Setting5_HandShake_Title, Properties.Resources.Setting5_HandShake_Description, CatId.SerialInterface, new IOption[]{
                     new Option(Properties.Resources.Setting5_HandShake_Op1, 0x0000),
                     new Option(Properties.Resources.Setting5_HandShake_Op2, 0x0800)
             }, Traits.HiddenTraits.Copy));
@@ -1009,13 +1009,13 @@ namespace Jalmetix.PrinterUtility.PrinterSettingsFn
                 }, 0x0003, Traits.HiddenTraits.Copy));
             // 0x0000 and 0x0200 share Op1, so there are three labels for the four patterns of
             // 0x0600.
-            settings.Add(new Setting(5, 0x0600, Properties.Resources.Setting5_ParityCheck_Title, Properties.Resources.Setting5_ParityCheck_Description, CatId.Serial, new IOption[]
+            settings.Add(new Setting(5, 0x0600, Properties.Resources.Setting5_ParityCheck_Title, Properties.Resources.Setting5_ParityCheck_Description, CatId.SerialInterface, new IOption[]
                 {
                     new Option(Properties.Resources.Setting5_ParityCheck_Op1, 0x0000,0x0200),
                     new Option(Properties.Resources.Setting5_ParityCheck_Op2, 0x0400),
                     new Option(Properties.Resources.Setting5_ParityCheck_Op3, 0x0600)
                 }));
-            settings.Add(new Setting(5, 0x0100, Properties.Resources.Setting5_DataLength_Title, Properties.Resources.Setting5_DataLength_Description, CatId.Serial, new IOption[]
+            settings.Add(new Setting(5, 0x0100, Properties.Resources.Setting5_DataLength_Title, Properties.Resources.Setting5_DataLength_Description, CatId.SerialInterface, new IOption[]
                 {
                     new Option(Properties.Resources.Setting5_DataLength_Op1, 0x0000),
                     new Option(Properties.Resources.Setting5_DataLength_Op2, 0x0100)
@@ -1041,7 +1041,7 @@ namespace Jalmetix.PrinterUtility.PrinterSettingsFn
             // Listed from the highest rate down. The codes are not in rate order (4800 is 0x0002),
             // so sort or compare by label, not by raw value. 0x4 is passed after the options.
             // 0x0006 and 0x0007 have no option.
-            settings.Add(new Setting(5, 0x0007, Properties.Resources.Setting5_BaudRate_Title, Properties.Resources.Setting5_BaudRate_Description, CatId.Serial, new IOption[]{
+            settings.Add(new Setting(5, 0x0007, Properties.Resources.Setting5_BaudRate_Title, Properties.Resources.Setting5_BaudRate_Description, CatId.SerialInterface, new IOption[]{
                     new Option(Properties.Resources.Setting5_BaudRate_Op115200, 0x0005),
                     new Option(Properties.Resources.Setting5_BaudRate_Op57600,  0x0004),
                     new Option(Properties.Resources.Setting5_BaudRate_Op38400,  0x0003),
@@ -1198,17 +1198,17 @@ namespace Jalmetix.PrinterUtility.PrinterSettingsFn
                 new Option(Properties.Resources.Setting7_BUSY_Condition_Op1, 0x0000),
                 new Option(Properties.Resources.Setting7_BUSY_Condition_Op2, 0x0010)
             }));
-            settings.Add(new Setting(7, 0x0004, Properties.Resources.Setting7_Select_External_Buzzer_Title, Properties.Resources.Setting7_Select_External_Buzzer_Description, CatId.Control,
+            settings.Add(new Setting(7, 0x0004, Properties.Resources.Setting7_Select_External_Buzzer_Title, Properties.Resources.Setting7_Select_External_Buzzer_Description, CatId.Sound,
                 new IOption[]{
                     new Option(Properties.Resources.Setting7_Select_External_Buzzer_Op1, 0x0000),
                     new Option(Properties.Resources.Setting7_Select_External_Buzzer_Op2, 0x0004)
                 }, Traits.HiddenTraits.Copy));
-            settings.Add(new Setting(7, 0x0002, Properties.Resources.Setting7_BuzzerSound_By_Speaker_Title, Properties.Resources.Setting7_BuzzerSound_By_Speaker_Description, CatId.Control,
+            settings.Add(new Setting(7, 0x0002, Properties.Resources.Setting7_BuzzerSound_By_Speaker_Title, Properties.Resources.Setting7_BuzzerSound_By_Speaker_Description, CatId.Sound,
                 new IOption[]{
                     new Option(Properties.Resources.Setting7_BuzzerSound_By_Speaker_Op1, 0x0000),
                     new Option(Properties.Resources.Setting7_BuzzerSound_By_Speaker_Op2, 0x0002)
                 }, Traits.HiddenTraits.Copy));
-            settings.Add(new Setting(7, 0x0001, Properties.Resources.Setting7_Error_Sound_Title, Properties.Resources.Setting7_Error_Sound_Description, CatId.Control,
+            settings.Add(new Setting(7, 0x0001, Properties.Resources.Setting7_Error_Sound_Title, Properties.Resources.Setting7_Error_Sound_Description, CatId.Sound,
                 new IOption[]{
                     new Option(Properties.Resources.Setting7_Error_Sound_Op1, 0x0000),
                     new Option(Properties.Resources.Setting7_Error_Sound_Op2, 0x0001)
