@@ -71,7 +71,7 @@ namespace Jalmetix.PrinterUtility.PrinterSettingsFn
                 }
             };
             categoryPanel.Dock = DockStyle.Left;
-            categoryPanel.Width = 170;
+            categoryPanel.Width = 150;
             categoryPanel.Padding = new Padding(3);
             categoryPanel.Controls.Add(categoryListBox);
             categoryPanel.Controls.Add(categoryLabel);

@@ -96,6 +96,9 @@ namespace Jalmetix.PrinterUtility.PrinterSettingsFn
 
         public void ChangeDefaultOptionIndex()
         {
+            // A disposed presenter stays subscribed to its setting but has no view left to redraw.
+            if (disposed)
+                return;
             view.ShowSettingOptions( setting.OptionNames, setting.SelectedOptionIndex );
         }
         #endregion

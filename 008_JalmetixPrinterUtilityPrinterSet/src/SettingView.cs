@@ -25,20 +25,21 @@ namespace Jalmetix.PrinterUtility.PrinterSettingsFn
             titleLabel = new Label();
             optionComboBox = new ComboBox();
             toolTip = new ToolTip();
+            toolTip.ShowAlways = true;
             SuspendLayout();
             titleLabel.Name = "label_title";
             titleLabel.Location = new Point(3, 6);
-            titleLabel.Size = new Size(300, 20);
+            titleLabel.Size = new Size(190, 20);
             titleLabel.AutoEllipsis = true;
             titleLabel.Click += delegate { clickOnSettingTitle?.Invoke(titleLabel); };
             optionComboBox.Name = "comboBox_options";
             optionComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
-            optionComboBox.Location = new Point(310, 3);
-            optionComboBox.Size = new Size(260, 21);
+            optionComboBox.Location = new Point(196, 3);
+            optionComboBox.Size = new Size(200, 21);
             optionComboBox.SelectionChangeCommitted += delegate { settingOptionChangeCommitted?.Invoke(optionComboBox.SelectedIndex); };
             Controls.Add(titleLabel);
             Controls.Add(optionComboBox);
-            Size = new Size(580, 28);
+            Size = new Size(400, 28);
             ResumeLayout(false);
         }
 
