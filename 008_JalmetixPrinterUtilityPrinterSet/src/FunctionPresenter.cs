@@ -188,7 +188,7 @@ namespace Jalmetix.PrinterUtility.PrinterSettingsFn
         /// </summary>
         private void WhenPrintSettingsRequested()
         {
-            StringBuilder text = new StringBuilder(Resources.FnTitle + " - " + printerConnection.PrinterModel + "\n\n");
+            StringBuilder text = new StringBuilder(Resources.FnTitle + " - " + printerSettings.Model + "\n\n");
             foreach (ISetting setting in printerSettings.Settings)
             {
                 text.Append(setting.Title + ": " + setting.Option.Name + "\n");
@@ -210,7 +210,7 @@ namespace Jalmetix.PrinterUtility.PrinterSettingsFn
         {
             try
             {
-                File.WriteAllLines(filename, printerSettings.Settings.GroupBy(s => s.Bank).Select(bank =>
+                File.WriteAllLines(filename, printerSettings.Settings.GroupBy(s => s.Bank).OrderBy(bank => bank.Key).Select(bank =>
                     string.Format("{0:X}={1:X4}", bank.Key, bank.Aggregate(0, (bits, s) => bits | s.Option.GetPositiveBits(s.SelectedBitset)))));
             }
             catch (Exception e) when (e is IOException || e is UnauthorizedAccessException)

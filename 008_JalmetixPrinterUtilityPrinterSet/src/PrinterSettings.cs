@@ -84,7 +84,7 @@ namespace Jalmetix.PrinterUtility.PrinterSettingsFn
 
         string IPrinterSettings.Model
         {
-            get { return printerConnection.PrinterModel.ToString(); }
+            get { return PrinterModelEnumMapper.MapValue(printerConnection.PrinterModel); }
         }
 
         ISettingData IPrinterSettings.SettingData
