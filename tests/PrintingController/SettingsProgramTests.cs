@@ -120,7 +120,7 @@ namespace Jalmetix.Tests.PrintingController
         public void StartWithoutANameListsTheInstalledPrintersAndLoadsTheChosenOne()
         {
             // .ci/run and the README's start set up a CUPS queue, which Mono lists here.
-            string[] installed = PrinterSettings.InstalledPrinters.Cast<string>().ToArray();
+            string[] installed = System.Drawing.Printing.PrinterSettings.InstalledPrinters.Cast<string>().ToArray();
             Assert.NotEmpty(installed);
             UsePrinter(installed[0], "JobProgressTimeout", 40, "DoCheckedBlockPrinting", 0, "AutoRestartFailedJobs", 0, "BackgroundStatusInterval", 3);
             string other = Printer("Other");
