@@ -30,7 +30,7 @@ namespace Jalmetix.PrinterUtility.OPOSRegistryFn
 				return;
 
 			// Re-read the registry afterward so the list shows the removal.
-			OPOSRegistry.DeletePOSPrinter(POSPrinter);
+			oposRegistry.DeletePOSPrinter(POSPrinter);
 			view.ListPOSDevices(oposRegistry.RegisteredPOSPrinters);
 		}
 	}

@@ -103,15 +103,21 @@ namespace Jalmetix.PrinterUtility.OPOSRegistryFn
 	internal delegate void UninstallPOSPrinterCORequestHandler();
 	internal delegate void InstallPOSPrinterSORequestHandler();
 	internal delegate void UninstallPOSPrinterSORequestHandler();
+	internal delegate void AddNewPOSPrinterRequestHandler();
 	/// <summary>
 	/// Receives the device name chosen in the list.
 	/// </summary>
 	internal delegate void TestPOSPrinterRequestHandler(string posPrinter);
+	internal delegate void ConfigurePOSPrinterRequestHandler(string posPrinter);
+	internal delegate void DeletePOSPrinterRequestHandler(string posPrinter);
 	internal delegate void SeeAllPOSPrintersRequestHandler();
 	internal delegate void InstallCashDrawerCORequestHandler();
 	internal delegate void UninstallCashDrawerCORequestHandler();
 	internal delegate void InstallCashDrawerSORequestHandler();
 	internal delegate void UninstallCashDrawerSORequestHandler();
+	internal delegate void AddNewCashDrawerRequestHandler();
 	internal delegate void TestCashDrawerRequestHandler(string cashDrawer);
+	internal delegate void ConfigureCashDrawerRequestHandler(string cashDrawer);
+	internal delegate void DeleteCashDrawerRequestHandler(string cashDrawer);
 	internal delegate void SeeAllCashDrawersRequestHandler();
 }

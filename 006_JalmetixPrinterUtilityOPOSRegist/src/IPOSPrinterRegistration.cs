@@ -50,15 +50,24 @@ namespace Jalmetix.PrinterUtility.OPOSRegistryFn
 	internal enum POSPrinterCharacterRegion
 	{
 		Normal = 0,
-		Japan = 1
+		Japan = 1,
+		// The name OPOSValues uses for Normal.
+		WesternEurope = Normal
 	}
 
 	internal enum InkRibbon
 	{
 		Black = 0,
-		BlackAndRed = 1
+		BlackAndRed = 1,
+		// The names the view, the presenter and OPOSValues use for these two.
+		MonoColor = Black,
+		OneColor = Black,
+		SingleColor = Black,
+		TwoColor = BlackAndRed
 	}
 
+	internal delegate void AddNewPOSPrinterLDNRequestHandler();
+	internal delegate void DeletePOSPrinterLDNRequestHandler(string logicalName);
 	internal delegate void POSPrinterCharacterRegionChangeRequestHandler(POSPrinterCharacterRegion region);
 	internal delegate void UseStoredLogosSettingChangeRequestHandler(bool useStoredLogos);
 	internal delegate void POSPrinterTimeoutChangeRequestHandler(uint milliseconds);

@@ -95,8 +95,9 @@ namespace Jalmetix.PrinterUtility.OPOSRegistryFn
                     break;
 
                 case PrinterModel.Thermal104Fixed:
-                    // This model has a single fixed width, so the setting is hidden instead of
-                    // being filled with one choice.
+                    // This model has a single fixed width, so the setting is hidden; it still
+                    // holds that one choice, which the width display below selects.
+                    this.view.SetRecLineWidth(new string[] { "104" + mm + " (832" + dots + ")" });
                     this.view.HideRecLineWidthSetting();
                     break;
 

@@ -46,7 +46,7 @@ namespace Jalmetix.PrinterUtility.OPOSRegistryFn
         {
             this.deviceName = _deviceName;
             this.printerConnection = _printerConnection;
-            this.registryPlumber = Factory.I.New_RegistryPlumber();
+            this.registryPlumber = Helpers.Registry.Factory.I.New_RegistryPlumber();
             if (!addRequest)
             {
                 this.LoadRegistration();

@@ -6,7 +6,9 @@ namespace Jalmetix.PrinterUtility.OPOSRegistryFn
 	internal enum TargetDevice
 	{
 		POSPrinter = 0,
-		CashDrawer = 1
+		CashDrawer = 1,
+		// The name OPOSValues uses for POSPrinter (a TSP650 with Type1 gives TSP654D).
+		Type1 = POSPrinter
 	}
 
 	/// <summary>

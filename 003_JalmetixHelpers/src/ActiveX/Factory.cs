@@ -32,9 +32,10 @@ namespace Jalmetix.Helpers.ActiveX
 
         public ActiveXControl(string progId)
         {
-            // Throws when the ProgID is not registered.
-            type = Type.GetTypeFromProgID(progId, true);
-            instance = Activator.CreateInstance(type);
+            // Throws when the ProgID is not registered. Under Mono, which has no COM activation,
+            // CreateObject creates the class of the program's folder whose ProgId attribute matches.
+            instance = Microsoft.VisualBasic.Interaction.CreateObject(progId);
+            type = instance.GetType();
         }
 
         object IActiveXControl.InvokeMember(string name, BindingFlags invokeAttributes, Binder binder, object[] args)
