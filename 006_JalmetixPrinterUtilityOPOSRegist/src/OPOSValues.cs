@@ -1429,7 +1429,7 @@ namespace Jalmetix.PrinterUtility.OPOSRegistryFn
 			// port name, and that name must have three leading characters followed by digits
 			// before the n - 1 rule is applied.
 			string port = queueInfo.Substring( 7 );
-			string serialPort = Jalmetix.Helpers.Printing.Factory.I.New_WindowsPrintingToolbox().GetPortName( port );
+			string serialPort = Jalmetix.Helpers.Printing.Factory.I.New_WindowsPrintingToolbox().GetPrinter( port ).pPortName;
 			int number = int.Parse( serialPort.Substring( 3 ) );
 			return (number - 1).ToString();
 		}

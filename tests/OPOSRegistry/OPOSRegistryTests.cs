@@ -1,9 +1,12 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Jalmetix.Helpers.InputBox;
 using Jalmetix.Helpers.MsgBox;
+using Jalmetix.Helpers.Printing;
+using Jalmetix.PrinterUtility;
 using Jalmetix.PrinterUtility.OPOSRegistryFn;
 using Jalmetix.PrinterUtility.PrinterUtilityFn;
 using Microsoft.Win32;
@@ -85,23 +88,23 @@ namespace Jalmetix.Tests.OPOSRegistry
         public void InitializeAdmitsRasterAndOnlyTwoModelsInESCPOS()
         {
             IPrinterUtilityFn fn = NewFn();
-            fn.Initialize(new Connection(PrinterModel.TSP650II_Cutter, PrinterEmulation.Raster));
+            fn.Initialize(Connection(PrinterModel.TSP650II_Cutter, PrinterEmulation.Raster));
             Assert.NotNull(fn.Display);
             Assert.Equal("OPOS Registry", fn.Title);
 
             fn = NewFn();
-            fn.Initialize(new Connection(PrinterModel.BSC10BR, PrinterEmulation.ESCPOS));
+            fn.Initialize(Connection(PrinterModel.BSC10BR, PrinterEmulation.ESCPOS));
             Assert.Equal("OPOS Registry (ESC/POS)", fn.Title);
 
-            Assert.Throws<FunctionNotSupportedException>(() => NewFn().Initialize(new Connection(PrinterModel.TSP650II_Cutter, PrinterEmulation.ESCPOS)));
-            Assert.Throws<FunctionNotSupportedException>(() => NewFn().Initialize(new Connection(PrinterModel.TSP650II_Cutter, PrinterEmulation.Line)));
-            Assert.Throws<FunctionNotSupportedException>(() => NewFn().Initialize(new Connection(PrinterModel.BSP10, PrinterEmulation.Raster)));
+            Assert.Throws<FunctionNotSupportedException>(() => NewFn().Initialize(Connection(PrinterModel.TSP650II_Cutter, PrinterEmulation.ESCPOS)));
+            Assert.Throws<FunctionNotSupportedException>(() => NewFn().Initialize(Connection(PrinterModel.TSP650II_Cutter, PrinterEmulation.Line)));
+            Assert.Throws<FunctionNotSupportedException>(() => NewFn().Initialize(Connection(PrinterModel.BSP10, PrinterEmulation.Raster)));
         }
 
         [Fact]
         public void AddPOSPrinterWritesTheModelsValuesAndSelectsTheNameAsTyped()
         {
-            Control page = Open(new Connection(PrinterModel.TSP650II_Cutter, PrinterEmulation.Raster));
+            Control page = Open(Connection(PrinterModel.TSP650II_Cutter, PrinterEmulation.Raster));
             boxes.Inputs.Enqueue("OposTestPrinter");
             Click(page, "button_AddNewPOSPrinter");
 
@@ -119,7 +122,7 @@ namespace Jalmetix.Tests.OPOSRegistry
         [Fact]
         public void AddRefusesABackslashAndOverwritesOnlyAfterYes()
         {
-            Control page = Open(new Connection(PrinterModel.TSP650II_Cutter, PrinterEmulation.Raster));
+            Control page = Open(Connection(PrinterModel.TSP650II_Cutter, PrinterEmulation.Raster));
             boxes.Inputs.Enqueue(@"OposTest\Printer");
             Click(page, "button_AddNewPOSPrinter");
             Assert.Equal("A device name cannot contain \"\\\".", boxes.Messages.Last());
@@ -144,9 +147,39 @@ namespace Jalmetix.Tests.OPOSRegistry
         }
 
         [Fact]
+        public void AddOnAUsbPrinterPortNeedsItsWindowsQueue()
+        {
+            IWindowsPrintingToolbox spooler = Jalmetix.Helpers.Printing.Factory.I.New_WindowsPrintingToolbox();
+            string queue = "OposTestQueue " + Guid.NewGuid().ToString("N");
+            IPrinterConnection connection = Connection(PrinterModel.TSP650II_Cutter, PrinterEmulation.Raster);
+            connection.InterfaceType = InterfaceType.USB;
+            connection.PortName = "USBPRN:" + queue;
+            Control page = Open(connection);
+            boxes.Inputs.Enqueue("OposTestPrinter");
+            Click(page, "button_AddNewPOSPrinter");
+            Assert.StartsWith("The Windows printer queue of this connection's USB port was not found.", boxes.Messages.Last());
+            Assert.Null(Registry.LocalMachine.OpenSubKey(Printers + @"\OposTestPrinter"));
+
+            // The queue on a USB port, as Windows installs a USB printer (lines of the spooler stand-in's state).
+            File.AppendAllText(Environment.GetEnvironmentVariable("JALMETIX_SPOOLER_STATE"),
+                "driver\tOposTest Driver\nport\tUSB002\tUSB Monitor\nprinter\t" + queue + "\tUSB002\tOposTest Driver\n");
+            try
+            {
+                boxes.Inputs.Enqueue("OposTestPrinter");
+                Click(page, "button_AddNewPOSPrinter");
+                Dictionary<string, string> values = Values(Printers + @"\OposTestPrinter");
+                Assert.Equal(new[] { "TSP654IIU", "64", "1" }, new[] { values["Model"], values["Interface"], values["Port"] });
+            }
+            finally
+            {
+                spooler.DeletePrinter(queue);
+            }
+        }
+
+        [Fact]
         public void ConfigurePOSPrinterSavesOnOkOnlyAndRestoresDefaults()
         {
-            Control page = Open(new Connection(PrinterModel.TSP650II_Cutter, PrinterEmulation.Raster));
+            Control page = Open(Connection(PrinterModel.TSP650II_Cutter, PrinterEmulation.Raster));
             boxes.Inputs.Enqueue("OposTestPrinter");
             Click(page, "button_AddNewPOSPrinter");
 
@@ -191,7 +224,7 @@ namespace Jalmetix.Tests.OPOSRegistry
         [Fact]
         public void DeletePOSPrinterRemovesItsKeyAndLogicalNamesAfterYes()
         {
-            Control page = Open(new Connection(PrinterModel.TSP650II_Cutter, PrinterEmulation.Raster));
+            Control page = Open(Connection(PrinterModel.TSP650II_Cutter, PrinterEmulation.Raster));
             boxes.Inputs.Enqueue("OposTestPrinter");
             Click(page, "button_AddNewPOSPrinter");
             SetValue(Printers, "OposTestLdn", "OposTestPrinter");
@@ -210,7 +243,7 @@ namespace Jalmetix.Tests.OPOSRegistry
         [Fact]
         public void CashDrawerAddConfigureAndDelete()
         {
-            Control page = Open(new Connection(PrinterModel.TSP650II_Cutter, PrinterEmulation.Raster));
+            Control page = Open(Connection(PrinterModel.TSP650II_Cutter, PrinterEmulation.Raster));
             boxes.Inputs.Enqueue("OposTestDrawer");
             Click(page, "button_AddNewCashDrawer");
             Assert.Equal("OposTestDrawer", Find<ListBox>(page, "listBox_CashDrawers").SelectedItem);
@@ -253,8 +286,8 @@ namespace Jalmetix.Tests.OPOSRegistry
         [Fact]
         public void SeeAllListsDevicesOfEveryConnectionAndDeletes()
         {
-            Control other = Open(new Connection(PrinterModel.TSP800, PrinterEmulation.Raster));
-            Control page = Open(new Connection(PrinterModel.TSP650II_Cutter, PrinterEmulation.Raster));
+            Control other = Open(Connection(PrinterModel.TSP800, PrinterEmulation.Raster));
+            Control page = Open(Connection(PrinterModel.TSP650II_Cutter, PrinterEmulation.Raster));
             foreach (string kind in new[] { "POSPrinter", "CashDrawer" })
             {
                 string list = kind == "POSPrinter" ? "POSPrinters" : "CashDrawers";
@@ -288,7 +321,7 @@ namespace Jalmetix.Tests.OPOSRegistry
         [Fact]
         public void ControlObjectsUninstallAndInstallThroughRegsvr32AndTestRunsCheckHealth()
         {
-            Control page = Open(new Connection(PrinterModel.TSP650II_Cutter, PrinterEmulation.Raster));
+            Control page = Open(Connection(PrinterModel.TSP650II_Cutter, PrinterEmulation.Raster));
             foreach (string kind in new[] { "POSPrinter", "CashDrawer" })
             {
                 CheckBox co = Find<CheckBox>(page, "checkBox_" + kind + "CO");
@@ -322,7 +355,7 @@ namespace Jalmetix.Tests.OPOSRegistry
             };
             foreach (var model in expected)
             {
-                Control page = Open(new Connection(model.Item1, model.Item2));
+                Control page = Open(Connection(model.Item1, model.Item2));
                 boxes.Inputs.Enqueue("OposTest" + model.Item1);
                 Click(page, "button_AddNewPOSPrinter");
                 Dictionary<string, string> values = Values(Printers + @"\OposTest" + model.Item1);
@@ -341,6 +374,19 @@ namespace Jalmetix.Tests.OPOSRegistry
             }
         }
 
+        /// <summary>
+        /// The program's connection to a network printer at 192.168.1.20.
+        /// </summary>
+        private static IPrinterConnection Connection(PrinterModel model, PrinterEmulation emulation)
+        {
+            IManagedPrinterConnection connection = InternalFactory.I.New_PrinterConnection(null);
+            connection.PrinterModel = model;
+            connection.PrinterEmulation = emulation;
+            connection.InterfaceType = InterfaceType.Ethernet;
+            connection.PortName = "TCP:192.168.1.20";
+            return connection;
+        }
+
         private static IPrinterUtilityFn NewFn()
         {
             return new Jalmetix.PrinterUtility.OPOSRegistryFn.OPOSRegistryFn();
@@ -349,7 +395,7 @@ namespace Jalmetix.Tests.OPOSRegistry
         /// <summary>
         /// The plug-in's page for the connection, shown in a form as the main window shows it.
         /// </summary>
-        private Control Open(Connection connection)
+        private Control Open(IPrinterConnection connection)
         {
             IPrinterUtilityFn fn = NewFn();
             fn.Initialize(connection);
@@ -443,34 +489,6 @@ namespace Jalmetix.Tests.OPOSRegistry
             {
                 return ShowInputBox(prompt, title, defaultResponse, acceptsBlankResponse, buttons, out response);
             }
-        }
-
-        /// <summary>
-        /// A network connection to the printer at 192.168.1.20.
-        /// </summary>
-        private class Connection : IPrinterConnection
-        {
-            public Connection(PrinterModel model, PrinterEmulation emulation)
-            {
-                PrinterModel = model;
-                PrinterEmulation = emulation;
-                InterfaceType = InterfaceType.Ethernet;
-                PortName = "TCP:192.168.1.20";
-                PortSettings = string.Empty;
-            }
-
-            public void SubscribePrinterConnectionChangedEvent(PrinterConnectionChangedEventHandler handler) { }
-            public PrinterModel[] SupportedPrinterModels { get; set; }
-            public PrinterModel PrinterModel { get; set; }
-            public PrinterEmulation[] SupportedPrinterEmulations { get; set; }
-            public PrinterEmulation PrinterEmulation { get; set; }
-            public InterfaceType[] SupportedInterfaceTypes { get; set; }
-            public InterfaceType InterfaceType { get; set; }
-            public LogoStoreStyle LogoStoreStyle { get; set; }
-            public string PortName { get; set; }
-            public string PortSettings { get; set; }
-            public bool SendDataToPrinter(IWin32Window parentWindow, byte[][] setsOfData, int[] pausesAfterData, int openPortTimeout, int dataWriteTimeout, ProgressBarStyle progressBarStyle, string progressBarTitle, bool checkOnlineStatus) { return false; }
-            public void SendDataToPrinter(byte[] data, bool checkOnlineStatus) { }
         }
     }
 }
