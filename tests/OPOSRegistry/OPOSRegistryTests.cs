@@ -15,20 +15,12 @@ using Xunit;
 namespace Jalmetix.Tests.OPOSRegistry
 {
     /// <summary>
-    /// The OPOS tests write the one machine registry of the test host and create forms, so they run
-    /// alone, after every other collection.
-    /// </summary>
-    [CollectionDefinition("OPOS registry", DisableParallelization = true)]
-    public class OPOSRegistryCollection
-    {
-    }
-
-    /// <summary>
     /// Each job through the plug-in as the program joins it: Initialize with a connection, then the
     /// buttons of its page and dialogs. Message and input boxes answer from a script; the
-    /// registry values are the assertion.
+    /// registry values are the assertion. The script replaces the helpers' box factories, so these
+    /// tests share the collection of every other test that shows forms.
     /// </summary>
-    [Collection("OPOS registry")]
+    [Collection("Windows Forms")]
     public class OPOSRegistryTests : IDisposable
     {
         private const string Printers = @"SOFTWARE\OLEforRetail\ServiceOPOS\POSPrinter";
