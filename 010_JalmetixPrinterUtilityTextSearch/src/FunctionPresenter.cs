@@ -27,10 +27,10 @@ namespace Jalmetix.PrinterUtility.TextSearchFn
         private static int MAX_MACRO_DATA_SIZE = 7680;
 
         /// <summary>
-        /// Starts with a backslash because it is appended directly to a directory path with no
-        /// separator; the loader also tests for this substring to recognise its own autosave file.
+        /// Starts with the directory separator because it is appended directly to a directory path;
+        /// the loader also tests for this substring to recognise its own autosave file.
         /// </summary>
-        private static String SETTING_FILE_NAME = "\\TextSearchFn_LastTimeEditData.xml";
+        private static String SETTING_FILE_NAME = Path.DirectorySeparatorChar + "TextSearchFn_LastTimeEditData.xml";
 
         /// <summary>
         /// Constructor

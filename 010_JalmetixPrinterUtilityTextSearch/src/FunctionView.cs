@@ -776,7 +776,7 @@ namespace Jalmetix.PrinterUtility.TextSearchFn
 			{
 				bool repeatCount = (bool)value;
 
-				comboBox_RepeatCount.SelectedIndex = (repeatCount) ? 1 : 0;
+				comboBox_RepeatCount.SelectedIndex = (repeatCount) ? 0 : 1;
 			}
 		}
 

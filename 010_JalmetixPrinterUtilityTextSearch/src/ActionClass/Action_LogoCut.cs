@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using Jalmetix.PrinterUtility.TextSearchFn.Properties;
 using Jalmetix.PrinterUtility.TextSearchFn.CommandClass;
-using Jalmetix.PrinterUtility.TextSearchFn.Controller;
-using Jalmetix.PrinterUtility.TextSearchFn.Controller.Macro;
 using Jalmetix.PrinterUtility.PrinterUtilityFn;
 using Jalmetix.Helpers.CommandBuilders;
 

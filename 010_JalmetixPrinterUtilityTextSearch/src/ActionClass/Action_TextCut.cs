@@ -1,7 +1,5 @@
 using Jalmetix.PrinterUtility.TextSearchFn.CommandClass;
 using Jalmetix.PrinterUtility.TextSearchFn.Properties;
-using Jalmetix.PrinterUtility.TextSearchFn.Controller;
-using Jalmetix.PrinterUtility.TextSearchFn.Controller.Macro;
 using Jalmetix.PrinterUtility.PrinterUtilityFn;
 using Jalmetix.Helpers.CommandBuilders;
 

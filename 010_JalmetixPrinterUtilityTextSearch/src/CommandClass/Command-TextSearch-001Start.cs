@@ -76,8 +76,8 @@ namespace Jalmetix.PrinterUtility.TextSearchFn.CommandClass
 		private byte[] GetCommand ()
 		{
 			byte p0;
-			// Any setting other than PrintTextAfter or NoPrint sends 2.
-			if( printSetting == TextSearchPrintSetting.PrintTextAfter ) { p0 = 0; }
+			// Any setting other than Print or NoPrint sends 2.
+			if( printSetting == TextSearchPrintSetting.Print ) { p0 = 0; }
 			else
 			if( printSetting == TextSearchPrintSetting.NoPrint ) { p0 = 1; }
 			else { p0 = 2; }

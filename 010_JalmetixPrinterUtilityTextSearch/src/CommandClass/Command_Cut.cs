@@ -35,7 +35,7 @@ namespace Jalmetix.PrinterUtility.TextSearchFn.CommandClass
                 return command_starline;
             }
         }
-        byte[] ICommandSimple.Command
+        public byte[] Command
         {
             get { return GetCommand(); }
         }

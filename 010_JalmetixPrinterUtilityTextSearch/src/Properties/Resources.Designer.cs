@@ -195,7 +195,7 @@ namespace Jalmetix.PrinterUtility.TextSearchFn.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Supports csv files (*.csv)|*.csv|Supports text files (*.txt)|*.txt|Supports text files (*.text)|*.text.
+        ///   Looks up a localized string similar to XML files (*.xml)|*.xml|Printer command files (*.prn)|*.prn.
         /// </summary>
         internal static string ExportDialog_Filter {
             get {
@@ -258,7 +258,7 @@ namespace Jalmetix.PrinterUtility.TextSearchFn.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Supports csv files (*.csv)|*.csv|Supports text files (*.txt)|*.txt|Supports text files (*.text)|*.text.
+        ///   Looks up a localized string similar to XML files (*.xml)|*.xml|All files (*.*)|*.*.
         /// </summary>
         internal static string ImportDialog_Filter {
             get {
