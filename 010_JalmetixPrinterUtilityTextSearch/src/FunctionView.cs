@@ -1183,8 +1183,8 @@ namespace Jalmetix.PrinterUtility.TextSearchFn
 					return;
 				}
 
-				// F4 makes the grid open the current combo box's list without an extra click.
-				SendKeys.Send("{F4}");   //ドロップダウンボックスを表示
+				// No F4 is sent to open the list: Mono's grid enters it as an "s", which picks
+				// "Sound adjustment file". The list opens from the cell's arrow.
 				return;
 			}
 			else if (dgv.Columns[e.ColumnIndex] is DataGridViewTextBoxColumn)
@@ -1196,7 +1196,7 @@ namespace Jalmetix.PrinterUtility.TextSearchFn
 					return;
 				}
 
-				SendKeys.Send("{F4}");
+				// No F4 here either: a text cell has no list, and Mono's grid would enter it as an "s".
 			}
 		}
 
@@ -1380,6 +1380,7 @@ namespace Jalmetix.PrinterUtility.TextSearchFn
 							// The chosen path becomes the parameter value, and the edit is
 							// committed at once.
 							dgv["ActionParameter", dgv.CurrentCellAddress.Y].Value = path;
+							e.Control.Text = path; // EndEdit commits the editing box, which may still hold its previous text
 							dgv.EndEdit();
 						}
 					}
