@@ -33,7 +33,6 @@ namespace Jalmetix.Tests.TextSearch
             }
         }
 
-        private static readonly string StandInDir = Environment.GetEnvironmentVariable("JALMETIX_STANDIN_DIR") ?? "/tmp/jalmetix-standin";
         private static readonly string AutosaveFile = Path.Combine(Path.GetDirectoryName(typeof(TextSearchFn).Assembly.Location), "TextSearchFn_LastTimeEditData.xml");
         private readonly IFactory savedMsgBoxFactory = Factory.I;
         private readonly MessageRecorder messages = new MessageRecorder();
@@ -134,19 +133,10 @@ namespace Jalmetix.Tests.TextSearch
             return Hex(Encoding.ASCII.GetBytes(text));
         }
 
-        /// <summary>
-        /// Everything the stand-in received on its pty, as one hex string (a send may arrive in several reads).
-        /// </summary>
-        private static string PrinterReceived()
-        {
-            string log = File.ReadAllText(Path.Combine(StandInDir, "printer.log"));
-            return string.Join(" ", log.Split('\n').Where(l => l.StartsWith("pty ")).Select(l => l.Substring(4).Trim()));
-        }
-
         private static void AssertPrinterReceives(string hex)
         {
-            for (int i = 0; i < 50 && !PrinterReceived().Contains(hex); i++) Thread.Sleep(100);
-            Assert.Contains(hex, PrinterReceived());
+            for (int i = 0; i < 50 && !MainProgram.MainProgram.PrinterBytes.Contains(hex); i++) Thread.Sleep(100);
+            Assert.Contains(hex, MainProgram.MainProgram.PrinterBytes);
         }
 
         [Fact]
@@ -183,7 +173,7 @@ namespace Jalmetix.Tests.TextSearch
 
             Assert.Equal(new[] { "Capacity over occured. Please check Trigger Text and its Action." }, messages.Texts);
             Thread.Sleep(500);
-            Assert.DoesNotContain(Hex("OVERSIZE"), PrinterReceived());
+            Assert.DoesNotContain(Hex("OVERSIZE"), MainProgram.MainProgram.PrinterBytes);
         }
 
         [Fact]
