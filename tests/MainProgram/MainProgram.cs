@@ -16,7 +16,7 @@ namespace Jalmetix.Tests.MainProgram
     /// <summary>
     /// The printer utility's main window and presenter as the program joins them, with the
     /// presenter's message and input boxes answered from a script. Connections live in the test
-    /// host's registry (tests/test.runsettings), below the program's own key, which is emptied
+    /// host's registry (set by tests/Tests.csproj), below the program's own key, which is emptied
     /// before and after.
     /// </summary>
     internal sealed class MainProgram : IDisposable, IMsgBoxProvider, IInputBoxProvider

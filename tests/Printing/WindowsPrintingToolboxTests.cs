@@ -13,7 +13,7 @@ namespace Jalmetix.Tests.Printing
 {
     /// <summary>
     /// 003's printing toolbox over the print spooler stand-in, whose state file
-    /// (JALMETIX_SPOOLER_STATE) tests/test.runsettings gives the test host and its child processes.
+    /// (JALMETIX_SPOOLER_STATE) tests/Tests.csproj gives the test host and its child processes.
     /// </summary>
     public class WindowsPrintingToolboxTests
     {

@@ -14,7 +14,7 @@ namespace Jalmetix.Tests.PrintingController
 {
     /// <summary>
     /// The printing-controller settings window, driven through its controls; each printer's settings
-    /// live in the test host's own registry (tests/test.runsettings).
+    /// live in the test host's own registry (set by tests/Tests.csproj).
     /// </summary>
     [Collection("Windows Forms")]
     public class SettingsProgramTests : IDisposable, IFactory, IMsgBoxProvider
