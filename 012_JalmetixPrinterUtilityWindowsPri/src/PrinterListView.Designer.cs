@@ -122,6 +122,7 @@ namespace Jalmetix.PrinterUtility.WindowsPrinterQueueFn
             this.dataGridView_PrinterQueue.RowTemplate.Height = 21;
             this.dataGridView_PrinterQueue.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
             this.dataGridView_PrinterQueue.StandardTab = true;
+            this.dataGridView_PrinterQueue.CellClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridView_PrinterQueue_CellClick);
             this.dataGridView_PrinterQueue.CellBeginEdit += new System.Windows.Forms.DataGridViewCellCancelEventHandler(this.dataGridView_PrinterQueue_CellBeginEdit);
             this.dataGridView_PrinterQueue.CellMouseEnter += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridView_PrinterQueue_CellMouseEnter);
             this.dataGridView_PrinterQueue.CellEndEdit += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridView_PrinterQueue_CellEndEdit);

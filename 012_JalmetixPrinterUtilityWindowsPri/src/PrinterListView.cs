@@ -191,9 +191,13 @@ namespace Jalmetix.PrinterUtility.WindowsPrinterQueueFn
         {
             // Values must follow the column order set in the designer: name, default marker,
             // shared marker.
-            dataGridView_PrinterQueue.Rows.Add(printerName,
+            // The row gets its values before it is added, since adding it can select it at once.
+            DataGridViewRow row = new DataGridViewRow();
+            row.CreateCells(dataGridView_PrinterQueue, printerName,
                 (isDefault ? Resources1.Default : new System.Drawing.Bitmap(10, 10)), 
                 (isShared ? Resources1.shared : new System.Drawing.Bitmap(10, 10)));
+            row.Cells[SharedColumn.Index].Tag = isShared;
+            dataGridView_PrinterQueue.Rows.Add(row);
         }
 
         void IPrinterListView.ClearAllPrinters()
@@ -239,6 +243,7 @@ namespace Jalmetix.PrinterUtility.WindowsPrinterQueueFn
                 if (row.Cells[PrinterNameColumn.Index].Value.ToString() == name)
                 {
                     dataGridView_PrinterQueue.Rows.Remove(row);
+                    break;
                 }
             }
         }
@@ -309,6 +314,22 @@ namespace Jalmetix.PrinterUtility.WindowsPrinterQueueFn
                     newName = dataGridView_PrinterQueue.Rows[e.RowIndex].Cells[PrinterNameColumn.Index].Value.ToString();
                 }
                 renamePrinterOnWindowsPrinterQueueEvent(newName);
+            }
+        }
+
+        /// <summary>
+        /// A click on a row's shared marker asks to share that printer, or to stop sharing it, and
+        /// then shows the new state.
+        /// </summary>
+        private void dataGridView_PrinterQueue_CellClick(object sender, DataGridViewCellEventArgs e)
+        {
+            if (e.RowIndex > -1 && e.ColumnIndex == SharedColumn.Index)
+            {
+                DataGridViewRow row = dataGridView_PrinterQueue.Rows[e.RowIndex];
+                bool share = !true.Equals(row.Cells[SharedColumn.Index].Tag);
+                sharePrinterEvent(row.Cells[PrinterNameColumn.Index].Value.ToString(), share);
+                row.Cells[SharedColumn.Index].Tag = share;
+                row.Cells[SharedColumn.Index].Value = (share ? Resources1.shared : new System.Drawing.Bitmap(10, 10));
             }
         }
 

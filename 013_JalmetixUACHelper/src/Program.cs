@@ -55,9 +55,9 @@ namespace Jalmetix.UACHelper
 				}
 				catch (Exception)
 				{
-					// The caller sees the last Win32 error as the exit code; this may be zero,
-					// which the caller reads as success.
-					Environment.ExitCode = System.Runtime.InteropServices.Marshal.GetLastWin32Error();
+					// The caller sees the last Win32 error as the exit code, or the failure code
+					// when the error is zero, which the caller would read as success.
+					Environment.ExitCode = System.Runtime.InteropServices.Marshal.GetLastWin32Error() is int error && error != UACHelperExitCodes.SUCCESS ? error : UACHelperExitCodes.FAILURE;
 				}
 			}
 			else if (String.Compare(args[0], "SharePrinter", true) == 0)
@@ -77,7 +77,7 @@ namespace Jalmetix.UACHelper
 				}
 				catch (Exception)
 				{
-					Environment.ExitCode = System.Runtime.InteropServices.Marshal.GetLastWin32Error();
+					Environment.ExitCode = System.Runtime.InteropServices.Marshal.GetLastWin32Error() is int error && error != UACHelperExitCodes.SUCCESS ? error : UACHelperExitCodes.FAILURE;
 				}
 			}
 			else

@@ -41,11 +41,9 @@ namespace Jalmetix.UACHelper
 		{
 			var startInfo = new ProcessStartInfo();
 			startInfo.UseShellExecute = true;
-			startInfo.WorkingDirectory = Path.GetDirectoryName(Assembly.GetExecutingAssembly().CodeBase);
-			// CodeBase is a file URI, so the scheme prefix left after GetDirectoryName is stripped
-			// to give a plain path.
-			startInfo.WorkingDirectory = startInfo.WorkingDirectory.Replace("file:\\", "");
-			startInfo.FileName = "DrariRio.UACHelper.exe";
+			startInfo.WorkingDirectory = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
+			// The helper is this assembly, started by its full path from the folder it is in.
+			startInfo.FileName = Path.Combine(startInfo.WorkingDirectory, "DrariRio.UACHelper.exe");
 			startInfo.WindowStyle = ProcessWindowStyle.Hidden;
 			// This overrides the earlier true; with shell execute off, the runas verb is not used
 			// when starting the process.
