@@ -34,7 +34,7 @@ namespace Jalmetix.PrinterUtility.LogoStoreFn2 {
 		private Size size;
 		
 		internal Logo(string path){
-			this.originalBitmap			= Factory.I.New_Bitmap(path);
+			this.originalBitmap			= Jalmetix.Helpers.Imaging.Factory.I.New_Bitmap(path);
 			// Until the first Resize, the scaled copy is the same instance as the original.
 			this.scaledBitmap			= this.originalBitmap;
 			this.scaledAndDitheredBitmap = this.scaledBitmap.DoFloydSteinbergDithering(1f);
@@ -135,6 +135,7 @@ namespace Jalmetix.PrinterUtility.LogoStoreFn2 {
 			// Widths above 576 are capped, e.g. 800 becomes 576, while 400 stays 400.
 			int defaultWidth = (this.originalBitmap.Size.Width > 576) ? 576 : this.originalBitmap.Size.Width;
 			this.scaledBitmap = this.originalBitmap.Resize(defaultWidth);
+			this.size = this.scaledBitmap.Size;
 			this.ditheringMethod = DitheringMethod.FloydSteignberg;
 			this.brightness = 1.0f;
 			this.scaledAndDitheredBitmap = this.scaledBitmap.DoFloydSteinbergDithering(this.brightness);
@@ -145,7 +146,7 @@ namespace Jalmetix.PrinterUtility.LogoStoreFn2 {
 		/// width, method and brightness.
 		/// </summary>
 		void ILogo.ReloadBitmap(){
-			this.originalBitmap = Factory.I.New_Bitmap(this.exportBitmap);
+			this.originalBitmap = Jalmetix.Helpers.Imaging.Factory.I.New_Bitmap(this.exportBitmap);
 			this.scaledBitmap = this.originalBitmap.Resize(size.Width);
 			if (this.ditheringMethod == DitheringMethod.FloydSteignberg) {
 				this.scaledAndDitheredBitmap = this.scaledBitmap.DoFloydSteinbergDithering(this.brightness);
