@@ -13,7 +13,7 @@ namespace Jalmetix.PrinterUtility.PrinterConnectionWizard
         IWizard IFactory.New_PrinterConnectionWizard(bool singleModelRelease, bool allowCancellation, IPrinterConnection printerConnection)
         {
             Wizard wizard = new Wizard();
-            wizard.Initialize(new StartPane(allowCancellation));
+            wizard.Initialize(new PrinterModelPane(printerConnection, allowCancellation));
             return wizard;
         }
 

@@ -1,4 +1,5 @@
 using System.Drawing;
+using System.Resources;
 using Jalmetix.PrinterUtility.PrinterUtilityFn;
 
 namespace Jalmetix.PrinterUtility.PrinterConnectionWizard
@@ -8,14 +9,16 @@ namespace Jalmetix.PrinterUtility.PrinterConnectionWizard
     /// </summary>
     public sealed class ResourcesMapper
     {
+        private static ResourceManager pictures = new ResourceManager(typeof(ResourcesMapper));
+
         private ResourcesMapper() { }
 
         /// <summary>
-        /// The picture of the model; null while the wizard has no pictures.
+        /// The picture of the model, kept in ResourcesMapper.resx under the model's name.
         /// </summary>
         public static Bitmap GetPrinterModelPicture(PrinterModel printerModel)
         {
-            return null;
+            return (Bitmap)pictures.GetObject(PrinterModelEnumMapper.MapValue(printerModel));
         }
     }
 }
