@@ -21,7 +21,7 @@ namespace Jalmetix.PrinterUtility
 			MaximizeBox = false;
 			MinimizeBox = false;
 			ShowInTaskbar = false;
-			StartPosition = FormStartPosition.CenterParent;
+			StartPosition = FormStartPosition.CenterScreen;
 			ClientSize = new Size(400, 220);
 			helpList.SetBounds(12, 12, 376, 160);
 			helpList.DoubleClick += delegate { Launch(); };

@@ -52,22 +52,21 @@ namespace Jalmetix.PrinterUtility
 			Text = Properties.Resources.String_PrinterUtility;
 			Icon = Properties.Resources.AppIcon;
 			ClientSize = new Size(860, 600);
-			KeyPreview = true;
 
-			connectionMenu.DropDownItems.AddRange(new ToolStripItem[] { newItem, changeItem, saveItem, renameItem, deleteItem, new ToolStripSeparator(), checkItem });
+			connectionMenu.DropDownItems.AddRange(new ToolStripItem[] { newItem, changeItem, saveItem, renameItem, deleteItem, new ToolStripSeparator(), checkItem, logoStoreModeItem });
 			logoStoreModeItem.CheckOnClick = true;
-			menuBar.Items.AddRange(new ToolStripItem[] { connectionMenu, returnItem, logoStoreModeItem, helpItem });
+			menuBar.Items.AddRange(new ToolStripItem[] { connectionMenu, returnItem, helpItem });
 			menuBar.BackgroundImage = Properties.Resources.MenuBarBackground;
 			menuBar.Visible = false;
-			newItem.Click += delegate { if (newConnectionRequested != null) newConnectionRequested(); };
-			changeItem.Click += delegate { if (changeConnectionRequested != null) changeConnectionRequested(); };
-			saveItem.Click += delegate { if (saveConnectionRequested != null) saveConnectionRequested(); };
-			renameItem.Click += delegate { if (renameConnectionRequested != null) renameConnectionRequested(); };
-			deleteItem.Click += delegate { if (deleteConnectionRequested != null) deleteConnectionRequested(); };
-			checkItem.Click += delegate { if (checkConnectionRequested != null) checkConnectionRequested(); };
-			helpItem.Click += delegate { if (helpRequested != null) helpRequested(); };
-			returnItem.Click += delegate { ReturnToDashboard(); };
-			logoStoreModeItem.Click += delegate { if (changeTSP650IILogoStoreMode != null) changeTSP650IILogoStoreMode(); };
+			newItem.Click += delegate { AfterMenu(delegate { if (newConnectionRequested != null) newConnectionRequested(); }); };
+			changeItem.Click += delegate { AfterMenu(delegate { if (changeConnectionRequested != null) changeConnectionRequested(); }); };
+			saveItem.Click += delegate { AfterMenu(delegate { if (saveConnectionRequested != null) saveConnectionRequested(); }); };
+			renameItem.Click += delegate { AfterMenu(delegate { if (renameConnectionRequested != null) renameConnectionRequested(); }); };
+			deleteItem.Click += delegate { AfterMenu(delegate { if (deleteConnectionRequested != null) deleteConnectionRequested(); }); };
+			checkItem.Click += delegate { AfterMenu(delegate { if (checkConnectionRequested != null) checkConnectionRequested(); }); };
+			helpItem.Click += delegate { AfterMenu(delegate { if (helpRequested != null) helpRequested(); }); };
+			returnItem.Click += delegate { AfterMenu(ReturnToDashboard); };
+			logoStoreModeItem.Click += delegate { AfterMenu(delegate { if (changeTSP650IILogoStoreMode != null) changeTSP650IILogoStoreMode(); }); };
 
 			PictureBox logo = new PictureBox();
 			logo.Image = Properties.Resources.Jalmetix_Logo;
@@ -117,6 +116,22 @@ namespace Jalmetix.PrinterUtility
 			Shown += delegate { if (mainWindowLoaded != null) mainWindowLoaded(); };
 		}
 
+		/// <summary>
+		/// Runs a menu command once its menu has closed, then gives the keyboard to the content (or
+		/// the connection list): under Mono without a window manager, a window whose focused control
+		/// went away or whose dialog closed gets no more keys (Esc) until a control takes the focus.
+		/// </summary>
+		private void AfterMenu(MethodInvoker command)
+		{
+			BeginInvoke((MethodInvoker)delegate
+			{
+				command();
+				Control target = content.GetNextControl(null, true);
+				while (target != null && !target.CanSelect) target = content.GetNextControl(target, true);
+				(target ?? connectionList).Focus();
+			});
+		}
+
 		private void ReturnToDashboard()
 		{
 			if (returnToDashboardRequested != null) returnToDashboardRequested(displaying);
@@ -125,14 +140,14 @@ namespace Jalmetix.PrinterUtility
 		/// <summary>
 		/// Esc leaves the wizard when the wizard allows it.
 		/// </summary>
-		protected override void OnKeyDown(KeyEventArgs e)
+		protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
 		{
-			base.OnKeyDown(e);
-			if (e.KeyCode == Keys.Escape && displaying == MainFormDisplaying.PrinterConnectionWizard && allowESCClosure)
+			if (keyData == Keys.Escape && displaying == MainFormDisplaying.PrinterConnectionWizard && allowESCClosure)
 			{
-				e.Handled = true;
 				ReturnToDashboard();
+				return true;
 			}
+			return base.ProcessCmdKey(ref msg, keyData);
 		}
 
 		private void Display(MainFormDisplaying _displaying, string title, Control[] controls)

@@ -207,7 +207,7 @@ namespace Jalmetix.Tests.MainProgram
                 MainProgram.Store("Back", PrinterModel.TSP650II).TryRegisterAsActiveConnection();
                 program.Start();
                 ToolStripMenuItem item = MainProgram.Get<ToolStripMenuItem>(program.Form, "logoStoreModeItem");
-                Assert.True(item.Visible);
+                Assert.True(item.Available);
                 Assert.True(item.Checked);
 
                 program.Click("logoStoreModeItem");
@@ -216,7 +216,7 @@ namespace Jalmetix.Tests.MainProgram
 
                 program.ConnectionList.SelectedItem = "Front";
                 Application.DoEvents();
-                Assert.False(item.Visible);
+                Assert.False(item.Available);
             }
         }
 

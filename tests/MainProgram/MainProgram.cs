@@ -103,7 +103,7 @@ namespace Jalmetix.Tests.MainProgram
         /// </summary>
         public void Escape()
         {
-            typeof(MainForm).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Form, new object[] { new KeyEventArgs(Keys.Escape) });
+            typeof(MainForm).GetMethod("ProcessCmdKey", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Form, new object[] { new Message(), Keys.Escape });
             Application.DoEvents();
         }
 
