@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using Jalmetix.Helpers.Printing;
 using Jalmetix.Helpers.WizardControl;
 using Jalmetix.PrinterUtility;
 using Jalmetix.PrinterUtility.PrinterUtilityFn;
@@ -261,6 +262,43 @@ namespace Jalmetix.Tests.MainProgram
                 program.Escape();
                 Assert.Equal(new[] { "Front" }, program.ConnectionList.Items.Cast<string>());
                 Assert.Equal("Front", program.Active.Name);
+            }
+        }
+
+        [Fact]
+        public void AWindowsPrinterQueueStartShowsItsPrinterOffersToSaveItAndLaterReusesIt()
+        {
+            IWindowsPrintingToolbox toolbox = Jalmetix.Helpers.Printing.Factory.I.New_WindowsPrintingToolbox();
+            string driver = PrinterModelEnumMapper.MapDriver(PrinterModel.TSP650II);
+            if (!toolbox.EnumPrinterDrivers("", "").Any(d => d.pName == driver))
+            {
+                File.AppendAllText(Environment.GetEnvironmentVariable("JALMETIX_SPOOLER_STATE"), "driver\t" + driver + "\n");
+            }
+            string queue = "Receipt " + Guid.NewGuid().ToString("N");
+            toolbox.AddPrinter(queue, "TCP:127.0.0.1", driver);
+            try
+            {
+                using (MainProgram program = new MainProgram())
+                {
+                    program.Names.Enqueue("Receipt");
+                    program.Start("-WindowsPrinterQueue", queue);
+                    Assert.Equal(new[] { Resources.String_ConnectionName_Prompt + " [" + queue + "]" }, program.Messages);
+                    Assert.Equal(new[] { "Receipt" }, program.StoredNames);
+                    Assert.Equal(PrinterModel.TSP650II, program.Active.PrinterModel);
+                    Assert.Equal(InterfaceType.Ethernet, program.Active.InterfaceType);
+                    Assert.Equal("TCP:127.0.0.1", program.Active.PortName);
+                    Assert.True(MainProgram.Get<MenuStrip>(program.Form, "menuBar").Visible);
+                    program.Form.Dispose();
+
+                    program.Messages.Clear();
+                    program.Start("-WindowsPrinterQueue", queue);
+                    Assert.Empty(program.Messages);
+                    Assert.Equal("Receipt", program.Active.Name);
+                }
+            }
+            finally
+            {
+                toolbox.DeletePrinter(queue);
             }
         }
     }
