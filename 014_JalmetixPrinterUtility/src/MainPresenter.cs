@@ -165,7 +165,7 @@ namespace Jalmetix.PrinterUtility
 
 				if(windowsPrinterQueueConnectionErrored)
 				{
-					this.msgBoxProvider.Show(Properties.Resources.String_WindowsPrinterQueue_ConnectionNotEstablished_AnotherLoaded, Properties.Resources.String_MessageBoxCaption_Failure, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning);
+					this.msgBoxProvider.Show(string.Format(Properties.Resources.String_WindowsPrinterQueue_ConnectionNotEstablished_AnotherLoaded, this.commandLinePrinterName), Properties.Resources.String_MessageBoxCaption_Failure, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning);
 				}
 			}
 			else
@@ -182,7 +182,7 @@ namespace Jalmetix.PrinterUtility
 
 				if(windowsPrinterQueueConnectionErrored)
 				{
-					this.msgBoxProvider.Show(Properties.Resources.String_WindowsPrinterQueue_ConnectionNotEstablished_CreateNewConnection, Properties.Resources.String_MessageBoxCaption_Failure, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning);
+					this.msgBoxProvider.Show(string.Format(Properties.Resources.String_WindowsPrinterQueue_ConnectionNotEstablished_CreateNewConnection, this.commandLinePrinterName), Properties.Resources.String_MessageBoxCaption_Failure, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning);
 				}
 			}
 		}
