@@ -107,6 +107,7 @@ namespace Jalmetix.PrinterUtility
 							if (!connectionFound)
 							{
 								this.printerConnections.Add(this.activePrinterConnection);
+								DisplayManubarItems();
 								this.DisplayConnectionInformation();
 								this.LoadUtilityFns(GetExcludeDllName());
 								this.DisplayUtilityFnSelection();
@@ -117,6 +118,7 @@ namespace Jalmetix.PrinterUtility
 							// if found, just load the printerfn with the connection
 							else
 							{
+								DisplayManubarItems();
 								this.DisplayConnectionInformation();
 								this.LoadUtilityFns(GetExcludeDllName());
 								this.DisplayUtilityFnSelection();
@@ -163,7 +165,7 @@ namespace Jalmetix.PrinterUtility
 
 				if(windowsPrinterQueueConnectionErrored)
 				{
-					this.msgBoxProvider.Show(Properties.Resources.String_WindowsPrinterQueue_ConnectionNotEstablished_AnotherLoaded, Properties.Resources.String_MessageBoxCaption_Failure, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning);
+					this.msgBoxProvider.Show(string.Format(Properties.Resources.String_WindowsPrinterQueue_ConnectionNotEstablished_AnotherLoaded, this.commandLinePrinterName), Properties.Resources.String_MessageBoxCaption_Failure, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning);
 				}
 			}
 			else
@@ -180,7 +182,7 @@ namespace Jalmetix.PrinterUtility
 
 				if(windowsPrinterQueueConnectionErrored)
 				{
-					this.msgBoxProvider.Show(Properties.Resources.String_WindowsPrinterQueue_ConnectionNotEstablished_CreateNewConnection, Properties.Resources.String_MessageBoxCaption_Failure, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning);
+					this.msgBoxProvider.Show(string.Format(Properties.Resources.String_WindowsPrinterQueue_ConnectionNotEstablished_CreateNewConnection, this.commandLinePrinterName), Properties.Resources.String_MessageBoxCaption_Failure, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning);
 				}
 			}
 		}
