@@ -241,10 +241,12 @@ namespace Jalmetix.Tests.MainProgram
                 Assert.Equal(MainFormDisplaying.UtilityFnSelection, program.Displaying);
 
                 program.Click("changeItem");
-                program.Active.PortName = "COM9";
+                // Model, emulation and interface as they are; COM2 on the serial port pane, then Done.
+                for (int pane = 0; pane < 3; pane++) WizardButton(program, "button_next").PerformClick();
+                ((ComboBox)program.Content.Controls.Find("comboBox_port", true)[0]).SelectedItem = "COM2";
                 program.Answers.Enqueue(DialogResult.OK);
                 WizardButton(program, "button_next").PerformClick();
-                Assert.Equal("COM9", new PrinterConnection("Front", null).PortName);
+                Assert.Equal("COM2", new PrinterConnection("Front", null).PortName);
                 Assert.Equal(new[] { Resources.String_SaveChanges_Confirmation }, program.Messages);
             }
         }
