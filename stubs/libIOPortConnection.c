@@ -140,7 +140,8 @@ static int open_device(const char *path, const char *settings)
         | (bits == 7 ? CS7 : CS8) | (stop == 2 ? CSTOPB : 0) | (flow == 'c' ? CRTSCTS : 0)
         | (parity == 'e' ? PARENB : parity == 'o' ? PARENB | PARODD : 0);
     tcsetattr(fd, TCSANOW, &tio);
-    tcflush(fd, TCIOFLUSH);
+    /* Only stale input goes: output of an earlier open that the printer has not read yet stays. */
+    tcflush(fd, TCIFLUSH);
     return fd;
 }
 
