@@ -99,7 +99,6 @@ namespace Jalmetix.PrinterUtility.PrinterConnectionWizard
                 printersFound[printer.IPAddress + "   " + printer.Model + "   " + AddressConverter.StringifyPhysicalAddress(printer.PhysicalAddress)] = printer;
             }
             view.ListPrinters(new List<string>(printersFound.Keys).ToArray());
-            if (printers.Length == 0) WhenNetworkPortNotFoundHelpRequested();
         }
 
         private void WhenNetworkPortNotFoundHelpRequested()
@@ -144,7 +143,7 @@ namespace Jalmetix.PrinterUtility.PrinterConnectionWizard
 
         private void WhenRetryTemporaryIPAddressAssignmentRequested()
         {
-            if (requestedAddress != null) AssignTemporaryIPAddress();
+            AssignTemporaryIPAddress();
         }
 
         private void WhenCancelTemporaryIPAddressAssignmentRequested()

@@ -13,7 +13,6 @@ namespace Jalmetix.PrinterUtility.PrinterSettingsFn
     internal class FunctionView : UserControl, IFunctionView
     {
         private Panel categoryPanel;
-        private Label categoryLabel;
         private ListBox categoryListBox;
         private FlowLayoutPanel settingsPanel;
         private FlowLayoutPanel buttonPanel;
@@ -53,13 +52,10 @@ namespace Jalmetix.PrinterUtility.PrinterSettingsFn
         private void InitializeComponent()
         {
             categoryPanel = new Panel();
-            categoryLabel = new Label();
             categoryListBox = new ListBox();
             settingsPanel = new FlowLayoutPanel();
             buttonPanel = new FlowLayoutPanel();
             SuspendLayout();
-            categoryLabel.Dock = DockStyle.Top;
-            categoryLabel.Text = Resources.Label_Category;
             categoryListBox.Name = "listBox_categories";
             categoryListBox.Dock = DockStyle.Fill;
             categoryListBox.IntegralHeight = false;
@@ -74,7 +70,6 @@ namespace Jalmetix.PrinterUtility.PrinterSettingsFn
             categoryPanel.Width = 150;
             categoryPanel.Padding = new Padding(3);
             categoryPanel.Controls.Add(categoryListBox);
-            categoryPanel.Controls.Add(categoryLabel);
             settingsPanel.Name = "panel_settings";
             settingsPanel.Dock = DockStyle.Fill;
             settingsPanel.FlowDirection = FlowDirection.TopDown;

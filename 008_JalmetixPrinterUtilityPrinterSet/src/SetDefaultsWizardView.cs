@@ -10,7 +10,6 @@ namespace Jalmetix.PrinterUtility.PrinterSettingsFn
     /// </summary>
     internal class SetDefaultsWizardView : Form, ISetDefaultsWizardView
     {
-        private Label textLabel;
         private FlowLayoutPanel settingsPanel;
         private FlowLayoutPanel buttonPanel;
         private Button okButton;
@@ -25,16 +24,11 @@ namespace Jalmetix.PrinterUtility.PrinterSettingsFn
 
         private void InitializeComponent()
         {
-            textLabel = new Label();
             settingsPanel = new FlowLayoutPanel();
             buttonPanel = new FlowLayoutPanel();
             okButton = new Button();
             cancelButton = new Button();
             SuspendLayout();
-            textLabel.Dock = DockStyle.Top;
-            textLabel.Height = 40;
-            textLabel.Padding = new Padding(6);
-            textLabel.Text = Resources.SetDefaults_Text;
             settingsPanel.Name = "panel_settings";
             settingsPanel.Dock = DockStyle.Fill;
             settingsPanel.FlowDirection = FlowDirection.TopDown;
@@ -61,7 +55,6 @@ namespace Jalmetix.PrinterUtility.PrinterSettingsFn
             buttonPanel.Controls.Add(okButton);
             Controls.Add(settingsPanel);
             Controls.Add(buttonPanel);
-            Controls.Add(textLabel);
             AcceptButton = okButton;
             CancelButton = cancelButton;
             ClientSize = new Size(600, 150);

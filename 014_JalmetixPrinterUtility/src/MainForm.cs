@@ -57,7 +57,7 @@ namespace Jalmetix.PrinterUtility
 			logoStoreModeItem.CheckOnClick = true;
 			menuBar.Items.AddRange(new ToolStripItem[] { connectionMenu, returnItem, helpItem });
 			menuBar.BackgroundImage = Properties.Resources.MenuBarBackground;
-			menuBar.Visible = false;
+			logoStoreModeItem.Visible = false;
 			newItem.Click += delegate { AfterMenu(delegate { if (newConnectionRequested != null) newConnectionRequested(); }); };
 			changeItem.Click += delegate { AfterMenu(delegate { if (changeConnectionRequested != null) changeConnectionRequested(); }); };
 			saveItem.Click += delegate { AfterMenu(delegate { if (saveConnectionRequested != null) saveConnectionRequested(); }); };
@@ -240,7 +240,6 @@ namespace Jalmetix.PrinterUtility
 		public void DisplayManubarItems(bool logoStoreStyleSelectableCheckVisible)
 		{
 			logoStoreModeItem.Visible = logoStoreStyleSelectableCheckVisible;
-			menuBar.Visible = true;
 		}
 
 		public DialogResult ShowMessageBox(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon)

@@ -107,7 +107,6 @@ namespace Jalmetix.PrinterUtility
 							if (!connectionFound)
 							{
 								this.printerConnections.Add(this.activePrinterConnection);
-								DisplayManubarItems();
 								this.DisplayConnectionInformation();
 								this.LoadUtilityFns(GetExcludeDllName());
 								this.DisplayUtilityFnSelection();
@@ -118,7 +117,6 @@ namespace Jalmetix.PrinterUtility
 							// if found, just load the printerfn with the connection
 							else
 							{
-								DisplayManubarItems();
 								this.DisplayConnectionInformation();
 								this.LoadUtilityFns(GetExcludeDllName());
 								this.DisplayUtilityFnSelection();

@@ -180,7 +180,6 @@ namespace Jalmetix.PrinterUtility
 
 		public void Rename(string newName)
 		{
-			if (!IsConnectionNameAcceptable(newName)) throw new ArgumentException("newName");
 			WriteToStorage(newName);
 			registryPlumber.DeleteKey(Registry.CurrentUser, StorePath + @"\" + this.name);
 			this.name = newName;
@@ -198,7 +197,6 @@ namespace Jalmetix.PrinterUtility
 
 		public void Save(string newName)
 		{
-			if (!IsConnectionNameAcceptable(newName)) throw new ArgumentException("newName");
 			WriteToStorage(newName);
 			this.name = newName;
 			this.isChanged = false;
@@ -400,8 +398,8 @@ namespace Jalmetix.PrinterUtility
 			public DataSender(IPort port, byte[][] setsOfData, int[] pausesAfterData, bool checkStatus)
 			{
 				this.port = port;
-				this.setsOfData = setsOfData ?? new byte[0][];
-				this.pausesAfterData = pausesAfterData ?? new int[0];
+				this.setsOfData = setsOfData;
+				this.pausesAfterData = pausesAfterData;
 				this.checkStatus = checkStatus;
 			}
 

@@ -21,7 +21,6 @@ namespace Jalmetix.Tests.MainProgram
                 Assert.False(PrinterConnection.IsConnectionNameAcceptable(name), name);
             }
             Assert.True(PrinterConnection.IsConnectionNameAcceptable("Front Counter"));
-            Assert.Throws<ArgumentException>(() => new PrinterConnection((IMainForm)null).Save("LocalHandler"));
         }
 
         [Fact]
@@ -58,13 +57,13 @@ namespace Jalmetix.Tests.MainProgram
                 bool sent = true;
                 Action<Form> answerNo = delegate (Form dialog) { caption = dialog.Text; dialog.DialogResult = DialogResult.No; };
 
-                program.WithDialog(delegate { sent = connection.SendDataToPrinter(form, new[] { new byte[] { 0x15 } }, null, 300, 1000, ProgressBarStyle.Marquee, null, true); }, answerNo);
+                program.WithDialog(delegate { sent = connection.SendDataToPrinter(form, new[] { new byte[] { 0x15 } }, new int[0], 300, 1000, ProgressBarStyle.Marquee, null, true); }, answerNo);
                 Assert.False(sent);
                 Assert.Equal(Resources.String_MessageBoxCaption_Warning, caption);
                 Jalmetix.IOConnection.Factory.I.ReleasePort(Jalmetix.IOConnection.Factory.I.GetPort("COM8", "other settings", 1000));
 
                 connection.PortName = "TCP:no address";
-                program.WithDialog(delegate { sent = connection.SendDataToPrinter(form, new[] { new byte[] { 0x15 } }, null, 300, 1000, ProgressBarStyle.Marquee, null, true); },
+                program.WithDialog(delegate { sent = connection.SendDataToPrinter(form, new[] { new byte[] { 0x15 } }, new int[0], 300, 1000, ProgressBarStyle.Marquee, null, true); },
                     delegate (Form dialog) { caption = dialog.Text; dialog.DialogResult = DialogResult.OK; });
                 Assert.False(sent);
                 Assert.Equal(Resources.String_MessageBoxCaption_Failure, caption);

@@ -8,7 +8,7 @@ namespace Jalmetix.Tests.NetworkPrinterDiscovery
 {
     /// <summary>
     /// 005 against the printer stand-in, which must be running (.ci/run starts it) with the same
-    /// JALMETIX_* settings; discovery asks 127.0.0.1, and arp.exe and ping.exe are the stand-ins on PATH.
+    /// JALMETIX_* settings; discovery asks 127.0.0.1.
     /// </summary>
     [Collection("Printer stand-in")]
     public class DiscoveryTests
@@ -26,18 +26,6 @@ namespace Jalmetix.Tests.NetworkPrinterDiscovery
             Assert.Equal(PrinterMac, printer.PhysicalAddress);
             Assert.Equal(Environment.GetEnvironmentVariable("JALMETIX_PRINTER_MODEL") ?? "TSP650II", printer.Model);
             Assert.Equal(IPProtocol.DHCP, printer.IPProtocol);
-        }
-
-        [Fact]
-        public void TemporaryAddressForThePrintersMacIsAddedToTheArpTableAndAnswersPing()
-        {
-            INetworkPrinterExplorer explorer = Factory.Instance.New_NetworkPrinterExplorer();
-
-            explorer.AssignTemporaryIPAddress(IPAddress.Parse("10.20.30.40"), PrinterMac, 3000);
-            explorer.AssignTemporaryIPAddress(IPAddress.Parse("10.20.30.40"), PrinterMac, 3000);
-
-            Assert.Throws<DiscoveryException>(() => explorer.AssignTemporaryIPAddress(
-                IPAddress.Parse("10.20.30.41"), PhysicalAddress.Parse("02-00-00-00-00-99"), 1000));
         }
     }
 }

@@ -105,7 +105,7 @@ namespace Jalmetix.Tests.OPOSRegistry
             {
                 { "", "T25.OPOSPOSPrinter.Service.2009" }, { "Service", "POSPrinterSO.dll" }, { "Version", "1.13" },
                 { "DeviceClass", "15" }, { "Emulation", "1" }, { "Model", "TSP654IIE" }, { "Description", "MP TSP654IIE OPOS POSPrinter" },
-                { "Interface", "1024" }, { "Port", "335653056" }, { "Baud", "9600" }, { "Parity", "0" }, { "Data", "1" }, { "Stop", "0" },
+                { "Interface", "1024" }, { "Port", "16777343" }, { "Baud", "9600" }, { "Parity", "0" }, { "Data", "1" }, { "Stop", "0" },
                 { "FlowControl", "1" }, { "Timeout", "10000" }, { "CapRecNvBitImage", "0" }, { "CapRecPaperCut", "1" },
                 { "RecDotsToPaperCut", "120" }, { "RecDotsToTearBar", "120" }, { "RecLineWidth", "576" }, { "DeviceName", "OposTestPrinter" },
             }, Values(Printers + @"\OposTestPrinter"));
@@ -367,7 +367,7 @@ namespace Jalmetix.Tests.OPOSRegistry
         }
 
         /// <summary>
-        /// The program's connection to a network printer at 192.168.1.20.
+        /// The program's connection to a network printer at 127.0.0.1.
         /// </summary>
         private static IPrinterConnection Connection(PrinterModel model, PrinterEmulation emulation)
         {
@@ -375,7 +375,7 @@ namespace Jalmetix.Tests.OPOSRegistry
             connection.PrinterModel = model;
             connection.PrinterEmulation = emulation;
             connection.InterfaceType = InterfaceType.Ethernet;
-            connection.PortName = "TCP:192.168.1.20";
+            connection.PortName = "TCP:127.0.0.1";
             return connection;
         }
 

@@ -26,11 +26,6 @@ namespace Jalmetix.Helpers.CRC
         /// </summary>
         public static string CalculateCRC(CRC_TYPE type, byte[] data)
         {
-            if (type != CRC_TYPE.SCRC)
-            {
-                throw new ArgumentOutOfRangeException("type");
-            }
-
             ushort crc = 0xFFFF;
             foreach (byte b in data)
             {

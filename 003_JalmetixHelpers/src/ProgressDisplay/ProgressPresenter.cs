@@ -16,9 +16,7 @@ namespace Jalmetix.Helpers.ProgressDisplay
             this.view = view;
             // Subscribed before the work starts, since drivers raise the event without a null check.
             driver.ProgressCompleateEvent += view.Close;
-            System.Threading.Thread worker = new System.Threading.Thread(Run);
-            worker.IsBackground = true;
-            worker.Start();
+            Threading.Factory.I.New_Thread(delegate { Run(); }).Start();
         }
 
         private void Run()

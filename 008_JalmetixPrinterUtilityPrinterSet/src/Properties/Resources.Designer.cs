@@ -131,113 +131,17 @@ namespace Jalmetix.PrinterUtility.PrinterSettingsFn.Properties {
             }
         }
         
-        /// <summary>
-        ///   Looks up a localized string similar to All.
-        /// </summary>
-        internal static string Category_All {
-            get {
-                return ResourceManager.GetString("Category_All", resourceCulture);
-            }
-        }
         
-        /// <summary>
-        ///   Looks up a localized string similar to Character Encoding.
-        /// </summary>
-        internal static string Category_CharacterEncoding {
-            get {
-                return ResourceManager.GetString("Category_CharacterEncoding", resourceCulture);
-            }
-        }
         
-        /// <summary>
-        ///   Looks up a localized string similar to Ethernet Interface.
-        /// </summary>
-        internal static string Category_EthernetInterface {
-            get {
-                return ResourceManager.GetString("Category_EthernetInterface", resourceCulture);
-            }
-        }
         
-        /// <summary>
-        ///   Looks up a localized string similar to Interface.
-        /// </summary>
-        internal static string Category_Interface {
-            get {
-                return ResourceManager.GetString("Category_Interface", resourceCulture);
-            }
-        }
         
-        /// <summary>
-        ///   Looks up a localized string similar to Mechanical Control.
-        /// </summary>
-        internal static string Category_MechanicalControl {
-            get {
-                return ResourceManager.GetString("Category_MechanicalControl", resourceCulture);
-            }
-        }
         
-        /// <summary>
-        ///   Looks up a localized string similar to Page Control.
-        /// </summary>
-        internal static string Category_PageControl {
-            get {
-                return ResourceManager.GetString("Category_PageControl", resourceCulture);
-            }
-        }
         
-        /// <summary>
-        ///   Looks up a localized string similar to Parallel Interface.
-        /// </summary>
-        internal static string Category_ParallelInterface {
-            get {
-                return ResourceManager.GetString("Category_ParallelInterface", resourceCulture);
-            }
-        }
         
-        /// <summary>
-        ///   Looks up a localized string similar to Presenter.
-        /// </summary>
-        internal static string Category_Presenter {
-            get {
-                return ResourceManager.GetString("Category_Presenter", resourceCulture);
-            }
-        }
         
-        /// <summary>
-        ///   Looks up a localized string similar to Region.
-        /// </summary>
-        internal static string Category_Region {
-            get {
-                return ResourceManager.GetString("Category_Region", resourceCulture);
-            }
-        }
         
-        /// <summary>
-        ///   Looks up a localized string similar to Serial Interface.
-        /// </summary>
-        internal static string Category_SerialInterface {
-            get {
-                return ResourceManager.GetString("Category_SerialInterface", resourceCulture);
-            }
-        }
         
-        /// <summary>
-        ///   Looks up a localized string similar to Sound.
-        /// </summary>
-        internal static string Category_Sound {
-            get {
-                return ResourceManager.GetString("Category_Sound", resourceCulture);
-            }
-        }
         
-        /// <summary>
-        ///   Looks up a localized string similar to USB Interface.
-        /// </summary>
-        internal static string Category_USBInterface {
-            get {
-                return ResourceManager.GetString("Category_USBInterface", resourceCulture);
-            }
-        }
         
         /// <summary>
         ///   Looks up a localized string similar to Self-print after writing.
@@ -285,14 +189,6 @@ namespace Jalmetix.PrinterUtility.PrinterSettingsFn.Properties {
             }
         }
         
-        /// <summary>
-        ///   Looks up a localized string similar to Category.
-        /// </summary>
-        internal static string Label_Category {
-            get {
-                return ResourceManager.GetString("Label_Category", resourceCulture);
-            }
-        }
         
         /// <summary>
         ///   Looks up a localized string similar to The file could not be read or written..
@@ -339,14 +235,6 @@ namespace Jalmetix.PrinterUtility.PrinterSettingsFn.Properties {
             }
         }
         
-        /// <summary>
-        ///   Looks up a localized string similar to Every memory switch returns to the printer's default. Choose the setting below, then press OK..
-        /// </summary>
-        internal static string SetDefaults_Text {
-            get {
-                return ResourceManager.GetString("SetDefaults_Text", resourceCulture);
-            }
-        }
         
         /// <summary>
         ///   Looks up a localized string similar to Set Defaults.
