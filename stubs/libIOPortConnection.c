@@ -1,12 +1,14 @@
 /* Stand-in for the vendor port library "IOPortConnection" (a plain replacement written from its
  * caller, 002 IOConnection.cs NativeAPI; see README "Stand-ins").
- * "TCP:<ip>" connects to <ip> on port $JALMETIX_PRINTER_PORT (9100). Every other name (COMn, LPTn,
+ * "TCP:<ip>" connects to <ip> on port $JALMETIX_PRINTER_PORT (9100), or to $JALMETIX_PRINTER_ADDRESS when
+ * arp.exe's table ($JALMETIX_STANDIN_DIR/arp.txt) gives <ip> the printer's MAC, as ping.exe does. Every other name (COMn, LPTn,
  * USBVEN:COMn, BT:COMn, USBPRN:<queue>) opens the device that $JALMETIX_IOPORT_DEVICES names for it
  * ("NAME=path;NAME=path"), else $JALMETIX_STANDIN_DIR/pty, the printer stand-in's pty; a terminal is
  * set up from the settings string "baud,parity,data,stop,flow". A port another process holds fails
  * with errno 183. Status comes from the printer's reply to the status query ESC # ? LF NUL. */
 #define _GNU_SOURCE
 #include <arpa/inet.h>
+#include <ctype.h>
 #include <errno.h>
 #include <fcntl.h>
 #include <limits.h>
@@ -89,6 +91,34 @@ static int lock_target(const char *target)
     return fd;
 }
 
+/* Whether two MAC addresses are the same, whatever their separators and case. */
+static int same_mac(const char *a, const char *b)
+{
+    for (;; a++, b++) {
+        a += strspn(a, "-:");
+        b += strspn(b, "-:");
+        if (tolower((unsigned char)*a) != tolower((unsigned char)*b))
+            return 0;
+        if (!*a)
+            return 1;
+    }
+}
+
+/* The printer's address for an address that arp.exe's table gives the printer's MAC, else ip. */
+static const char *printer_address(const char *ip)
+{
+    char path[PATH_MAX], entry[64], mac[64];
+    int found = 0;
+    FILE *arp;
+    snprintf(path, sizeof path, "%s/arp.txt", setting("JALMETIX_STANDIN_DIR", "/tmp/jalmetix-standin"));
+    if ((arp = fopen(path, "r")) == NULL)
+        return ip;
+    while (!found && fscanf(arp, "%63s %63s", entry, mac) == 2)
+        found = strcmp(entry, ip) == 0 && same_mac(mac, setting("JALMETIX_PRINTER_MAC", "02-00-00-00-00-01"));
+    fclose(arp);
+    return found ? setting("JALMETIX_PRINTER_ADDRESS", "127.0.0.1") : ip;
+}
+
 static int connect_tcp(const char *ip, uint32_t timeout)
 {
     struct sockaddr_in addr = { .sin_family = AF_INET };
@@ -96,7 +126,7 @@ static int connect_tcp(const char *ip, uint32_t timeout)
     int fd, one = 1, err = 0;
     socklen_t len = sizeof err;
     addr.sin_port = htons((uint16_t)atoi(setting("JALMETIX_PRINTER_PORT", "9100")));
-    if (inet_pton(AF_INET, ip, &addr.sin_addr) != 1)
+    if (inet_pton(AF_INET, printer_address(ip), &addr.sin_addr) != 1)
         return -1;
     fd = socket(AF_INET, SOCK_STREAM | SOCK_NONBLOCK | SOCK_CLOEXEC, 0);
     if (fd < 0)

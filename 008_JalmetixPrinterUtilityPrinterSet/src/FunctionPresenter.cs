@@ -240,7 +240,7 @@ namespace Jalmetix.PrinterUtility.PrinterSettingsFn
                     }
                 }
             }
-            catch (Exception e) when (e is IOException || e is UnauthorizedAccessException || e is FormatException || e is IndexOutOfRangeException)
+            catch (Exception e) when (e is IOException || e is UnauthorizedAccessException || e is FormatException || e is IndexOutOfRangeException || e is ArgumentException || e is OverflowException)
             {
                 ShowMessage(Resources.Message_FileFailed, MessageBoxIcon.Error);
             }

@@ -215,6 +215,16 @@ namespace Jalmetix.Tests.ConnectionWizard
             Next();
             Assert.Equal(1, done);
             AssertConnection(PrinterModel.BSC10BR, PrinterEmulation.ESCPOS, InterfaceType.Ethernet, "TCP:127.0.0.2", "");
+
+            // The printer now owns that address: Check Connection on the saved connection shows its firmware.
+            closer.Stop();
+            using (MainProgram.MainProgram program = new MainProgram.MainProgram())
+            {
+                connection.Save("Temporary");
+                program.Start();
+                program.Click("checkItem");
+                Assert.StartsWith(Jalmetix.PrinterUtility.Properties.Resources.String_PrinterModel + " : ", program.Messages.Single());
+            }
         }
 
         [Fact]

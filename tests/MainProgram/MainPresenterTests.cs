@@ -162,21 +162,24 @@ namespace Jalmetix.Tests.MainProgram
                 string opened = Path.Combine(MainProgram.StandInDir, "opened.log");
                 File.Delete(opened);
                 string[] items = null;
-                foreach (int item in new[] { 0, 1 })
+                foreach (string item in new[] { Resources.String_PrinterUtility_HelpTitle, "Test Function", "Printer Settings" })
                 {
                     program.WithDialog(delegate { program.Click("helpItem"); }, delegate (Form dialog)
                     {
                         ListBox list = dialog.Controls.OfType<ListBox>().Single();
                         items = list.Items.Cast<string>().ToArray();
-                        list.SelectedIndex = item;
+                        list.SelectedIndex = list.FindString(item);
                         dialog.Controls.OfType<Button>().Single(b => b.Text == "Open").PerformClick();
                     });
                 }
 
                 Assert.Equal(Resources.String_PrinterUtility_HelpTitle + "    " + Resources.String_Version + " " + typeof(MainPresenter).Assembly.GetName().Version, items[0]);
                 Assert.Equal("Test Function    " + Resources.String_Version + " 1.2", items[1]);
-                for (int i = 0; i < 50 && !File.Exists(opened); i++) System.Threading.Thread.Sleep(100);
-                Assert.EndsWith("/en/PrinterUtility/index.htm", File.ReadAllText(opened).Trim());
+                for (int i = 0; i < 50 && (!File.Exists(opened) || File.ReadAllLines(opened).Length < 2); i++) System.Threading.Thread.Sleep(100);
+                string[] pages = File.ReadAllLines(opened);
+                Assert.EndsWith("/en/PrinterUtility/index.htm", pages[0]);
+                Assert.EndsWith("/en/PrinterSettings/index.htm", pages[1]);
+                Assert.True(File.Exists(pages[1]));
                 Assert.Equal(new[] { Resources.String_HelpNotAvailable }, program.Messages);
             }
         }

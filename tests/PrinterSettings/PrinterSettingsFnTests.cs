@@ -264,6 +264,21 @@ namespace Jalmetix.Tests.PrinterSettings
                     Choose(Options(fn, "ANK Character Size"), 0);
                     WithDialogs(window, () => Click(fn, "button_load"), dialog => PickFile(dialog, file, "Open"));
                     Assert.Equal(1, Options(fn, "ANK Character Size").SelectedIndex);
+
+                    // A blank line or a value too large: the program's message, and the page goes on.
+                    foreach (string malformed in new[] { "0=0000\n\n2=0003", "2=10000" })
+                    {
+                        File.WriteAllText(file, malformed);
+                        List<string> shown = new List<string>();
+                        WithDialogs(window, () => Click(fn, "button_load"), dialog =>
+                        {
+                            FieldInfo text = dialog.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                            if (text == null) { PickFile(dialog, file, "Open"); return; }
+                            shown.Add((string)text.GetValue(dialog));
+                            dialog.Close();
+                        });
+                        Assert.Equal(new[] { "The file could not be read or written." }, shown);
+                    }
                 }
             }
             finally

@@ -174,6 +174,21 @@ namespace Jalmetix.Tests.TextSearch
             Assert.Equal(new[] { "Capacity over occured. Please check Trigger Text and its Action." }, messages.Texts);
             Thread.Sleep(500);
             Assert.DoesNotContain(Hex("OVERSIZE"), MainProgram.MainProgram.PrinterBytes);
+
+            // Two binary files of 7000 bytes count their files' bytes before Store reads them; one fits.
+            string binaryFile = Path.Combine(tempDir, "store.bin");
+            File.WriteAllBytes(binaryFile, Encoding.ASCII.GetBytes("BINARYSTORE" + new string('y', 6989)));
+            grid.Rows.Clear();
+            AddRow("BIN1", "Binary File", binaryFile);
+            AddRow("BIN2", "Binary File", binaryFile);
+            Click("button_SetPrint");
+            Assert.Equal(2, messages.Texts.Count);
+            Thread.Sleep(500);
+            Assert.DoesNotContain(Hex("BINARYSTORE"), MainProgram.MainProgram.PrinterBytes);
+            grid.Rows.RemoveAt(1);
+            Click("button_SetPrint");
+            Assert.Equal(2, messages.Texts.Count);
+            AssertPrinterReceives(Hex("BINARYSTORE"));
         }
 
         [Fact]

@@ -92,11 +92,10 @@ namespace Jalmetix.PrinterUtility.TextSearchFn.ActionClass
 		{
 			get
 			{
-				// Returns 0 until MacroCommand has been read at least once, so read the command
-				// before asking for the length.
+				// Before MacroCommand has been read, the length of the file (0 for a missing one).
 				if (command == null)
 				{
-					return 0;
+					return File.Exists(fullFileName) ? (int)new FileInfo(fullFileName).Length : 0;
 				}
 				return command.Length;
 			}
