@@ -1,11 +1,12 @@
 /* Stand-in for the vendor port library "IOPortConnection" (a plain replacement written from its
  * caller, 002 IOConnection.cs NativeAPI; see README "Stand-ins").
- * "TCP:<ip>" connects to <ip> on port $JALMETIX_PRINTER_PORT (9100), or to $JALMETIX_PRINTER_ADDRESS when
- * arp.exe's table ($JALMETIX_STANDIN_DIR/arp.txt) gives <ip> the printer's MAC, as ping.exe does. Every other name (COMn, LPTn,
- * USBVEN:COMn, BT:COMn, USBPRN:<queue>) opens the device that $JALMETIX_IOPORT_DEVICES names for it
- * ("NAME=path;NAME=path"), else $JALMETIX_STANDIN_DIR/pty, the printer stand-in's pty; a terminal is
- * set up from the settings string "baud,parity,data,stop,flow". A port another process holds fails
- * with errno 183. Status comes from the printer's reply to the status query ESC # ? LF NUL. */
+ * "TCP:<ip>" connects to <ip> on port $JALMETIX_PRINTER_PORT (9100), or to $JALMETIX_PRINTER_ADDRESS
+ * when arp.exe's table ($JALMETIX_STANDIN_DIR/arp.txt) gives <ip> the printer's MAC, as ping.exe does.
+ * Every other name (COMn, LPTn, USBVEN:COMn, BT:COMn, USBPRN:<queue>) opens the device that
+ * $JALMETIX_IOPORT_DEVICES names for it ("NAME=path;NAME=path"), else $JALMETIX_STANDIN_DIR/pty, the
+ * printer stand-in's pty; a terminal is set up from the settings string "baud,parity,data,stop,flow".
+ * A port another process holds fails with errno 183. Status comes from the printer's reply to the
+ * status query ESC # ? LF NUL. */
 #define _GNU_SOURCE
 #include <arpa/inet.h>
 #include <ctype.h>
@@ -203,17 +204,6 @@ void *OpenPort(const char *portName, const char *portSettings, uint32_t ioTimeou
         return NULL;
     }
     return (void *)(intptr_t)(i + 1);
-}
-
-/* The UTF-16 form (002 calls it on Windows only): port names and settings are ASCII. */
-void *OpenPortW(const uint16_t *portName, const uint16_t *portSettings, uint32_t ioTimeoutMillis)
-{
-    char name[PATH_MAX] = "", settings[256] = "";
-    for (size_t i = 0; portName && portName[i] && i < sizeof name - 1; i++)
-        name[i] = portName[i] < 0x80 ? (char)portName[i] : '?';
-    for (size_t i = 0; portSettings && portSettings[i] && i < sizeof settings - 1; i++)
-        settings[i] = portSettings[i] < 0x80 ? (char)portSettings[i] : '?';
-    return OpenPort(name, settings, ioTimeoutMillis);
 }
 
 int32_t ClosePort(void *handle)

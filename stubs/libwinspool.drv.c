@@ -573,15 +573,6 @@ BOOL XcvDataW(void *h, const WCHAR *data_name, const unsigned char *in, DWORD cb
     return end(0, changed);
 }
 
-/* No dialog here: the port is left as it is. */
-BOOL ConfigurePortW(const WCHAR *server, void *hwnd, const WCHAR *port_name)
-{
-    char name[TEXT];
-    int error = begin();
-    narrow(port_name, SIZE_MAX, name);
-    return end(error ? error : FIND(ports, name) < 0 ? ERROR_UNKNOWN_PORT : 0, 0);
-}
-
 BOOL EnumFormsW(void *h, DWORD level, void *buf, DWORD cb, DWORD *needed, DWORD *returned)
 {
     int i = begin_printer(h);

@@ -26,7 +26,7 @@ MSW_DEFAULTS = [0] * 16  # factory default memory switches, banks 0-F
 # Command forms: (first bytes, length of the fixed part, bytes of the little-endian length after it).
 FORMS = ((b"\x1b#*", 5, 0),            # firmware query
          (b"\x1b#?", 5, 0),            # status query of the port library stand-in (its own form)
-         (b"\x1b#", 10, 0),            # memory switch read: ESC # N ? 0000 LF NUL / ESC # N ; 0000 LF NUL
+         (b"\x1b#", 10, 0),            # memory switch read: ESC # N ? 0000 LF NUL
          (b"\x1b\x1d#", 11, 0),        # memory switch set/clear/store/reset: ESC GS # c xxxxx LF NUL
          (b"\x1b\x1d)L", 6, 2),        # logo queries ESC GS ) L pL pH m ...
          (b"\x1b\x1d8L", 8, 4),        # logo commands GS 8 L p1-p4 m fn ..., with ESC for Star
@@ -96,11 +96,8 @@ class Printer:
             return b"\x1b#*," + ("%s Ver%s" % (MODEL, VERSION)).encode() + b"\n\0"
         if c[:3] == b"\x1b#?":
             return b"\x1b#?," + (b"1" if os.path.exists(os.path.join(DIR, "offline")) else b"0") + b"\n\0"
-        if c[:2] == b"\x1b#":  # reply forms: 003 StarCommandBuilder.BuildMswBank(Default)DataRegularExpression
-            bank, kind = int(c[2:3], 16), c[3:4]
-            if kind == b"?":
-                return c[:3] + b",%04X\n\0" % self.msw[bank]
-            return c[:3] + b";%04X\n\0" % MSW_DEFAULTS[bank] if kind == b";" else None
+        if c[:2] == b"\x1b#":  # reply form: 003 StarCommandBuilder.BuildMswBankDataRegularExpression
+            return c[:3] + b",%04X\n\0" % self.msw[int(c[2:3], 16)] if c[3:4] == b"?" else None
         if c[:3] == b"\x1b\x1d#":
             op = c[3:4]
             if op in (b"+", b"-"):

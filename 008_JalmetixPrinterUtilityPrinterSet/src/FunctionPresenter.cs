@@ -197,10 +197,7 @@ namespace Jalmetix.PrinterUtility.PrinterSettingsFn
                 ? ESCPOSCommandBuilder.BuildCutCommand(ESCPOSCommandBuilder.CutType.FullCutWithFeed)
                 : StarCommandBuilder.BuildCutCommand(StarCommandBuilder.CutType.FullCutWithFeed);
             byte[] data = StarCommandBuilder.Projection(new List<byte[]> { Encoding.ASCII.GetBytes(text.ToString()), cut });
-            if (!printerConnection.SendDataToPrinter(view.View, new byte[][] { data }, new int[1], 5000, 30 * 1000, ProgressBarStyle.Continuous, Resources.FnTitle, true))
-            {
-                ShowMessage(Resources.Message_PrintFailed, MessageBoxIcon.Error);
-            }
+            printerConnection.SendDataToPrinter(view.View, new byte[][] { data }, new int[1], 5000, 30 * 1000, ProgressBarStyle.Continuous, Resources.FnTitle, true);
         }
 
         /// <summary>

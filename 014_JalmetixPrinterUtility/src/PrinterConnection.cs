@@ -239,7 +239,6 @@ namespace Jalmetix.PrinterUtility
 		/// </summary>
 		public void Rollback()
 		{
-			if (this.rollbackPoint == null) return;
 			this.printerModel = (PrinterModel)this.rollbackPoint[0];
 			this.printerEmulation = (PrinterEmulation)this.rollbackPoint[1];
 			this.interfaceType = (InterfaceType)this.rollbackPoint[2];

@@ -45,11 +45,10 @@ namespace Jalmetix.Helpers.ActiveX
 
         void IDisposable.Dispose()
         {
-            if (instance != null && Marshal.IsComObject(instance))
+            if (Marshal.IsComObject(instance))
             {
                 Marshal.ReleaseComObject(instance);
             }
-            instance = null;
         }
     }
 }

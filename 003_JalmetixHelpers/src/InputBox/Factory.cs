@@ -68,7 +68,7 @@ namespace Jalmetix.Helpers.InputBox
             label.Text = prompt;
             label.SetBounds(12, 9, 336, 40);
             textBox.SetBounds(12, 52, 336, 20);
-            textBox.MaxLength = (int)Math.Min(amountOfInputCharacters, 32767u);
+            textBox.MaxLength = (int)amountOfInputCharacters;
             textBox.Text = defaultResponse;
 
             FlowLayoutPanel buttonPanel = new FlowLayoutPanel();

@@ -59,7 +59,6 @@ namespace Jalmetix.Helpers.Management
                     return;
                 }
             }
-            throw new ManagementException("No object matches " + query);
         }
 
         object IManagementObject.InvokeMethod(string methodName, object[] args)

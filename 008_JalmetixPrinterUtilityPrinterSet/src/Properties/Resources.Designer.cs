@@ -200,15 +200,6 @@ namespace Jalmetix.PrinterUtility.PrinterSettingsFn.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to The settings could not be printed..
-        /// </summary>
-        internal static string Message_PrintFailed {
-            get {
-                return ResourceManager.GetString("Message_PrintFailed", resourceCulture);
-            }
-        }
-        
-        /// <summary>
         ///   Looks up a localized string similar to The settings could not be read from the printer..
         /// </summary>
         internal static string Message_ReadFailed {
