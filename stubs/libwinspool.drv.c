@@ -426,7 +426,7 @@ BOOL OpenPrinterW(const WCHAR *name, void **h, void *defaults)
     narrow(name, SIZE_MAX, n);
     if (strncmp(n, ",XcvMonitor ", 12) == 0) {
         kind = XCV_MONITOR, at = 12;
-        found = strcasecmp(n + at, LOCAL_MONITOR) == 0 || strcasecmp(n + at, TCP_MONITOR) == 0;
+        found = strcasecmp(n + at, TCP_MONITOR) == 0;
     } else if (strncmp(n, ",XcvPort ", 9) == 0) {
         int i = FIND(ports, n + (at = 9));
         kind = XCV_PORT;
@@ -515,8 +515,7 @@ void *AddPrinterW(const WCHAR *server, DWORD level, const PRINTER_INFO_2W *info)
         r.attributes = info->Attributes;
         port = FIND(ports, r.port);
         driver = FIND(drivers, r.driver);
-        error = !*r.name || strpbrk(r.name, ",\\") ? ERROR_INVALID_PRINTER_NAME
-            : FIND(printers, r.name) >= 0 ? ERROR_PRINTER_ALREADY_EXISTS
+        error = FIND(printers, r.name) >= 0 ? ERROR_PRINTER_ALREADY_EXISTS
             : port < 0 ? ERROR_UNKNOWN_PORT
             : driver < 0 ? ERROR_UNKNOWN_PRINTER_DRIVER
             : st.nprinters == MAX || !(h = new_handle(PRINTER, r.name)) ? ERROR_NOT_ENOUGH_MEMORY : 0;

@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using Jalmetix.Helpers.WizardControl;
@@ -28,8 +27,7 @@ namespace Jalmetix.PrinterUtility.PrinterConnectionWizard
         protected override Control Start()
         {
             view.ListChoices(interfaceTypes);
-            string chosen = connection.InterfaceType == InterfaceType.NA ? null : InterfaceTypeEnumMapper.MapValue(connection.InterfaceType);
-            view.SelectChoice(Array.IndexOf(interfaceTypes, chosen) < 0 ? null : chosen);
+            view.SelectChoice(InterfaceTypeEnumMapper.MapValue(connection.InterfaceType));
             return view.View;
         }
 

@@ -28,7 +28,7 @@ namespace Jalmetix.PrinterUtility.PrinterConnectionWizard
         {
             ports = LocalPorts("LPT");
             view.ListChoices(ports);
-            view.SelectChoice(Array.IndexOf(ports, connection.PortName) < 0 ? null : connection.PortName);
+            view.SelectChoice(connection.PortName);
             return view.View;
         }
 

@@ -69,7 +69,7 @@ namespace Jalmetix.PrinterUtility.PrinterConnectionWizard
             view.ListAvailablePorts(ports);
             view.ShowAvailablePortsList(ports.Length > 0);
             view.ShowNoPortsExplination(ports.Length == 0);
-            if (Array.IndexOf(ports, connection.PortName) >= 0) view.SelectPort(connection.PortName);
+            view.SelectPort(connection.PortName);
         }
 
         private void WhenUSBPortSelected(string port)

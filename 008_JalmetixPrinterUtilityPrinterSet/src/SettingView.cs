@@ -83,7 +83,7 @@ namespace Jalmetix.PrinterUtility.PrinterSettingsFn
             optionComboBox.BeginUpdate();
             optionComboBox.Items.Clear();
             optionComboBox.Items.AddRange(settingOptions);
-            optionComboBox.SelectedIndex = initiallySelectedOption < settingOptions.Length ? initiallySelectedOption : -1;
+            optionComboBox.SelectedIndex = initiallySelectedOption;
             optionComboBox.EndUpdate();
         }
 

@@ -18,7 +18,7 @@ namespace Jalmetix.Tests.ConnectionWizard
     /// The connection wizard as the program opens it (its Factory, on the program's own
     /// PrinterConnection) in a window, one test per pane path. Message boxes are closed as a user
     /// would and their texts kept; the stand-ins on PATH, the printer stand-in and the spooler
-    /// stand-in's state file (tests/test.runsettings) stand behind the port panes.
+    /// stand-in's state file (tests/Tests.csproj) stand behind the port panes.
     /// </summary>
     [Collection("Windows Forms")]
     public class ConnectionWizardTests : IDisposable

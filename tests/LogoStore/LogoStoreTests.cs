@@ -22,11 +22,6 @@ namespace Jalmetix.Tests.LogoStore
         private const string Queue = "listViewLogoList";
         private const string Stored = "listView_StoredKeyCode";
 
-        private static string Hex(byte[] bytes)
-        {
-            return BitConverter.ToString(bytes).Replace("-", " ").ToLowerInvariant();
-        }
-
         private static byte[] StoreCommand(string path, string keyCode)
         {
             using (Bitmap bitmap = new Bitmap(path))
@@ -220,7 +215,7 @@ namespace Jalmetix.Tests.LogoStore
                 program.Select(Queue, 0);
                 using (Bitmap image = new Bitmap(path))
                 {
-                    Assert.Contains(Hex(ESCPOSCommandBuilder.BuildThermalImagePrintCommand(image)) + " 1d 56 42 00", program.Click("button_TestPrintLogo"));
+                    Assert.Contains(MainProgram.MainProgram.Hex(ESCPOSCommandBuilder.BuildThermalImagePrintCommand(image)) + " 1d 56 42 00", program.Click("button_TestPrintLogo"));
                 }
             }
         }
@@ -255,7 +250,7 @@ namespace Jalmetix.Tests.LogoStore
             {
                 string path = AddLogo(program, "01");
                 string sent = program.Click("button_StoreLogos");
-                Assert.Contains(Hex(StoreCommand(path, "01")), sent);
+                Assert.Contains(MainProgram.MainProgram.Hex(StoreCommand(path, "01")), sent);
                 Assert.Contains("1b 1d 29 4c 03 00 30 30 31", sent);
                 Assert.Equal("The logos were stored in the printer.", program.Messages.Last());
                 Assert.Equal(new[] { new[] { "01", "2" } }, program.Rows(Stored));

@@ -43,6 +43,24 @@ namespace Jalmetix.Tests.MainProgram
             get { return Environment.GetEnvironmentVariable("JALMETIX_STANDIN_DIR") ?? "/tmp/jalmetix-standin"; }
         }
 
+        public static string Hex(params byte[] bytes)
+        {
+            return BitConverter.ToString(bytes).Replace('-', ' ').ToLowerInvariant();
+        }
+
+        /// <summary>
+        /// A plug-in's page in a window of its own, shown.
+        /// </summary>
+        public static Form Show(IPrinterUtilityFn fn)
+        {
+            Form window = new Form();
+            fn.Display.Dock = DockStyle.Fill;
+            window.Controls.Add(fn.Display);
+            window.Show();
+            Application.DoEvents();
+            return window;
+        }
+
         /// <summary>
         /// The bytes the printer stand-in received on its pty, as hex pairs.
         /// </summary>

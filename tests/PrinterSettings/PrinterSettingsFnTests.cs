@@ -11,6 +11,7 @@ using Jalmetix.PrinterUtility;
 using Jalmetix.PrinterUtility.PrinterSettingsFn;
 using Jalmetix.PrinterUtility.PrinterUtilityFn;
 using Xunit;
+using static Jalmetix.Tests.MainProgram.MainProgram;
 
 namespace Jalmetix.Tests.PrinterSettings
 {
@@ -36,16 +37,6 @@ namespace Jalmetix.Tests.PrinterSettings
             IPrinterUtilityFn fn = new PrinterSettingsFn();
             fn.Initialize(connection);
             return fn;
-        }
-
-        static Form Show(IPrinterUtilityFn fn)
-        {
-            Form window = new Form();
-            fn.Display.Dock = DockStyle.Fill;
-            window.Controls.Add(fn.Display);
-            window.Show();
-            Application.DoEvents();
-            return window;
         }
 
         static T Find<T>(Control parent, string name) where T : Control
@@ -108,7 +99,7 @@ namespace Jalmetix.Tests.PrinterSettings
 
         static string PrinterLog
         {
-            get { return Path.Combine(Environment.GetEnvironmentVariable("JALMETIX_STANDIN_DIR") ?? "/tmp/jalmetix-standin", "printer.log"); }
+            get { return Path.Combine(MainProgram.MainProgram.StandInDir, "printer.log"); }
         }
 
         static long LogLength
@@ -127,11 +118,6 @@ namespace Jalmetix.Tests.PrinterSettings
                 return string.Join(" ", new StreamReader(stream).ReadToEnd().Split('\n').Where(line => line.Contains(' '))
                     .Select(line => line.Substring(line.IndexOf(' ') + 1)));
             }
-        }
-
-        static string Hex(byte[] data)
-        {
-            return string.Join(" ", data.Select(b => b.ToString("x2")));
         }
 
         /// <summary>

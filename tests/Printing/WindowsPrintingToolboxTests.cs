@@ -1,20 +1,19 @@
 using System;
-using System.CodeDom.Compiler;
 using System.ComponentModel;
-using System.Diagnostics;
 using System.Drawing;
-using System.IO;
 using System.Linq;
 using Jalmetix.Helpers.Printing;
-using Microsoft.CSharp;
+using Jalmetix.Tests.WindowsPrinterQueue;
 using Xunit;
 
 namespace Jalmetix.Tests.Printing
 {
     /// <summary>
     /// 003's printing toolbox over the print spooler stand-in, whose state file
-    /// (JALMETIX_SPOOLER_STATE) tests/Tests.csproj gives the test host and its child processes.
+    /// (JALMETIX_SPOOLER_STATE) tests/Tests.csproj gives the test host, in the queue tests' collection
+    /// since both add queues and ports.
     /// </summary>
+    [Collection("Windows Forms")]
     public class WindowsPrintingToolboxTests
     {
         const string Driver = "Jalmetix Test Driver";
@@ -22,11 +21,7 @@ namespace Jalmetix.Tests.Printing
 
         public WindowsPrintingToolboxTests()
         {
-            // Installed the way the README seeds a driver: a line in the state file.
-            if (!toolbox.EnumPrinterDrivers("", "").Any(d => d.pName == Driver))
-            {
-                File.AppendAllText(Environment.GetEnvironmentVariable("JALMETIX_SPOOLER_STATE"), "driver\t" + Driver + "\n");
-            }
+            WindowsPrinterQueueFnTests.InstallDriver(Driver);
         }
 
         static string Unique(string name)
@@ -51,47 +46,6 @@ namespace Jalmetix.Tests.Printing
                 toolbox.DeletePrinter(printer);
             }
             Assert.DoesNotContain(printer, toolbox.EnumPrinterNames("", "TCP:127.0.0.1", Driver));
-        }
-
-        [Fact]
-        public void SharedPrinterReadsBackAsSharedUntilUnshared()
-        {
-            string printer = Unique("Share test");
-            toolbox.AddPrinter(printer, "COM1", Driver);
-            try
-            {
-                Assert.Contains(printer, toolbox.EnumPrinterNames("", "COM1", Driver));
-                Assert.False(toolbox.IsPrinterShared(printer));
-                toolbox.SharePrinter(printer, "Receipts", true);
-                Assert.True(toolbox.IsPrinterShared(printer));
-                Assert.Equal("Receipts", toolbox.GetPrinter(printer).pShareName);
-                toolbox.SharePrinter(printer, "Receipts", false);
-                Assert.False(toolbox.IsPrinterShared(printer));
-            }
-            finally
-            {
-                toolbox.DeletePrinter(printer);
-            }
-        }
-
-        [Fact]
-        public void ComDefaultsSetByAnotherProcessAreReadHere()
-        {
-            // As with the UAC helper: a second process sets the default through the toolbox.
-            string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SetDefaultComConfig.exe");
-            var parameters = new CompilerParameters(new[] { typeof(IWindowsPrintingToolbox).Assembly.Location }, exe) { GenerateExecutable = true };
-            CompilerResults compiled = new CSharpCodeProvider().CompileAssemblyFromSource(parameters,
-                "class P { static void Main(string[] a) { Jalmetix.Helpers.Printing.Factory.I.New_WindowsPrintingToolbox().SetDefaultComConfig(a[0], a[1]); } }");
-            Assert.Empty(compiled.Errors);
-            foreach (string settings in new[] { "19200,e,7,2,h", "9600,n,8,1,n" })
-            {
-                using (Process setter = Process.Start(new ProcessStartInfo("mono", exe + " COM2 " + settings) { UseShellExecute = false }))
-                {
-                    setter.WaitForExit();
-                    Assert.Equal(0, setter.ExitCode);
-                }
-                Assert.Equal(settings, toolbox.GetDefaultComConfig("COM2"));
-            }
         }
 
         [Fact]

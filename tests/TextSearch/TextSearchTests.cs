@@ -123,14 +123,9 @@ namespace Jalmetix.Tests.TextSearch
             return grid.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => (string)r.Cells["TriggerText"].Value).ToArray();
         }
 
-        private static string Hex(params byte[] bytes)
-        {
-            return BitConverter.ToString(bytes).Replace('-', ' ').ToLowerInvariant();
-        }
-
         private static string Hex(string text)
         {
-            return Hex(Encoding.ASCII.GetBytes(text));
+            return MainProgram.MainProgram.Hex(Encoding.ASCII.GetBytes(text));
         }
 
         private static void AssertPrinterReceives(string hex)
@@ -275,7 +270,7 @@ namespace Jalmetix.Tests.TextSearch
             AddRow("PRN", "Open Cash Drawer 2", "100msec");
             Raise("saveTextSearchSettingsEvent", file);
 
-            string hex = Hex(File.ReadAllBytes(file));
+            string hex = MainProgram.MainProgram.Hex(File.ReadAllBytes(file));
             string comment = PrinterModel.SP532 + " " + PrinterEmulation.ESCPOS + " " + InterfaceType.Serial;
             Assert.StartsWith("1b 1d 18 7f 00 " + Hex(comment.PadRight(127)) + " 1b 40 1b 1d 29 42 02 00 51 00", hex);
             Assert.Contains(Hex("PRN") + " 1b 1d 29 42 09 00 41 01 05 00 1b 70 01 64 64", hex);

@@ -9,6 +9,7 @@ using Jalmetix.PrinterUtility;
 using Jalmetix.PrinterUtility.PrinterUtilityFn;
 using Jalmetix.PrinterUtility.TroubleshootingFn;
 using Xunit;
+using static Jalmetix.Tests.MainProgram.MainProgram;
 
 namespace Jalmetix.Tests.Troubleshooting
 {
@@ -47,19 +48,9 @@ namespace Jalmetix.Tests.Troubleshooting
                 .Select(c => c.Text + ": " + string.Join(", ", c.Nodes.Cast<TreeNode>().Select(t => t.Text))).ToArray();
         }
 
-        static Form Show(IPrinterUtilityFn fn)
-        {
-            Form window = new Form();
-            fn.Display.Dock = DockStyle.Fill;
-            window.Controls.Add(fn.Display);
-            window.Show();
-            Application.DoEvents();
-            return window;
-        }
-
         static string PrinterLog
         {
-            get { return Path.Combine(Environment.GetEnvironmentVariable("JALMETIX_STANDIN_DIR") ?? "/tmp/jalmetix-standin", "printer.log"); }
+            get { return Path.Combine(MainProgram.MainProgram.StandInDir, "printer.log"); }
         }
 
         /// <summary>
@@ -80,11 +71,6 @@ namespace Jalmetix.Tests.Troubleshooting
                 }
             }
             return hex;
-        }
-
-        static string Hex(byte[] data)
-        {
-            return string.Join(" ", data.Select(b => b.ToString("x2")));
         }
 
         [Fact]

@@ -89,11 +89,6 @@ namespace Jalmetix.Tests.WindowsPrinterQueue
             return ((IInputBoxProvider)this).ShowInputBox(prompt, title, defaultResponse, acceptsBlankResponse, buttons, out response);
         }
 
-        public static string StandInDir
-        {
-            get { return Environment.GetEnvironmentVariable("JALMETIX_STANDIN_DIR") ?? "/tmp/jalmetix-standin"; }
-        }
-
         [DllImport("libc")]
         private static extern int flock(int fd, int operation);
 
@@ -198,7 +193,7 @@ namespace Jalmetix.Tests.WindowsPrinterQueue
         /// </summary>
         private static string PrintUiLog(string request, string printer)
         {
-            string log = Path.Combine(StandInDir, "printui.log"), line = null;
+            string log = Path.Combine(MainProgram.MainProgram.StandInDir, "printui.log"), line = null;
             for (int i = 0; i < 50 && line == null; i++)
             {
                 Thread.Sleep(100);
@@ -415,7 +410,7 @@ namespace Jalmetix.Tests.WindowsPrinterQueue
 
             Assert.Equal("/k " + printer + ": test page sent to 127.0.0.1", PrintUiLog("/k", printer));
             string expected = string.Join(" ", Encoding.ASCII.GetBytes("Printer: " + printer).Select(b => b.ToString("x2")));
-            Assert.Contains(expected, File.ReadAllText(Path.Combine(StandInDir, "printer.log")));
+            Assert.Contains(expected, File.ReadAllText(Path.Combine(MainProgram.MainProgram.StandInDir, "printer.log")));
         }
 
         [Fact]
