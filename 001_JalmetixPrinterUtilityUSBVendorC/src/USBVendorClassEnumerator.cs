@@ -25,8 +25,6 @@ namespace Jalmetix.PrinterUtility.USBVendorClassEnumeration {
 
 			Process process = Process.Start(processStartInfo);
 
-			process.WaitForExit();
-
 			List<string> propertyInfos = new List<string>();
 			while (!process.StandardOutput.EndOfStream) {
 				string tPropertyInfo = process.StandardOutput.ReadLine();
@@ -63,7 +61,7 @@ namespace Jalmetix.PrinterUtility.USBVendorClassEnumeration {
 					if (0 < matchingDeviceIds.Length) {
 						// Only lists of 5 or 6 fields whose third field starts with "MDL:" are
 						// matched; the model is the text after that prefix.
-						if ((5 == deviceIds.Length || 6 == deviceIds.Length) && deviceIds[2].StartsWith("MDL:")) {
+						if (null != deviceIds && (5 == deviceIds.Length || 6 == deviceIds.Length) && deviceIds[2].StartsWith("MDL:")) {
 							string deviceId = deviceIds[2].Substring(4);
 
 							foreach (string matchingDeviceId in matchingDeviceIds) {
@@ -87,6 +85,8 @@ namespace Jalmetix.PrinterUtility.USBVendorClassEnumeration {
 					}
 				}
 			}
+
+			process.WaitForExit();
 
 			process.Close();
 
