@@ -201,7 +201,7 @@ namespace Jalmetix.Helpers.CommandBuilders {
 
 	    private static void ConvertTestDataStar(int raw, byte[] TestImadeData, int rawCount, System.Drawing.Bitmap image)
 	    {
-			// Works on a copy of the bitmap; the copy is never disposed here.
+			// Works on a copy of the bitmap; the copy is disposed at the end of this method.
 			System.Drawing.Bitmap picData = new System.Drawing.Bitmap(image);
 
             for (int TestWide = 0; TestWide < image.Width; TestWide++)
@@ -221,6 +221,7 @@ namespace Jalmetix.Helpers.CommandBuilders {
                     }
                 }
             }
+            picData.Dispose();
 	    }
 
 	    /// <summary>
@@ -248,6 +249,7 @@ namespace Jalmetix.Helpers.CommandBuilders {
 	                }
 	            }
 	        }
+	        picData.Dispose();
 	    }
 
         /// <summary>
