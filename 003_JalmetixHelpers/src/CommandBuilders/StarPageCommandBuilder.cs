@@ -293,13 +293,13 @@ namespace Jalmetix.Helpers.CommandBuilders
             byte[] toStandardCommand = new byte[] { 27, 73, 10, 0 };
             res.AddRange(toStandardCommand);
 
-            // A second empty page of area "0080" follows the logo and is printed with the same
-            // bytes; the page buffer is cleared first.
+            // A second empty page of area "0080" follows the logo and is printed with the cut
+            // variant; the page buffer is cleared first.
             res.AddRange(pageBufferClearCommand);
             //切纸
             byte[] cutCommand = new byte[] { 27, 68, 48, 48, 56, 48, 10, 0 };
             res.AddRange(cutCommand);
-            res.AddRange(pageModePrintCommand);
+            res.AddRange(new byte[] { 27, 66, 10, 0 });
             res.AddRange(toStandardCommand);
             return res.ToArray();
         }
