@@ -23,40 +23,40 @@ namespace Jalmetix.Helpers.MSITools
     internal class NativeMethods
     {
         /// <summary>
-        /// The W entry points take wide strings, but the parameters are marshalled as LPStr; any
+        /// The W entry points take wide strings, and the parameters are marshalled as LPWStr; any
         /// change to one must match the other.
         /// </summary>
         [DllImport("Msi.dll", EntryPoint = "MsiEnumRelatedProductsW")]
         public static extern uint MsiEnumRelatedProductsW(
-            [MarshalAs(UnmanagedType.LPStr), In]
+            [MarshalAs(UnmanagedType.LPWStr), In]
             string lpUpgradeCode,
             uint dwReserved,
             uint iProductIndex,
-            [MarshalAs(UnmanagedType.LPStr)]
+            [MarshalAs(UnmanagedType.LPWStr)]
             StringBuilder lpProductBuf
             );
 
         [DllImport("Msi.dll", EntryPoint = "MsiQueryFeatureStateW")]
         public static extern INSTALLSTATE MsiQueryFeatureStateW(
-            [MarshalAs(UnmanagedType.LPStr), In]
+            [MarshalAs(UnmanagedType.LPWStr), In]
             string szProduct,
-            [MarshalAs(UnmanagedType.LPStr), In]
+            [MarshalAs(UnmanagedType.LPWStr), In]
             string szFeature
             );
 
         [DllImport("Msi.dll", EntryPoint = "MsiUseFeatureW")]
         public static extern INSTALLSTATE MsiUseFeatureW(
-            [MarshalAs(UnmanagedType.LPStr), In]
+            [MarshalAs(UnmanagedType.LPWStr), In]
             string szProduct,
-            [MarshalAs(UnmanagedType.LPStr), In]
+            [MarshalAs(UnmanagedType.LPWStr), In]
             string szFeature
             );
 
         [DllImport("Msi.dll", EntryPoint = "MsiConfigureFeatureW")]
         public static extern uint MsiConfigureFeatureW(
-            [MarshalAs(UnmanagedType.LPStr), In]
+            [MarshalAs(UnmanagedType.LPWStr), In]
             string szProduct,
-            [MarshalAs(UnmanagedType.LPStr), In]
+            [MarshalAs(UnmanagedType.LPWStr), In]
             string szFeature,
             INSTALLSTATE eInstallState
             );
