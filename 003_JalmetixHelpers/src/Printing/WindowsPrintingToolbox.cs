@@ -196,7 +196,7 @@ namespace Jalmetix.Helpers.Printing
             {
                 // For COM and LPT the filter is the bare port name, and Windows stores it with a
                 // trailing colon, for example "COM3" becomes "COM3:". A USBVEN filter of the form
-                // "USBVEN:COM5" is compared by its second field as given, without a colon added.
+                // "USBVEN:COM5" is compared by its second field with a colon added.
                 if ((pType == WindowsPrintingToolbox.COM) || (pType == WindowsPrintingToolbox.LPT) || (pType == WindowsPrintingToolbox.USBVEN))
                 {
                     string currPort = portFilter;
@@ -207,7 +207,7 @@ namespace Jalmetix.Helpers.Printing
                         string[] portFields = portFilter.Split(new char[] { ':' });
                         if (portFields.Length == 2)
                         {
-                            currPort = portFields[1];
+                            currPort = portFields[1] + ':';
                         }
                     }
                     else
@@ -431,9 +431,9 @@ namespace Jalmetix.Helpers.Printing
             IntPtr outputAddPort = new IntPtr();
             UInt32 OutputPtrSize = 0;
             UInt32 PortStatus = 0;
-            // The success flag of XcvDataW is ignored. The outcome is judged only by PortStatus,
-            // after the handle and buffer are released.
-            nativeMethods.XcvDataW(hPrinter, "AddPort", portPtr, PortDataSize, ref outputAddPort, 0, ref OutputPtrSize, ref PortStatus);
+            // The outcome is judged by the success flag of XcvDataW and by PortStatus, after the
+            // handle and buffer are released.
+            bool addPortOk = nativeMethods.XcvDataW(hPrinter, "AddPort", portPtr, PortDataSize, ref outputAddPort, 0, ref OutputPtrSize, ref PortStatus);
             if(!nativeMethods.ClosePrinter(hPrinter)) {
                 throw new Win32Exception(marshal.GetLastWin32Error());
             }
@@ -441,7 +441,7 @@ namespace Jalmetix.Helpers.Printing
             marshal.FreeHGlobal(portPtr);
             // PortStatus holds the monitor's own status code. The exception built here uses the
             // thread's last error, so its message may not reflect PortStatus.
-            if(PortStatus != (int)ErrorMessages.NO_ERROR) {
+            if(!addPortOk || PortStatus != (int)ErrorMessages.NO_ERROR) {
                 throw new Win32Exception(marshal.GetLastWin32Error());
             }
         }
@@ -620,8 +620,9 @@ namespace Jalmetix.Helpers.Printing
             commsize = (uint)marshal.SizeOf(typeof(COMMCONFIG));
             COMMCONFIG comConfig = new COMMCONFIG();
             {
-                // This is the only call that goes through the static NativeMethods instead of the
-                // injected nativeMethods, so tests that replace nativeMethods do not reach it.
+                // This call, here and in SetDefaultComConfig, goes through the static NativeMethods
+                // instead of the injected nativeMethods, so tests that replace nativeMethods do not
+                // reach it.
                 if (!NativeMethods.GetDefaultCommConfigW(comPortName, ref comConfig, ref commsize))
                 {
                     throw new Win32Exception(marshal.GetLastWin32Error());
@@ -760,9 +761,14 @@ namespace Jalmetix.Helpers.Printing
             uint commsize;
             commsize = (uint)marshal.SizeOf(typeof(COMMCONFIG));
             IntPtr lpCC = marshal.AllocHGlobal((int)commsize);
-            // The struct is read from freshly allocated, uninitialised memory, so its fields other
-            // than the five set below start undefined.
+            // The struct is filled from the port's current default configuration, so only the
+            // five fields set below are changed.
             COMMCONFIG comConfig = (COMMCONFIG)marshal.PtrToStructure(lpCC, typeof(COMMCONFIG));
+            if (!NativeMethods.GetDefaultCommConfigW(portName, ref comConfig, ref commsize))
+            {
+                marshal.FreeHGlobal(lpCC);
+                throw new Win32Exception(marshal.GetLastWin32Error());
+            }
             comConfig.dcb.BaudRate = BaudRate;
             comConfig.dcb.ByteSize = (byte)ByteSize;
             comConfig.dcb.Parity = (byte)Parity;
@@ -776,6 +782,7 @@ namespace Jalmetix.Helpers.Printing
                 // All other fields are set up the same way again.
                 commsize = (uint)marshal.SizeOf(typeof(COMMCONFIG)) + 600;
                 lpCC = marshal.AllocHGlobal((int)commsize);
+                marshal.StructureToPtr(comConfig, lpCC, false);
                 comConfig = (COMMCONFIG)marshal.PtrToStructure(lpCC, typeof(COMMCONFIG));
                 comConfig.dcb.BaudRate = BaudRate;
                 comConfig.dcb.ByteSize = (byte)ByteSize;
