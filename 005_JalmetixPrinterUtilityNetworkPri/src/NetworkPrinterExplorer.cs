@@ -429,7 +429,7 @@ namespace Jalmetix.PrinterUtility.NetworkPrinterDiscovery
                     throw new DiscoveryException("The ARP mapping table could not be retrieved.");
                 }
 
-                return output.Contains(stringyIPAddress);
+                return Array.IndexOf(output.Split((char[]) null, StringSplitOptions.RemoveEmptyEntries), stringyIPAddress) >= 0;
             }
         }
 

@@ -197,10 +197,14 @@ namespace Jalmetix.Tests.ConnectionWizard
             Assert.Equal(0, done);
 
             // The dialog: a wrong MAC fails and leaves it open; Retry with the printer's MAC succeeds.
+            // The ARP table holds another device at an address that begins with the typed one.
+            File.WriteAllText(Path.Combine(MainProgram.MainProgram.StandInDir, "arp.txt"), "127.0.0.20 02-00-00-00-00-05\n");
             TypeAddress("numericUpDown_address", "127.0.0.2");
             int step = 0;
             answerDialog = delegate (Form dialog)
             {
+                // Still open after the retry: the assignment failed, close the dialog.
+                if (step == 2) { dialog.BeginInvoke((MethodInvoker)dialog.Close); return; }
                 string mac = step == 0 ? "02-00-00-00-00-99" : Environment.GetEnvironmentVariable("JALMETIX_PRINTER_MAC") ?? "02-00-00-00-00-01";
                 Find<PhysicalAddressInputBox>(dialog, "physicalAddressInputBox").PhysicalAddress = PhysicalAddress.Parse(mac);
                 Button button = Find<Button>(dialog, step++ == 0 ? "button_assign" : "button_retry");
