@@ -47,12 +47,14 @@ namespace Jalmetix.PrinterUtility.OPOSRegistryFn
             proc.WaitForExit();
             proc = Process.Start("regsvr32", "/s \"" + posPrinterSOPath + "\"");
             proc.WaitForExit();
+            this.isPOSPrinterSORegistered = (proc.ExitCode == 0);
         }
 
         void IOPOSSORegistry.DeletePOSPrinterSO()
         {
             Process proc = Process.Start("regsvr32", "/u /s \"" + posPrinterSOPath + "\"");
             proc.WaitForExit();
+            if (proc.ExitCode == 0) this.isPOSPrinterSORegistered = false;
             if (proc == null)
             {
                 throw new Exception("Couldn't start process.");
@@ -65,6 +67,7 @@ namespace Jalmetix.PrinterUtility.OPOSRegistryFn
             proc.WaitForExit();
             proc = Process.Start("regsvr32", "/s \"" + cashDrawerSOPath + "\"");
             proc.WaitForExit();
+            this.isCashDrawerSORegistered = (proc.ExitCode == 0);
             if (proc == null)
             {
                 throw new Exception("Couldn't start process.");
@@ -75,6 +78,7 @@ namespace Jalmetix.PrinterUtility.OPOSRegistryFn
         {
             Process proc = Process.Start("regsvr32", "/u /s \"" + cashDrawerSOPath + "\"");
             proc.WaitForExit();
+            if (proc.ExitCode == 0) this.isCashDrawerSORegistered = false;
             if (proc == null)
             {
                 throw new Exception("Couldn't start process.");
