@@ -1210,7 +1210,7 @@ namespace Jalmetix.PrinterUtility.OPOSRegistryFn
 
 					case PrinterModel.Jalmetix_TUP500:
 					case PrinterModel.Jalmetix_TUP500J:
-						ret = ( targetDevice == TargetDevice.Type1 ) ? OPOSValues.VAL_TUP592_MODEL : OPOSValues.VAL_TUP900_MODEL;
+						ret = ( targetDevice == TargetDevice.Type1 ) ? OPOSValues.VAL_TUP592_MODEL : OPOSValues.VAL_TUP500_MODEL;
 						break;
 
 					case PrinterModel.Jalmetix_FVP10:

@@ -273,6 +273,12 @@ namespace Jalmetix.Tests.OPOSRegistry
             Click(page, "button_DeleteCashDrawer");
             Assert.Null(Registry.LocalMachine.OpenSubKey(Drawers + @"\OposTestDrawer"));
             Assert.False(Values(Drawers).ContainsKey("OposTestDrawerLdn"));
+
+            // A TUP500's drawer is named after the TUP500.
+            page = Open(Connection(PrinterModel.TUP500, PrinterEmulation.Raster));
+            boxes.Inputs.Enqueue("OposTestTUP500Drawer");
+            Click(page, "button_AddNewCashDrawer");
+            Assert.Equal("TUP500E", Values(Drawers + @"\OposTestTUP500Drawer")["Model"]);
         }
 
         [Fact]
