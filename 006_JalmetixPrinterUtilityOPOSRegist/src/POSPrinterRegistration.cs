@@ -230,9 +230,9 @@ namespace Jalmetix.PrinterUtility.OPOSRegistryFn
             get { return uint.Parse(((string)(this.values["Timeout"]))); }
             set
             {
-                // The setter accepts 199 to 30001 inclusive. LoadRegistration accepts a stored
-                // Timeout only from 200 to 30000.
-                if (value >= 199 && value <= 30001)
+                // The setter accepts 200 to 30000 inclusive, the same range LoadRegistration
+                // accepts for a stored Timeout.
+                if (value >= 200 && value <= 30000)
                 {
                     this.values["Timeout"] = value.ToString();
                 }
