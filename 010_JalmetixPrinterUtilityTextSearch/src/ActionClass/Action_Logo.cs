@@ -176,8 +176,8 @@ namespace Jalmetix.PrinterUtility.TextSearchFn.ActionClass
     {
       get
       {
-        // Uses parameterIndex directly, so an index of -1 throws here.
-        string text = parameterList[parameterIndex];
+        // An index of -1 means no logo selected and gives an empty description.
+        string text = parameterIndex < 0 ? "" : parameterList[parameterIndex];
         return Jalmetix.PrinterUtility.TextSearchFn.CommandClass.CommandCommonFunction.CommentOut(text, codepage);
       }
     }
