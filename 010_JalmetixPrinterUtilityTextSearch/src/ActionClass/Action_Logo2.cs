@@ -47,7 +47,7 @@ namespace Jalmetix.PrinterUtility.TextSearchFn.ActionClass
         // %d :ロゴ（２バイト）、%d ：ノベーション（２バイト）、
         // %d : ロゴ数（１バイト）、{1,1}： プリンタにダウンロード済みのロゴ 1 を 1 回印字
         // "\x1D8L\x06\x00\x00\x00\x30\x45" : GS 8 L ロゴ印字
-        data = "\u001D8L\u0006\u0000\u0000\u00000E" + message +"\x01\x01";
+        data = "\u001D8L\u0006\u0000\u0000\u00000E" + (message ?? string.Empty).PadRight(2) +"\x01\x01";
 
         //デリミタ追加
         data += "\n";
