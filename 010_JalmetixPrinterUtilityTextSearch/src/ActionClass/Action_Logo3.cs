@@ -62,7 +62,7 @@ namespace Jalmetix.PrinterUtility.TextSearchFn.ActionClass
         //Logoの場合の印字コマンド
         // %d :ロゴ（１バイト）、%d ：ノベーション（１バイト）、
         // "\x1B\x1D8L\x06\x00\x00\x00\x30\x45 ```` \x01\x01 "　は固定値
-        data = "\u001B\u001D8L\u0006\u0000\u0000\u00000E" + message + "\x01\x01";
+        data = "\u001B\u001D8L\u0006\u0000\u0000\u00000E" + message.PadRight(2) + "\x01\x01";
 
         //デリミタ追加
         data += "\n";
@@ -86,7 +86,7 @@ namespace Jalmetix.PrinterUtility.TextSearchFn.ActionClass
           //ESC_POSの2の場合の印字コマンド
           // %d :ロゴ（１バイト）、%d ：ノベーション（１バイト）、
           // "\x1D8L\x06\x00\x00\x00\x30\x45 ```` \x01\x01 "　は固定値
-          data = "\u001D8L\u0006\u0000\u0000\u00000E" + message + "\x01\x01";
+          data = "\u001D8L\u0006\u0000\u0000\u00000E" + message.PadRight(2) + "\x01\x01";
 
           //デリミタ追加
           data += "\n";
@@ -122,13 +122,16 @@ namespace Jalmetix.PrinterUtility.TextSearchFn.ActionClass
     }
 
     /// <summary>
-    /// Returns true only when every character is a digit. An empty string passes the loop, and then
-    /// int.Parse throws.
+    /// Returns true only when every character is a digit. An empty string returns false.
     /// </summary>
     private bool checkInputnum()
     {
       char checkone;
       bool boolCheck= false;
+      if (message.Length == 0)
+      {
+        return boolCheck;
+      }
       //数字かどうかの判定
       foreach (char st in message)
       {
