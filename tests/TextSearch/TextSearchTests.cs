@@ -204,13 +204,16 @@ namespace Jalmetix.Tests.TextSearch
             Enable();
             AddRow("A", "Buzzer 2", "200msec");
             AddRow("B", "Binary File", binaryFile);
+            AddRow("C", "Cut", "5");
             grid.ClearSelection();
             grid.Rows[0].Selected = true;
             grid.Rows[1].Selected = true;
+            grid.Rows[2].Selected = true;
             Click("button_RunSelectedActions");
 
             Assert.Empty(messages.Texts);
-            AssertPrinterReceives("1b 40 1b 1d 07 02 0a 0a 52 55 4e 01 02");
+            // "Cut" cuts the paper, then prints logo 5.
+            AssertPrinterReceives("1b 40 1b 1d 07 02 0a 0a 52 55 4e 01 02 0a 1d 56 42 00 1c 70 05 30");
         }
 
         [Fact]
