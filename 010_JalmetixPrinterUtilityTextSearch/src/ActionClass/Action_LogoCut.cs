@@ -83,6 +83,11 @@ namespace Jalmetix.PrinterUtility.TextSearchFn.ActionClass
 		/// </summary>
 		protected override byte[] CreateMacroCommand(){
 			List<byte[]> l=new List<byte[]>();
+			// カット
+			Command_Cut cc=CommandFactory.I.New_Command_Cut();
+			cc.Emulation=emulation;
+			l.Add(cc.Command);
+
 			// ロゴ
 			l.Add(base.CreateMacroCommand());
 
