@@ -15,17 +15,17 @@ namespace Jalmetix.PrinterUtility.TextSearchFn.CommandClass
 		}
 			
 		/// <summary>
-		/// Wraps text in ESC GS CAN so the printer skips it; the length is a single byte, so only
-		/// text up to 255 encoded bytes is framed correctly.
+		/// Wraps text in ESC GS CAN so the printer skips it; the length is sent as two bytes, so
+		/// text up to 65535 encoded bytes is framed correctly.
 		/// </summary>
 		public static byte[] CommentOut(string info, Language codepage)
 		{
 			byte [] bytes = codepage.GetBytes( info );
 			List< byte[] > commands = new List<byte[]>();
 			commands.Add( new byte[]{ 0x1B, 0x1D, 0x18 } );
-			// Low byte then high byte of the length; the high byte is always 0, e.g. 10 bytes
+			// Low byte then high byte of the length, e.g. 10 bytes
 			// gives 0x0A 0x00.
-			commands.Add( new byte[] { ( byte )bytes.Length, 0x00 } );
+			commands.Add( new byte[] { ( byte )( bytes.Length & 0xFF ), ( byte )( ( bytes.Length >> 8 ) & 0xFF ) } );
 			commands.Add( bytes );
 			return StarCommandBuilder.Projection( commands );
 		}
@@ -34,7 +34,7 @@ namespace Jalmetix.PrinterUtility.TextSearchFn.CommandClass
 		{
 			List< byte[] > commands = new List<byte[]>();
 			commands.Add( new byte[]{ 0x1B, 0x1D, 0x18 } );
-			commands.Add( new byte[] { ( byte )sequence.Length, 0x00 } );
+			commands.Add( new byte[] { ( byte )( sequence.Length & 0xFF ), ( byte )( ( sequence.Length >> 8 ) & 0xFF ) } );
 			commands.Add( sequence );
 			return StarCommandBuilder.Projection( commands );
 		}
