@@ -368,7 +368,15 @@ namespace Jalmetix.PrinterUtility.TextSearchFn
             commands.Add(new byte[] { 27, 64 });
             commands.AddRange(settings.Register());
 
-            File.WriteAllBytes(fileName, StarCommandBuilder.Projection(commands));
+            try
+            {
+                File.WriteAllBytes(fileName, StarCommandBuilder.Projection(commands));
+            }
+            catch
+            {
+                view.ShowMessageBox(Properties.Resources.Msg_ExportResult_UnauthorizedAccess_Message,
+                    Properties.Resources.Msg_ExportResult_UnauthorizedAccess_Title, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+            }
         }
 
         /// <summary>
