@@ -144,6 +144,7 @@ namespace Jalmetix.PrinterUtility.TroubleshootingFn
             // The text is measured wrapped to the text box width, so the result is the height the
             // wrapped description needs.
             SizeF textBoxSize = g.MeasureString(this.textBox_Description.Text, this.textBox_Description.Font, this.textBox_Description.Size.Width);
+            g.Dispose();
             // The vertical scroll bar is shown only when the wrapped text is taller than the
             // visible client area.
             if (this.textBox_Description.ClientSize.Height < textBoxSize.Height)
