@@ -482,7 +482,7 @@ namespace Jalmetix.PrinterUtility.WindowsPrinterQueueFn
             // '\'でエスケープしなければならない。
             printerName = printerName.Replace("\"", "\\\"");
 
-            ps.LaunchExecutable(c, "printui.dll PrintUIEntry /p /n \"" + printerName + "\"", "");
+            ps.LaunchExecutable(c, "printui.dll,PrintUIEntry /p /n \"" + printerName + "\"", "");
         }
     }
 }
