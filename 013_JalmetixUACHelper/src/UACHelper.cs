@@ -45,9 +45,6 @@ namespace Jalmetix.UACHelper
 			// The helper is this assembly, started by its full path from the folder it is in.
 			startInfo.FileName = Path.Combine(startInfo.WorkingDirectory, "DrariRio.UACHelper.exe");
 			startInfo.WindowStyle = ProcessWindowStyle.Hidden;
-			// This overrides the earlier true; with shell execute off, the runas verb is not used
-			// when starting the process.
-			startInfo.UseShellExecute = false;
 			startInfo.Verb = StartInfoVerb();
 			return startInfo;
 		}
