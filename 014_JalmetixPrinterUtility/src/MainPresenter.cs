@@ -390,7 +390,7 @@ namespace Jalmetix.PrinterUtility
 				if (!this.GetPort()) throw new Jalmetix.IOConnection.PortException("GetPort() API failure");
 				//CommandSequence.OSend
 				byte[] outBuf = new byte[]{0x1b, 0x23, 0x2a, 0x0A, 0x00};
-				this.activePrinterConnection.SendDataToPrinter(outBuf, true);
+				this.WritePort(outBuf);
 				//CommandSequence.IReceive
 				List<byte> responseBuf = new List<byte>();
 				List<byte> headerPattern = null;
@@ -918,9 +918,9 @@ namespace Jalmetix.PrinterUtility
 			this.DisplayConnectionInformation();
 			this.LoadUtilityFns(GetExcludeDllName());
 			this.DisplayUtilityFnSelection();
-			// Saves without a name. This follows Save() as used for named connections elsewhere in
-			// this class.
-			this.activePrinterConnection.Save();
+			// Saves through the same path as the save command, which prompts for a name when the
+			// connection is unnamed.
+			WhenSaveConnectionRequested();
 		}
 
 			#endregion
