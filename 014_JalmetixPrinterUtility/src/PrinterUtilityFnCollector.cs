@@ -40,10 +40,9 @@ namespace Jalmetix.PrinterUtility
                     // Loop Classes
                     foreach (Type type in asm.GetTypes())
                     {
-                        // IsNotPublic is false for any nested type, so public and non-public
-                        // nested classes both pass this check; abstract classes pass too and then
-                        // fail in CreateInstance.
-                        if (type.IsClass && !type.IsNotPublic)
+                        // Only public top-level and public nested concrete classes pass this
+                        // check; abstract and non-public nested classes are skipped.
+                        if (type.IsClass && !type.IsAbstract && (type.IsPublic || type.IsNestedPublic))
                         {
                             // Get Interfaces of class. If IPrinterUtilityFn included,create and return
                             List<Type> interfaces = new List<Type>(type.GetInterfaces());
@@ -113,7 +112,7 @@ namespace Jalmetix.PrinterUtility
                     // Loop Classes
                     foreach (Type type in asm.GetTypes())
                     {
-                        if (type.IsClass && !type.IsNotPublic)
+                        if (type.IsClass && !type.IsAbstract && (type.IsPublic || type.IsNestedPublic))
                         {
                             // Get Interfaces of class. If IPrinterUtilityFn included,create and return
                             List<Type> interfaces = new List<Type>(type.GetInterfaces());
