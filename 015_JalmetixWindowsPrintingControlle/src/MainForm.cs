@@ -121,6 +121,7 @@ namespace Jalmetix.WindowsPrintingController.Configuration2
 
                 this.label_SettingsStoreFailure.Visible = false;
                 this.groupBox_Settings.Visible = true;
+                this.settingsDisplay.Visible = true;
                 this.button_RestoreDefaults.Visible = true;
                 this.button_OK.Visible = true;
                 this.button_Cancel.Visible = true;
