@@ -1,5 +1,5 @@
 /* Stand-in for the vendor port library "IOPortConnection" (a plain replacement written from its
- * caller, 002 IOConnection.cs NativeAPI; see README "Stand-ins").
+ * caller, IOConnection.cs NativeAPI; see README "Stand-ins").
  * "TCP:<ip>" connects to <ip> on port $JALMETIX_PRINTER_PORT (9100), or to $JALMETIX_PRINTER_ADDRESS
  * when arp.exe's table ($JALMETIX_STANDIN_DIR/arp.txt) gives <ip> the printer's MAC, as ping.exe does.
  * Every other name (COMn, LPTn, USBVEN:COMn, BT:COMn, USBPRN:<queue>) opens the device that
@@ -34,7 +34,7 @@ typedef struct {
     uint32_t RawLength;
     uint8_t Raw[63];
 } NativeStatus;
-_Static_assert(sizeof(NativeStatus) == 180, "002 marshals 180 bytes");
+_Static_assert(sizeof(NativeStatus) == 180, "IOConnection marshals 180 bytes");
 
 typedef struct {
     int used, fd, lock, tcp;

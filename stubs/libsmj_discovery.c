@@ -1,5 +1,5 @@
 /* Stand-in for the network discovery library "smj_discovery.dll" (a plain replacement written from
- * its caller, 005 NetworkPrinterExplorer.cs; see README "Stand-ins").
+ * its caller, NetworkPrinterDiscovery NetworkPrinterExplorer.cs; see README "Stand-ins").
  * SMJEnumPrintServerEx sends the UDP query "DISCOVER?" to $JALMETIX_DISCOVERY_ADDRESS (127.0.0.1)
  * port $JALMETIX_DISCOVERY_PORT (22222), never to the broadcast address it is given, collects the
  * "key=value" lines each printer answers for the timeout (milliseconds) and fills one record each. */
@@ -29,7 +29,7 @@ typedef struct {
     uint16_t InfoSize;
     void *Info;                                                                /* extra */
 } Record;
-_Static_assert(sizeof(Record) == 328 + 2 * sizeof(void *), "005 reads 344 bytes a record (336 in 32 bits)");
+_Static_assert(sizeof(Record) == 328 + 2 * sizeof(void *), "NetworkPrinterDiscovery reads 344 bytes a record (336 in 32 bits)");
 
 static const char *setting(const char *name, const char *fallback)
 {
@@ -73,7 +73,7 @@ static long long now_millis(void)
     return t.tv_sec * 1000LL + t.tv_nsec / 1000000;
 }
 
-/* TRUE with *lpdwNeeded = bytes of all records and as many records as cbBuf holds; 005 calls again
+/* TRUE with *lpdwNeeded = bytes of all records and as many records as cbBuf holds; NetworkPrinterDiscovery calls again
  * with a bigger buffer when *lpdwNeeded > cbBuf. FALSE with *lpdwNeeded = 0 when nothing could be sent. */
 int32_t SMJEnumPrintServerEx(uint32_t hWndParent, int32_t iDiscoveryTimeLength, int32_t blJcpMode,
                              int32_t blGuiMode, const char *lpszBroadcast, void *lpbServers, uint32_t cbBuf,

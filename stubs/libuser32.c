@@ -1,4 +1,4 @@
-/* Stand-in for user32.dll (a plain replacement written from its callers, 003 WindowControl and 013
+/* Stand-in for user32.dll (a plain replacement written from its callers, Helpers WindowControl and UACHelper
  * UACHelper; see README "Stand-ins"). Mono finds it as "user32.dll" beside the calling assembly.
  * This desktop keeps no Win32 windows: FindWindowA finds none, ShowWindow and SetForegroundWindow
  * fail with ERROR_INVALID_WINDOW_HANDLE, SendMessage (the UAC shield on a button) is not delivered

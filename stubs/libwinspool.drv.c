@@ -1,4 +1,4 @@
-/* Stand-in for the Windows print spooler (a plain replacement written from its caller, 003
+/* Stand-in for the Windows print spooler (a plain replacement written from its caller, Helpers
  * Printing/NativeMethods.cs; see README "Stand-ins"): the winspool.drv functions the toolbox calls,
  * the COM port defaults of kernel32.dll and the setupapi.dll device calls (Jalmetix.Helpers.dll.config
  * maps both DLL names to this library). Strings are UTF-16; each enumeration fills its buffer with
@@ -90,7 +90,7 @@ typedef struct {
 
 _Static_assert(sizeof(PRINTER_INFO_2W) == 136 && sizeof(DRIVER_INFO_6W) == 136
     && sizeof(PORT_INFO_2W) == 32 && sizeof(FORM_INFO_1W) == 40 && sizeof(COMMCONFIG) == 52,
-    "the struct sizes 003 marshals");
+    "the struct sizes Helpers marshals");
 
 /* PORT_DATA_1, the input of the Standard TCP/IP monitor's "AddPort": offsets of its fields. */
 enum { PORT_DATA_SIZE = 964, PORT_NAME_AT = 0, HOST_ADDRESS_AT = 144, IP_ADDRESS_AT = 378 };

@@ -1,7 +1,7 @@
 #!/usr/bin/env python3
 """Receipt printer stand-in (a plain stand-in for the device; see README "Stand-ins").
 
-Listens on TCP (the network port 002 opens as "TCP:<ip>") and on a pseudo-terminal (the serial and
+Listens on TCP (the network port IOConnection opens as "TCP:<ip>") and on a pseudo-terminal (the serial and
 USB port forms), logs every byte it receives, and answers the queries the program sends from its
 own state, which the program's write commands change. Answers discovery queries on UDP.
 Settings (environment): JALMETIX_PRINTER_ADDRESS, JALMETIX_PRINTER_PORT, JALMETIX_DISCOVERY_PORT,
@@ -15,11 +15,11 @@ ADDRESS = env("JALMETIX_PRINTER_ADDRESS", "127.0.0.1")
 PORT = int(env("JALMETIX_PRINTER_PORT", "9100"))
 DISCOVERY_PORT = int(env("JALMETIX_DISCOVERY_PORT", "22222"))
 DIR = env("JALMETIX_STANDIN_DIR", "/tmp/jalmetix-standin")
-MODEL = env("JALMETIX_PRINTER_MODEL", "TSP650II")  # one of 014 MainPresenter.parseFirmwareString's
+MODEL = env("JALMETIX_PRINTER_MODEL", "TSP650II")  # one of PrinterUtility MainPresenter.parseFirmwareString's
 VERSION = env("JALMETIX_PRINTER_VERSION", "1.0")
 EMULATION = env("JALMETIX_PRINTER_EMULATION", "StarLineMode")
 MAC = env("JALMETIX_PRINTER_MAC", "02-00-00-00-00-01")
-IP_METHOD = env("JALMETIX_PRINTER_IP_METHOD", "DHCP")  # one of 005 ConvertStringToIPProtocol's
+IP_METHOD = env("JALMETIX_PRINTER_IP_METHOD", "DHCP")  # one of NetworkPrinterDiscovery ConvertStringToIPProtocol's
 LOGO_CAPACITY = 393216  # bytes of logo memory
 MSW_DEFAULTS = [0] * 16  # factory default memory switches, banks 0-F
 
@@ -34,7 +34,7 @@ FORMS = ((b"\x1b#*", 5, 0),            # firmware query
 
 
 def crc16(data):
-    """CRC-16/CCITT-FALSE (polynomial 0x1021, start 0xFFFF), 4 upper-case hex digits as 004 compares."""
+    """CRC-16/CCITT-FALSE (polynomial 0x1021, start 0xFFFF), 4 upper-case hex digits as LogoStoreFn2 compares."""
     crc = 0xFFFF
     for byte in data:
         crc ^= byte << 8
@@ -89,14 +89,14 @@ class Printer:
         return buf
 
     def logo_size(self, key):
-        return len(self.logos[key]) + 14  # 004 Logo.FileSize: image bytes + 14
+        return len(self.logos[key]) + 14  # LogoStoreFn2 Logo.FileSize: image bytes + 14
 
     def run(self, c):
-        if c[:3] == b"\x1b#*":  # 014 MainPresenter.cs:405-446
+        if c[:3] == b"\x1b#*":  # PrinterUtility MainPresenter.cs:405-446
             return b"\x1b#*," + ("%s Ver%s" % (MODEL, VERSION)).encode() + b"\n\0"
         if c[:3] == b"\x1b#?":
             return b"\x1b#?," + (b"1" if os.path.exists(os.path.join(DIR, "offline")) else b"0") + b"\n\0"
-        if c[:2] == b"\x1b#":  # reply form: 003 StarCommandBuilder.BuildMswBankDataRegularExpression
+        if c[:2] == b"\x1b#":  # reply form: Helpers StarCommandBuilder.BuildMswBankDataRegularExpression
             return c[:3] + b",%04X\n\0" % self.msw[int(c[2:3], 16)] if c[3:4] == b"?" else None
         if c[:3] == b"\x1b\x1d#":
             op = c[3:4]
@@ -108,7 +108,7 @@ class Printer:
             elif op == b"*":
                 self.pending = list(MSW_DEFAULTS)
             return None
-        if c[:4] == b"\x1b\x1d)L":  # 004 Printer.cs:205-340
+        if c[:4] == b"\x1b\x1d)L":  # LogoStoreFn2 Printer.cs:205-340
             m, key = c[6:7], bytes(c[7:9])
             if m == b"2":
                 return c[:9] + b"".join(self.logos) + b"\n\0"
@@ -117,7 +117,7 @@ class Printer:
             if m == b"0":
                 return c[:9] + (crc16(self.logos[key]) if key in self.logos else b"") + b"\n\0"
             return None
-        c = c[1:] if c[0] == 0x1b else c  # GS 8 L: 004 ESCPOSPrinter.cs, StarLinePrinter.cs
+        c = c[1:] if c[0] == 0x1b else c  # GS 8 L: LogoStoreFn2 ESCPOSPrinter.cs, StarLinePrinter.cs
         fn, used = c[8:9], sum(self.logo_size(k) for k in self.logos)
         if fn == b"0":
             return b"70%d\0" % LOGO_CAPACITY
@@ -129,7 +129,7 @@ class Printer:
             self.logos.clear()
         elif fn == b"B":
             self.logos.pop(bytes(c[9:11]), None)
-        elif fn == b"C":  # 0 k1 k2 b xL xH yL yH c, then the image (003 ESCPOSCommandBuilder.BuildLogoStoreCommand2)
+        elif fn == b"C":  # 0 k1 k2 b xL xH yL yH c, then the image (Helpers ESCPOSCommandBuilder.BuildLogoStoreCommand2)
             key, image = bytes(c[10:12]), bytes(c[18:])
             if used - (self.logo_size(key) if key in self.logos else 0) + len(image) + 14 <= LOGO_CAPACITY:
                 self.logos[key] = image

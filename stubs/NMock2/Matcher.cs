@@ -1,5 +1,5 @@
 // Stand-in for NMock2 (not served on NuGet): only the Matcher base class that
-// 003 Testing/ derives from, with the two members its matchers override.
+// Jalmetix.Helpers' Testing/ derives from, with the two members its matchers override.
 using System.IO;
 
 namespace NMock2

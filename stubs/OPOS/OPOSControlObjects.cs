@@ -1,5 +1,5 @@
-// Stand-in for the OPOS control objects, the COM classes "OPOS.POSPrinter" and "OPOS.CashDrawer" that 006
-// calls late-bound through 003's ActiveX factory (a plain stand-in for the device layer). Mono has no COM
+// Stand-in for the OPOS control objects, the COM classes "OPOS.POSPrinter" and "OPOS.CashDrawer" that OPOSRegistryFn
+// calls late-bound through Jalmetix.Helpers' ActiveX factory (a plain stand-in for the device layer). Mono has no COM
 // activation; Microsoft.VisualBasic's CreateObject there creates the class of the program's folder whose
 // ProgId matches. Open finds the device in HKLM\SOFTWARE\OLEforRetail\ServiceOPOS\<class> by its device or
 // logical name; the other calls follow the OPOS device states and result codes.

@@ -10,7 +10,7 @@ using Xunit;
 namespace Jalmetix.Tests.IOConnection
 {
     /// <summary>
-    /// 002's ports over TCP to the printer stand-in, which must be running (.ci/run starts it) with
+    /// IOConnection's ports over TCP to the printer stand-in, which must be running (.ci/run starts it) with
     /// the same JALMETIX_* settings.
     /// </summary>
     [Collection("Printer stand-in")]

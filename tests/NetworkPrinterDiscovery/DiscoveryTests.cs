@@ -7,7 +7,7 @@ using Xunit;
 namespace Jalmetix.Tests.NetworkPrinterDiscovery
 {
     /// <summary>
-    /// 005 against the printer stand-in, which must be running (.ci/run starts it) with the same
+    /// NetworkPrinterDiscovery against the printer stand-in, which must be running (.ci/run starts it) with the same
     /// JALMETIX_* settings; discovery asks 127.0.0.1.
     /// </summary>
     [Collection("Printer stand-in")]

@@ -9,7 +9,7 @@ using Xunit;
 namespace Jalmetix.Tests.Printing
 {
     /// <summary>
-    /// 003's printing toolbox over the print spooler stand-in, whose state file
+    /// Jalmetix.Helpers' printing toolbox over the print spooler stand-in, whose state file
     /// (JALMETIX_SPOOLER_STATE) tests/Tests.csproj gives the test host, in the queue tests' collection
     /// since both add queues and ports.
     /// </summary>
