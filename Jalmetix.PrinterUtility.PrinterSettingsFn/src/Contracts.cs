@@ -134,7 +134,7 @@ namespace Jalmetix.PrinterUtility.PrinterSettingsFn
 		string GetCurrentCategory();
 		/// <summary>
 		/// 
-		/// Create PrintSettingsRequested event.
+		/// Raises the StoreSettingsRequested event, asking for self-print when its box is ticked.
 		///  
 		/// </summary>
 		void StoreSettingRequest();
@@ -249,13 +249,13 @@ namespace Jalmetix.PrinterUtility.PrinterSettingsFn
 		
 
 		/// <summary>
-		/// Index number is began from zero in printer's option list.
+		/// Memory switch bank that holds this setting's bits.
 		/// </summary>
 		int Bank{
 			get;
 		}
 		/// <summary>
-		/// The option's default index match this .
+		/// Variant number that tells apart settings with the same bank, mask and title.
 		/// </summary>
 		int SeriesNo{
 			get;
@@ -285,10 +285,10 @@ namespace Jalmetix.PrinterUtility.PrinterSettingsFn
 		
 		/// <summary>
 		/// 
-		/// Loaded option's bitset.
+		/// Bit mask of the bits this setting owns in its bank.
 		/// 
 		/// </summary>
-		ushort SelectedBitset
+		ushort BitMask
 		{
 			get;
 		}

@@ -49,33 +49,33 @@ namespace Jalmetix.PrinterUtility.PrinterSettingsFn
 				return false;
 			}
 
-			bool find = false;
+			bool interfaceFound = false;
 			// The interface list must hold the connection's interface; an empty array never
 			// matches.
 			foreach (InterfaceType interfaceType in interfaceTypes)
 			{
 				if (interfaceType == applicationSettings.InterfaceType)
 				{
-					find = true;
+					interfaceFound = true;
 					break;
 				}
 			}
-			if (!find)
+			if (!interfaceFound)
 			{
 				return false;
 			}
 
-			bool find2 = false;
+			bool emulationFound = false;
 			foreach (PrinterEmulation emulation in emulations)
 			{
 				if (emulation == applicationSettings.PrinterEmulation)
 				{
-					find2 = true;
+					emulationFound = true;
 					break;
 				}
 			}
-			// The mode result is held in find2 until after this USB check, so a wrong port name
-			// rejects the match even when the mode matched.
+			// The mode result is held in emulationFound until after this USB check, so a wrong port
+			// name rejects the match even when the mode matched.
 			if (vendorClassOnly && applicationSettings.InterfaceType == InterfaceType.USB)
 			{
 				// Substring(0,6) throws ArgumentOutOfRangeException when the port name is shorter
@@ -87,7 +87,7 @@ namespace Jalmetix.PrinterUtility.PrinterSettingsFn
 				}
 			}
 
-			return find2;
+			return emulationFound;
 		}
 		/// <summary>
 		/// Matches on model alone, ignoring interface, mode and the USB flag.

@@ -148,8 +148,8 @@ namespace Jalmetix.PrinterUtility.PrinterSettingsFn
             List<byte[]> commands = new List<byte[]>();
             foreach (ISetting setting in settings)
             {
-                commands.Add(StarCommandBuilder.BuildMswBitSetCommand((byte)setting.Bank, setting.Option.GetPositiveBits(setting.SelectedBitset)));
-                commands.Add(StarCommandBuilder.BuildMswBitResetCommand((byte)setting.Bank, setting.Option.GetNagativeBits(setting.SelectedBitset)));
+                commands.Add(StarCommandBuilder.BuildMswBitSetCommand((byte)setting.Bank, setting.Option.GetPositiveBits(setting.BitMask)));
+                commands.Add(StarCommandBuilder.BuildMswBitResetCommand((byte)setting.Bank, setting.Option.GetNagativeBits(setting.BitMask)));
             }
             return StarCommandBuilder.Projection(commands);
         }
@@ -208,7 +208,7 @@ namespace Jalmetix.PrinterUtility.PrinterSettingsFn
             try
             {
                 File.WriteAllLines(filename, printerSettings.Settings.GroupBy(s => s.Bank).OrderBy(bank => bank.Key).Select(bank =>
-                    string.Format("{0:X}={1:X4}", bank.Key, bank.Aggregate(0, (bits, s) => bits | s.Option.GetPositiveBits(s.SelectedBitset)))));
+                    string.Format("{0:X}={1:X4}", bank.Key, bank.Aggregate(0, (bits, s) => bits | s.Option.GetPositiveBits(s.BitMask)))));
             }
             catch (Exception e) when (e is IOException || e is UnauthorizedAccessException)
             {
@@ -229,7 +229,7 @@ namespace Jalmetix.PrinterUtility.PrinterSettingsFn
                     ushort bits = Convert.ToUInt16(line[1], 16);
                     foreach (ISetting setting in printerSettings.Settings.Where(s => s.IsBankMatchFor(bank)))
                     {
-                        int index = Array.FindIndex(setting.Options, o => o.IsIdMatchFor((ushort)(bits & setting.SelectedBitset)));
+                        int index = Array.FindIndex(setting.Options, o => o.IsIdMatchFor((ushort)(bits & setting.BitMask)));
                         if (index >= 0)
                         {
                             setting.SelectedOptionIndex = index;

@@ -5,7 +5,8 @@ namespace Jalmetix.PrinterUtility.PrinterSettingsFn
 	internal interface ISupportEnvironment
 	{
 		/// <summary>
-		/// Applies the connected printer's environment to every setting held in the given data.
+		/// Applies the connected printer's environment to each setting of the given data that this
+		/// model supports.
 		/// </summary>
 		void SetEnvironment(ISettingData settings);
 	}

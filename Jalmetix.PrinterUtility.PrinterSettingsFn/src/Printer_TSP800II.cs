@@ -34,8 +34,7 @@ namespace Jalmetix.PrinterUtility.PrinterSettingsFn
         }
 
         /// <summary>
-        /// Within each setting number, entries are listed from high bits to low bits. Their order
-        /// in supportedSettings is the order in which they are added.
+        /// The settings stand in supportedSettings in the order in which they are added.
         /// </summary>
         private void AppendSupportedSetting_StarLineMode()
         {

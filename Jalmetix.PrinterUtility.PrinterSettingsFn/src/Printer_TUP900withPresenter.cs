@@ -176,8 +176,8 @@ namespace Jalmetix.PrinterUtility.PrinterSettingsFn
 			// Mask 0xC0 covers bits 6 and 7, so four spacing values.
 			supportedSettings.Add(new SettingBaseInfo(0x03, 0x000000C0, Resources.Setting3_ANK_Right_Spacing_Title));			// [3:6:2] Setting3 ANK_Right_side_Character_Spacing
 			
-			// In this mode the CR code entry is tied to a parallel connection only, while the
-			// other two modes offer it on every interface.
+			// In this mode the CR code entry is tied to a parallel connection only; line mode offers
+			// it on every interface and page mode does not offer it at all.
 			if (printerConnection.InterfaceType == InterfaceType.Parallel)
 			{
 				supportedSettings.Add(new SettingBaseInfo(0x03, 0x00000002, Resources.Setting3_CR_Code_Title, 3));				// [3:1] Setting3 CR_Code

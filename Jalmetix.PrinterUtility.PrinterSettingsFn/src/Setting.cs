@@ -16,7 +16,7 @@ namespace Jalmetix.PrinterUtility.PrinterSettingsFn
         string title;
         string description;
         byte bank = 0;
-        ushort bitset = 0;
+        ushort bitMask = 0;
 
         int seriesNo;
         IOption[] options;
@@ -28,7 +28,7 @@ namespace Jalmetix.PrinterUtility.PrinterSettingsFn
         public Setting(byte bank, ushort bitset, string title, string description, CatId category, IOption[] options)
         {
             this.bank = bank;
-            this.bitset = bitset;
+            this.bitMask = bitset;
             this.title = title;
             this.description = description;
             this.category = category;
@@ -40,7 +40,7 @@ namespace Jalmetix.PrinterUtility.PrinterSettingsFn
         public Setting(byte bank, ushort bitset, string title, string description, CatId category, IOption[] options, int defaultOptionIndex)
         {
             this.bank = bank;
-            this.bitset = bitset;
+            this.bitMask = bitset;
             this.title = title;
             this.description = description;
             this.category = category;
@@ -58,7 +58,7 @@ namespace Jalmetix.PrinterUtility.PrinterSettingsFn
         public Setting(byte bank, ushort bitset, string title, string description, CatId category, IOption[] options, ITraits traits)
         {
             this.bank = bank;
-            this.bitset = bitset;
+            this.bitMask = bitset;
             this.title = title;
             this.description = description;
             this.category = category;
@@ -70,7 +70,7 @@ namespace Jalmetix.PrinterUtility.PrinterSettingsFn
         public Setting(byte bank, ushort bitset, string title, string description, CatId category, IOption[] options, int defaultOptionIndex, ITraits traits)
         {
             this.bank = bank;
-            this.bitset = bitset;
+            this.bitMask = bitset;
             this.title = title;
             this.description = description;
             this.category = category;
@@ -86,7 +86,7 @@ namespace Jalmetix.PrinterUtility.PrinterSettingsFn
         public Setting(byte bank, ushort bitset, string title, int seriesNo, string description, CatId category, IOption[] options)
         {
             this.bank = bank;
-            this.bitset = bitset;
+            this.bitMask = bitset;
             this.title = title;
             this.description = description;
             this.category = category;
@@ -100,7 +100,7 @@ namespace Jalmetix.PrinterUtility.PrinterSettingsFn
         public Setting(byte bank, ushort bitset, string title, int seriesNo, string description, CatId category, IOption[] options, int defaultOptionIndex)
         {
             this.bank = bank;
-            this.bitset = bitset;
+            this.bitMask = bitset;
             this.title = title;
             this.seriesNo = seriesNo;
             this.description = description;
@@ -117,7 +117,7 @@ namespace Jalmetix.PrinterUtility.PrinterSettingsFn
         public Setting(byte bank, ushort bitset, string title, int seriesNo, string description, CatId category, IOption[] options, ITraits traits)
         {
             this.bank = bank;
-            this.bitset = bitset;
+            this.bitMask = bitset;
             this.title = title;
             this.seriesNo = seriesNo;
             this.description = description;
@@ -130,7 +130,7 @@ namespace Jalmetix.PrinterUtility.PrinterSettingsFn
         public Setting(byte bank, ushort bitset, string title, int seriesNo, string description, CatId category, IOption[] options, int defaultOptionIndex, ITraits traits)
         {
             this.bank = bank;
-            this.bitset = bitset;
+            this.bitMask = bitset;
             this.title = title;
             this.seriesNo = seriesNo;
             this.description = description;
@@ -151,8 +151,7 @@ namespace Jalmetix.PrinterUtility.PrinterSettingsFn
         int IComparable.CompareTo(object obj)
         {
             //対象物はISettingのインスタンスである
-            string compareToTitle = ((ISetting)obj).Title;
-            return title.CompareTo(compareToTitle);
+            return title.CompareTo(((ISetting)obj).Title);
         }
 
         bool ISetting.IsUsedIn(IPrinterConnection applicationSettings, FitCondition condition)
@@ -230,9 +229,9 @@ namespace Jalmetix.PrinterUtility.PrinterSettingsFn
         {
             get { return this.bank; }
         }
-        ushort ISetting.SelectedBitset
+        ushort ISetting.BitMask
         {
-            get { return this.bitset; }
+            get { return this.bitMask; }
         }
         IOption ISetting.Option
         {
@@ -281,24 +280,24 @@ namespace Jalmetix.PrinterUtility.PrinterSettingsFn
             // Only the bits this setting owns are kept before matching. For example, bitset 0x0030
             // with loaded 0x00F5 gives 0x0030, so bits used by other settings in the same bank
             // cannot affect the match.
-            ushort _xBitset =
+            ushort maskedBits =
             //bitAnd
-                (ushort)(this.bitset & loadedBitset);
+                (ushort)(this.bitMask & loadedBitset);
             // When no option matches the masked value, the default falls back to index 0 rather
             // than keeping the previous default.
-            int _guess = 0;
+            int matchedIndex = 0;
             for (int j = 0; j < this.options.Length; j++)
             {
                 // The first matching option wins, so if two options match the same masked value,
                 // the earlier one becomes the default.
-                if (options[j].IsIdMatchFor(_xBitset))
+                if (options[j].IsIdMatchFor(maskedBits))
                 {
                     //デフォルトになるオプションを選択
-                    _guess = j;
+                    matchedIndex = j;
                     break;
                 }
             }
-            defaultOptionIndex = _guess;
+            defaultOptionIndex = matchedIndex;
 
             // Subscribers are notified only when the default index actually changes, so reloading
             // the same value from the device raises no event.

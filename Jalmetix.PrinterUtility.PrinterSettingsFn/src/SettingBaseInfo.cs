@@ -27,9 +27,9 @@ namespace Jalmetix.PrinterUtility.PrinterSettingsFn
         /// <summary>
         /// True when the setting is the one this info names.
         /// </summary>
-        public bool CompareTo(ISetting setting)
+        public bool IsMatchFor(ISetting setting)
         {
-            return setting.Bank == bank && setting.SelectedBitset == mask && setting.Title == title && setting.SeriesNo == seriesNo;
+            return setting.Bank == bank && setting.BitMask == mask && setting.Title == title && setting.SeriesNo == seriesNo;
         }
     }
 }

@@ -19,10 +19,9 @@ namespace Jalmetix.PrinterUtility.PrinterSettingsFn
         ISetting ISettingData.Find(SettingBaseInfo info)
         {
 
-            // Returns the first setting for which info.CompareTo is true, or null when none
+            // Returns the first setting for which info.IsMatchFor is true, or null when none
             // matches.
-            var ret = settings.Find(delegate(ISetting setting) { return info.CompareTo(setting); });
-            return ret;
+            return settings.Find(delegate(ISetting setting) { return info.IsMatchFor(setting); });
             
         }
 
