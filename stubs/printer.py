@@ -109,7 +109,7 @@ class Printer:
                 self.pending = list(MSW_DEFAULTS)
             return None
         if c[:4] == b"\x1b\x1d)L":  # LogoStoreFn2 Printer.cs:205-340
-            m, key = c[6:7], bytes(c[7:9])
+            m, key = c[6:7], c[7:9]
             if m == b"2":
                 return c[:9] + b"".join(self.logos) + b"\n\0"
             if m == b"1":
@@ -128,9 +128,9 @@ class Printer:
         if fn == b"A":
             self.logos.clear()
         elif fn == b"B":
-            self.logos.pop(bytes(c[9:11]), None)
+            self.logos.pop(c[9:11], None)
         elif fn == b"C":  # 0 k1 k2 b xL xH yL yH c, then the image (Helpers ESCPOSCommandBuilder.BuildLogoStoreCommand2)
-            key, image = bytes(c[10:12]), bytes(c[18:])
+            key, image = c[10:12], c[18:]
             if used - (self.logo_size(key) if key in self.logos else 0) + len(image) + 14 <= LOGO_CAPACITY:
                 self.logos[key] = image
         return None

@@ -86,7 +86,7 @@ namespace Jalmetix.PrinterUtility
         /// <param name="control">the Printer Utility Function</param>
         void DisplayUtilityFn(string title, Control control);
         /// <summary>
-        /// Displays the main form's menubar with all of its menu items.
+        /// Shows or hides the TSP650II logo-store-mode menu item; no other menu item is affected.
         /// </summary>
         /// <param name="logoStoreStyleSelectableCheckVisible">true to make visible the checkbox that
         /// indicates the LogoStoreStyle; false to hide it</param>

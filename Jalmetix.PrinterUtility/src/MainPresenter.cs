@@ -214,14 +214,13 @@ namespace Jalmetix.PrinterUtility
 			// modules were loaded for.
 			this.printerUtilityFns = new IPrinterUtilityFn[]{}; // we want to make sure no one has references to these printerUtilityFns
 			this.mainForm.DisplayManubarItems(false);
-			((IChangeTracker)this.activePrinterConnection).SetRollbackPoint();
+			this.activePrinterConnection.SetRollbackPoint();
 			DisplayPrinterConnectionWizard(true, false);
 		}
 
 		private void WhenSaveConnectionRequested()
 		{
-			string defaultName = GetDefaultName();
-			WhenSaveConnectionRequested(defaultName);
+			WhenSaveConnectionRequested(GetDefaultName());
 		}
 
 		private void WhenSaveConnectionRequested(string defaultName)
@@ -881,8 +880,8 @@ namespace Jalmetix.PrinterUtility
 			{
 				// use the Open verb for all kinds of help file.
 				Jalmetix.Helpers.Process.IProcessStarter processStarter = Jalmetix.Helpers.Process.Factory.I.New_ProcessStarter();
-				Jalmetix.Helpers.Process.IProcess ignore = processStarter.DoFileVerb(helpFilePath, "open", this.applicationDirectoryPath); // there is no need to hold on to this process object because we don't need to track its lifetime.
-				if(ignore != null) ignore.Dispose();
+				Jalmetix.Helpers.Process.IProcess process = processStarter.DoFileVerb(helpFilePath, "open", this.applicationDirectoryPath); // there is no need to hold on to this process object because we don't need to track its lifetime.
+				if(process != null) process.Dispose();
 			}
 			catch
 			{
@@ -943,7 +942,7 @@ namespace Jalmetix.PrinterUtility
 			if (!destroyActiveConnectionIfCanceled)
 			{
 				// We launched the wizard to do a change.  Asked for a rollback (because user canceled)
-				((IChangeTracker)activePrinterConnection).Rollback();
+				activePrinterConnection.Rollback();
 				DisplayManubarItems();
 				DisplayConnectionInformation();
 				this.LoadUtilityFns(GetExcludeDllName());
@@ -970,7 +969,7 @@ namespace Jalmetix.PrinterUtility
 		{
 			// When nothing changed, there is no save prompt and no driver-install advice, and
 			// newConnection stays set.
-			if (!((IChangeTracker)this.activePrinterConnection).IsChanged)
+			if (!this.activePrinterConnection.IsChanged)
 			{
 				// We launched a wizard to do a change.  User was okay with staying with previous settings.
 				// However, WE don't really know whether the user fully utilized the power of the wizard.
@@ -984,8 +983,7 @@ namespace Jalmetix.PrinterUtility
 				if (!this.activePrinterConnection.IsNamed)
 				{
 					string newName = null;
-					string defaultName = GetDefaultName();
-					DialogResult saveDecision = PromptForValidConnectionName(MessageBoxButtons.OKCancel, defaultName, out newName);
+					DialogResult saveDecision = PromptForValidConnectionName(MessageBoxButtons.OKCancel, GetDefaultName(), out newName);
 					switch (saveDecision)
 					{
 						case DialogResult.Cancel:
@@ -1054,10 +1052,10 @@ namespace Jalmetix.PrinterUtility
 					DisplayUtilityFnSelection();
 				}
 
-				//whether or not the user actually want to save, go to print-check
+				// saved or not, a new connection gets the driver-install advice where it applies
 				if (this.newConnection)
 				{
-					// printer emulation is windows-driver-install-based or TSP100
+					// windows-driver-install emulation, or a Jalmetix T-25 (LAN) model
 					if(this.activePrinterConnection.PrinterEmulation == PrinterEmulation.WindowsDriverInstall ||
 						this.activePrinterConnection.PrinterModel == PrinterModel.Jalmetix_T_25 ||
 						this.activePrinterConnection.PrinterModel == PrinterModel.JalmetixT25LAN)
@@ -1254,7 +1252,7 @@ namespace Jalmetix.PrinterUtility
 				fnSelectors.Add(fnSelector.Control);
 			}
 			// The second argument is true while the connection is unnamed or has unsaved changes.
-			this.mainForm.DisplayUtilityFnSelection(fnSelectors.ToArray(), !this.activePrinterConnection.IsNamed || ((IChangeTracker) this.activePrinterConnection).IsChanged);
+			this.mainForm.DisplayUtilityFnSelection(fnSelectors.ToArray(), !this.activePrinterConnection.IsNamed || this.activePrinterConnection.IsChanged);
 		}
 
 		private void DisplayPrinterConnectionWizard(bool allowCancellation, bool _destroyActiveConnectionIfCanceled)
@@ -1263,7 +1261,7 @@ namespace Jalmetix.PrinterUtility
 			// Subscribes on every wizard launch, so the same connection can collect repeated
 			// subscriptions.
 			this.activePrinterConnection.SubscribePrinterConnectionChangedEvent(WhenPrinterConnectionChanged);
-			((IChangeTracker)activePrinterConnection).SetRollbackPoint();
+			activePrinterConnection.SetRollbackPoint();
 			Jalmetix.Helpers.WizardControl.IWizard wizard = PrinterConnectionWizard.Factory.I.New_PrinterConnectionWizard(false, allowCancellation, this.activePrinterConnection );
 			wizard.SubscribeWizardCanceledEvent(WhenPrinterConnectionWizardCanceled);
 			wizard.SubscribeWizardDoneEvent(WhenPrinterConnectionWizardDone);
@@ -1281,21 +1279,21 @@ namespace Jalmetix.PrinterUtility
 
 		private string[] GetExcludeDllName()
 		{
-			List<string> excludePattern = new List<string>();
+			List<string> excludedDllNames = new List<string>();
 			// Only TSP650II excludes a module, and it is chosen by logo-store style so that just
 			// one of the two LogoStore modules loads.
 			if(this.activePrinterConnection.PrinterModel == PrinterModel.TSP650II)
 			{
 				if(this.activePrinterConnection.LogoStoreStyle == LogoStoreStyle.NONE__PRINTERMODEL__TSP650II )
 				{
-					excludePattern.Add("Jalmetix_T_25.PrinterUtility.LogoStoreFn2.dll");
+					excludedDllNames.Add("Jalmetix_T_25.PrinterUtility.LogoStoreFn2.dll");
 				}
 				else
 				{
-					excludePattern.Add("Jalmetix_T_25.PrinterUtility.LogoStoreFn.dll");
+					excludedDllNames.Add("Jalmetix_T_25.PrinterUtility.LogoStoreFn.dll");
 				}
 			}
-			return excludePattern.ToArray();
+			return excludedDllNames.ToArray();
 		}
 
 		private string GetDefaultName()

@@ -26,7 +26,7 @@ namespace Jalmetix.PrinterUtility
                 return new IPrinterUtilityFn[0];
             }
 
-            List<IPrinterUtilityFn> assemblies = new List<IPrinterUtilityFn>();
+            List<IPrinterUtilityFn> printerUtilityFns = new List<IPrinterUtilityFn>();
 
 
             foreach (string fileName in fileNames)
@@ -54,7 +54,7 @@ namespace Jalmetix.PrinterUtility
                                 // ones already added stay.
                                 IPrinterUtilityFn printerUtilityFn = (IPrinterUtilityFn)Activator.CreateInstance(type);
                                 printerUtilityFn.Initialize(printerConnection);
-                                assemblies.Add(printerUtilityFn);
+                                printerUtilityFns.Add(printerUtilityFn);
                             }
                         }
                     }                 
@@ -66,8 +66,8 @@ namespace Jalmetix.PrinterUtility
             }
             // List.Sort is unstable, so utilities with equal DisplayOrderRank may come back in any
             // relative order.
-            assemblies.Sort((x, y) => x.DisplayOrderRank.CompareTo(y.DisplayOrderRank));
-            return assemblies.ToArray();
+            printerUtilityFns.Sort((x, y) => x.DisplayOrderRank.CompareTo(y.DisplayOrderRank));
+            return printerUtilityFns.ToArray();
         }
         IPrinterUtilityFn[] IPrinterUtilityFnCollector.GetPrinterUtilityFns(string searchDir, IPrinterConnection printerConnection, string[] exclusionFiles)
         {
@@ -100,7 +100,7 @@ namespace Jalmetix.PrinterUtility
             }
             fileNames = list.ToArray();
 
-            List<IPrinterUtilityFn> assemblies = new List<IPrinterUtilityFn>();
+            List<IPrinterUtilityFn> printerUtilityFns = new List<IPrinterUtilityFn>();
 
             foreach (string fileName in fileNames)
             {
@@ -121,7 +121,7 @@ namespace Jalmetix.PrinterUtility
                             {
                                 IPrinterUtilityFn printerUtilityFn = (IPrinterUtilityFn)Activator.CreateInstance(type);
                                 printerUtilityFn.Initialize(printerConnection);
-                                assemblies.Add(printerUtilityFn);
+                                printerUtilityFns.Add(printerUtilityFn);
                             }
                         }
                     }
@@ -131,8 +131,8 @@ namespace Jalmetix.PrinterUtility
                     //ignore and look for next DLL
                 }
             }
-            assemblies.Sort((x, y) => x.DisplayOrderRank.CompareTo(y.DisplayOrderRank));
-            return assemblies.ToArray();
+            printerUtilityFns.Sort((x, y) => x.DisplayOrderRank.CompareTo(y.DisplayOrderRank));
+            return printerUtilityFns.ToArray();
         }
     }
 }

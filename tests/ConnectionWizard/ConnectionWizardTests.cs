@@ -277,7 +277,7 @@ namespace Jalmetix.Tests.ConnectionWizard
             Open(false);
             Assert.False(Find<Button>(wizard, "button_cancel").Visible);
 
-            ((IChangeTracker)connection).SetRollbackPoint();
+            connection.SetRollbackPoint();
             Open(true);
             Choose("FVP10");
             Next();
@@ -287,7 +287,7 @@ namespace Jalmetix.Tests.ConnectionWizard
             Click("button_cancel");
             Assert.Equal(new[] { 1, 0 }, new[] { canceled, done });
             AssertConnection(PrinterModel.FVP10, PrinterEmulation.StarPageMode, InterfaceType.Parallel, "COM3", "9600,n,8,1,h");
-            ((IChangeTracker)connection).Rollback();
+            connection.Rollback();
             AssertConnection(PrinterModel.TSP700II, PrinterEmulation.StarLineMode, InterfaceType.Serial, "COM3", "9600,n,8,1,h");
         }
     }

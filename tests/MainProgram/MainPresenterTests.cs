@@ -240,7 +240,7 @@ namespace Jalmetix.Tests.MainProgram
                 WizardButton(program, "button_cancel").PerformClick();
                 Assert.Equal(MainProgram.PrinterPort, program.Active.PortName);
                 Assert.Equal(PrinterModel.TSP800II, program.Active.PrinterModel);
-                Assert.False(((IChangeTracker)program.Active).IsChanged);
+                Assert.False(program.Active.IsChanged);
                 Assert.Equal(MainFormDisplaying.UtilityFnSelection, program.Displaying);
 
                 program.Click("changeItem");
