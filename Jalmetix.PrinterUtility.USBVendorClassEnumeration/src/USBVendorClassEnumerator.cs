@@ -43,15 +43,13 @@ namespace Jalmetix.PrinterUtility.USBVendorClassEnumeration {
 					else if (' ' == array[4]) {
 						propertyInfo = tPropertyInfo.Substring(0, 4);
 						if (0 < matchingDeviceIds.Length) {
-							string deviceIdString = tPropertyInfo.Substring(4);
-							deviceIds = deviceIdString.Split(';');
+							deviceIds = tPropertyInfo.Substring(4).Split(';');
 						}
 					}
 					else if (' ' == array[5]) {
 						propertyInfo = tPropertyInfo.Substring(0, 5);
 						if (0 < matchingDeviceIds.Length) {
-							string deviceIdString = tPropertyInfo.Substring(5);
-							deviceIds = deviceIdString.Split(';');
+							deviceIds = tPropertyInfo.Substring(5).Split(';');
 						}
 					}
 					else {

@@ -236,7 +236,7 @@ namespace Jalmetix.Helpers.CommandBuilders
             // anything is written.
             byte[] commandData = new byte[CalculateLogoStoreCommandSize(logoImages, true)];
             int index = 0;
-            commandData[index++] = 0x1C; // Command gs q n
+            commandData[index++] = 0x1C; // Command FS q n
             commandData[index++] = 0x71; // -------------------------- //
             commandData[index++] = (byte)logoImages.Length;
             foreach (Bitmap image in logoImages)

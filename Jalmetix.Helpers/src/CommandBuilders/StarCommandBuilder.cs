@@ -124,17 +124,17 @@ namespace Jalmetix.Helpers.CommandBuilders {
 		    int hightBytesRest = image.Height % 16;
             if (hightBytesRest != 0)
 		    {
-                int isEven = 0;
+                int rowParity = 0;
                 targetData.AddRange(new byte[4] { 0x1B, (byte)('L'), (byte)(image.Width % 256), (byte)(image.Width / 256) });
                 byte[] imageRowData = new byte[image.Width];
-                ConvertLastTestDataStar(startHightCount, imageRowData,hightBytesRest,isEven, image);
+                ConvertLastTestDataStar(startHightCount, imageRowData,hightBytesRest,rowParity, image);
                 targetData.AddRange(imageRowData);
                 targetData.AddRange(new byte[3] { 0x1B, (byte)('I'), (byte)(1) });
 
-                isEven = 1;
+                rowParity = 1;
                 targetData.AddRange(new byte[4] { 0x1B, (byte)('L'), (byte)(image.Width % 256), (byte)(image.Width / 256) });
                 byte[] imageRowData2 = new byte[image.Width];
-                ConvertLastTestDataStar(startHightCount, imageRowData2, hightBytesRest, isEven, image);
+                ConvertLastTestDataStar(startHightCount, imageRowData2, hightBytesRest, rowParity, image);
                 targetData.AddRange(imageRowData2);
                 targetData.AddRange(new byte[3] { 0x1B, (byte)('I'), (byte)(15) });
             }
@@ -642,11 +642,10 @@ namespace Jalmetix.Helpers.CommandBuilders {
 		{
 			// Two commands sent together: the first resets the switches, the second stores the
 			// result with W as in BuildMswStoreCommand.
-			byte[] rollback = new byte [] {
+			return new byte [] {
 	    	0x1b, 0x1d, 0x23, 0x2a, 0x30, 0x30, 0x30, 0x30, 0x30, 0x0a, 0x00, 
 			0x1b, 0x1d, 0x23, 0x57, 0x30, 0x30, 0x30, 0x30, 0x30, 0x0a, 0x00
 			};
-			return rollback;
 		}
 
 
@@ -834,12 +833,12 @@ namespace Jalmetix.Helpers.CommandBuilders {
 		/// <summary>
 		/// Builds command to Feed some lines
 		/// </summary>
-		/// <param name="cutType">Feed type</param>
+		/// <param name="feedType">Feed type</param>
 		/// <returns>Feed Command</returns>
-		static public byte[] BuildFeedCommand(FeedType cutType) {
+		static public byte[] BuildFeedCommand(FeedType feedType) {
 			byte[] targetData = new byte[0];
 
-			if (cutType == FeedType.Line) {
+			if (feedType == FeedType.Line) {
 				return new byte[] { 0x0A };
 			}
 

@@ -10,7 +10,7 @@ namespace Jalmetix.Helpers.IPAddress
     {
         /// <summary>
         /// Create a new IPhysicalNetworkInterface given a 
-        /// NetworkInterfaceComponent.Ethernet component physical address.
+        /// NetworkInterfaceType.Ethernet component physical address.
         /// </summary>
         /// <param name="physical_address">
         /// A 6 byte array usually in the form [XX XX XX XX XX XX].

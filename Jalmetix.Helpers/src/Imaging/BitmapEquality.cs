@@ -64,20 +64,19 @@ namespace Jalmetix.Helpers.Imaging
                     expected.PixelFormat == bitmap.PixelFormat)
                 {
                     byte[] actualData = GetBitmapData(bitmap);
-                    // found is set when a byte differs, so a candidate with no differing byte
-                    // counts as a match.
-                    bool found = false;
+                    // A candidate with no differing byte is a match.
+                    bool differs = false;
 
                     for (int i = 0; i < expectedData.Length; i++)
                     {
                         if (expectedData[i] != actualData[i])
                         {
-                            found = true;
+                            differs = true;
                             break;
                         }
                     }
 
-                    if (!found)
+                    if (!differs)
                     {
                         return true;
                     }

@@ -24,14 +24,14 @@ namespace Jalmetix.Helpers.MSITools
                 retValue = (int)NativeMethods.MsiEnumRelatedProductsW(upgradeCode, 
                     0, dwIndex, productCode);
                 
-                // 259 is ERROR_NO_MORE_ITEMS, which ends the enumeration normally; any other
-                // nonzero code throws.
-                if (retValue == 259)
+                // ERROR_NO_MORE_ITEMS ends the enumeration normally; any other nonzero code
+                // throws.
+                if (retValue == NativeConstants.ERROR_NO_MORE_ITEMS)
                 {
                     //end of list
                     break;
                 }
-                else if (retValue != 0)
+                else if (retValue != NativeConstants.ERROR_SUCCESS)
                 {
                     throw new Win32Exception(retValue);
                 }
@@ -51,7 +51,7 @@ namespace Jalmetix.Helpers.MSITools
         {
             // A nonzero Windows Installer result is thrown as Win32Exception with that code.
             int retValue = (int)NativeMethods.MsiConfigureFeatureW(productCode, feature, installState);
-            if (retValue != 0)
+            if (retValue != NativeConstants.ERROR_SUCCESS)
             {
                 throw new Win32Exception(retValue);
             }

@@ -291,7 +291,7 @@ namespace Jalmetix.Helpers.Printing
             nativeMethods.EnumPrintersW(flags, name, 2, IntPtr.Zero, 0, ref cbBuf, ref pcReturned);
             // The first call only sizes the buffer. Error 122 (insufficient buffer) is the
             // expected result, and when nothing is returned the error is not raised.
-            if (marshal.GetLastWin32Error() != 122 && pcReturned > 0)
+            if (marshal.GetLastWin32Error() != (int)ErrorMessages.ERROR_INSUFFICIENT_BUFFER && pcReturned > 0)
             {
                 throw new Win32Exception(marshal.GetLastWin32Error());
             }
@@ -302,7 +302,7 @@ namespace Jalmetix.Helpers.Printing
                 marshal.FreeHGlobal(buffer);
                 // The printer list can grow between the sizing call and the fill call. In that
                 // case the whole enumeration restarts with a new size.
-                if (marshal.GetLastWin32Error() == 122) //account for race condition 
+                if (marshal.GetLastWin32Error() == (int)ErrorMessages.ERROR_INSUFFICIENT_BUFFER) //account for race condition 
                 {
                     return ((IWindowsPrintingToolbox)this).EnumPrinters(flags, name);
                 }
@@ -480,7 +480,7 @@ namespace Jalmetix.Helpers.Printing
             }
 
 
-            if (PortReturnCode != 0)
+            if (PortReturnCode != (int)ErrorMessages.NO_ERROR)
             {
                 throw new Exception("Get IP Failed");
             }
@@ -847,8 +847,8 @@ namespace Jalmetix.Helpers.Printing
                 info.Attributes = info.Attributes & ~(uint)Attributes.PRINTER_ATTRIBUTE_SHARED;
             }
             
-            // The info struct still points at strings inside pPrinterEnumBuffer, so the buffer is
-            // freed only after SetPrinter has used it.
+            // pDevMode and pSecurityDescriptor still point into pPrinterEnumBuffer, so the buffer
+            // is freed only after SetPrinter has used it.
             if(!nativeMethods.SetPrinter(handle, 2, ref info, 0))
             {
                 marshal.FreeHGlobal(pPrinterEnumBuffer);
@@ -898,9 +898,8 @@ namespace Jalmetix.Helpers.Printing
         bool IWindowsPrintingToolbox.IsPrinterShared(string printerName)
         {
             PRINTER_INFO_2W info = ((IWindowsPrintingToolbox)this).GetPrinter(printerName);
-            uint attributes = info.Attributes;
             // This tests only the shared bit. Other attribute bits do not affect the result.
-            if ((attributes & (uint)Attributes.PRINTER_ATTRIBUTE_SHARED) == (uint)Attributes.PRINTER_ATTRIBUTE_SHARED)
+            if ((info.Attributes & (uint)Attributes.PRINTER_ATTRIBUTE_SHARED) == (uint)Attributes.PRINTER_ATTRIBUTE_SHARED)
             {
                 return true;
             }
@@ -1101,12 +1100,12 @@ namespace Jalmetix.Helpers.Printing
             }
 
             //Get the information about the printer
-            uint dummy;
-            // This sizing call is expected to fail and only fills dummy with the byte count for
+            uint cbNeeded;
+            // This sizing call is expected to fail and only fills cbNeeded with the byte count for
             // the real call.
-            nativeMethods.GetPrinterW(hPrinter, 2, IntPtr.Zero, 0, out dummy);
-            IntPtr ptrMemory = marshal.AllocHGlobal((int)dummy);
-            if (!nativeMethods.GetPrinterW(hPrinter, 2, ptrMemory, dummy, out dummy))
+            nativeMethods.GetPrinterW(hPrinter, 2, IntPtr.Zero, 0, out cbNeeded);
+            IntPtr ptrMemory = marshal.AllocHGlobal((int)cbNeeded);
+            if (!nativeMethods.GetPrinterW(hPrinter, 2, ptrMemory, cbNeeded, out cbNeeded))
             {
                 marshal.FreeHGlobal(ptrMemory);
                 NativeMethods.ClosePrinter(hPrinter);
@@ -1165,8 +1164,7 @@ namespace Jalmetix.Helpers.Printing
             if (PortConfiguration.Length != 0)
             {
                 //IP FOUND
-                string PortIp = PortConfiguration.ToString();
-                return TCP + ":" + PortIp;
+                return TCP + ":" + PortConfiguration.ToString();
             }
             else
             {

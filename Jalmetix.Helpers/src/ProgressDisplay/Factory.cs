@@ -22,7 +22,7 @@ namespace Jalmetix.Helpers.ProgressDisplay
             IProgressDisplay view = new ProgressDisplayView(parent);
             // The presenter is not kept here; it connects the service to the view in its
             // constructor, and only the view is returned.
-            ProgressPresenter presenter = new ProgressPresenter(service, view);
+            new ProgressPresenter(service, view);
             return view;
         }
 

@@ -16,7 +16,7 @@ namespace Jalmetix.Helpers.Service
         public ServiceToolBox(string serviceName)
         {
             this.serviceName = serviceName;
-            ServiceController controller = new ServiceController(serviceName);
+            new ServiceController(serviceName);
         }
 
         void IServiceToolBox.StartService()
