@@ -133,7 +133,7 @@ namespace Jalmetix.PrinterUtility.TextSearchFn
             commands.Add(CommandCommonFunction.Disable_Kanji(printerConnection.PrinterEmulation, settings.CodePage));
             Command_Cut cutcommand = CommandFactory.I.New_Command_Cut();
             cutcommand.Emulation = printerConnection.PrinterEmulation;
-            commands.Add(((ICommandSimple)cutcommand).Command);
+            commands.Add(cutcommand.Command);
 
             // The empty int array and the two millisecond timeouts, 2000 and 30000, are the same
             // on every send in this class.

@@ -640,10 +640,10 @@ namespace Jalmetix.PrinterUtility.TextSearchFn
 			 * ModelごとにActionを絞り込んで並べ替える
 			 */
 			string[] actionList = ActionFactory.I.GetActionList(emulation);
-			var cell = (DataGridViewComboBoxColumn)dataGridView_TriggerTextList.Columns["Action"];
+			var actionColumn = (DataGridViewComboBoxColumn)dataGridView_TriggerTextList.Columns["Action"];
 			// Set to the full list length, so any smaller per-model subset also shows without
 			// scrolling.
-			cell.MaxDropDownItems = actionList.Length;
+			actionColumn.MaxDropDownItems = actionList.Length;
 
 			// ActionTypeClass.csのタイプ一覧順で、すこし並び替え
 			{
@@ -658,7 +658,7 @@ namespace Jalmetix.PrinterUtility.TextSearchFn
 						// order.
 						string[] al260Items
 							= { actionList[0], actionList[1], actionList[2], actionList[3], actionList[4], actionList[6], actionList[7], actionList[10] };
-						cell.Items.AddRange(al260Items);
+						actionColumn.Items.AddRange(al260Items);
 					}
 					break;
 
@@ -667,8 +667,8 @@ namespace Jalmetix.PrinterUtility.TextSearchFn
 					{
 						// This model leaves out entry 5 only.
 						string[]
-						al560Items = { actionList[0], actionList[1], actionList[2], actionList[3], actionList[4], actionList[6], actionList[7], actionList[8], actionList[9], actionList[10] };
-						cell.Items.AddRange(al560Items);
+						alQS2000Items = { actionList[0], actionList[1], actionList[2], actionList[3], actionList[4], actionList[6], actionList[7], actionList[8], actionList[9], actionList[10] };
+						actionColumn.Items.AddRange(alQS2000Items);
 					}
 					break;
 
@@ -678,12 +678,12 @@ namespace Jalmetix.PrinterUtility.TextSearchFn
 						// This model leaves out entry 4 only.
 						string[]
 						alTH320Items = { actionList[0], actionList[1], actionList[2], actionList[3], actionList[5], actionList[6], actionList[7], actionList[8], actionList[9], actionList[10] };
-						cell.Items.AddRange(alTH320Items);
+						actionColumn.Items.AddRange(alTH320Items);
 					}
 					break;
 
 				default:
-					cell.Items.AddRange(actionList);
+					actionColumn.Items.AddRange(actionList);
 					break;
 				}
 			}
@@ -728,7 +728,7 @@ namespace Jalmetix.PrinterUtility.TextSearchFn
 			}
 			set
 			{
-				bool onOff = (bool)value;
+				bool onOff = value;
 
 				if (onOff)
 				{
@@ -774,9 +774,7 @@ namespace Jalmetix.PrinterUtility.TextSearchFn
 			}
 			set
 			{
-				bool repeatCount = (bool)value;
-
-				comboBox_RepeatCount.SelectedIndex = (repeatCount) ? 0 : 1;
+				comboBox_RepeatCount.SelectedIndex = value ? 0 : 1;
 			}
 		}
 
@@ -790,9 +788,7 @@ namespace Jalmetix.PrinterUtility.TextSearchFn
 			}
 			set
 			{
-				CommandClass.TextSearchPrintSetting searchTextPrintSetting = (CommandClass.TextSearchPrintSetting)value;
-
-				comboBox_TextPrinting.SelectedIndex = (int)searchTextPrintSetting;
+				comboBox_TextPrinting.SelectedIndex = (int)value;
 			}
 		}
 
@@ -1323,7 +1319,7 @@ namespace Jalmetix.PrinterUtility.TextSearchFn
 
 			if (this.actionTextBoxCellControl != null)
 			{
-				this.actionTextBoxCellControl.Click -= new System.EventHandler(this.actionTextBoxCell_EditingControlValueChanged);
+				this.actionTextBoxCellControl.Click -= new System.EventHandler(this.actionTextBoxCell_Enter);
 				this.actionTextBoxCellControl = null;
 			}
 		}
@@ -1352,22 +1348,22 @@ namespace Jalmetix.PrinterUtility.TextSearchFn
 
 					this.actionTextBoxCellControl = (DataGridViewTextBoxEditingControl)e.Control;
 
-					this.actionTextBoxCellControl.Enter += new EventHandler(this.actionTextBoxCell_EditingControlValueChanged);
+					this.actionTextBoxCellControl.Enter += new EventHandler(this.actionTextBoxCell_Enter);
 
 
 					// print binary fileが選択された時は、ファイル指定ダイアログも出力する
 					if ((string)dgv["Action", dgv.CurrentCellAddress.Y].Value == Properties.Resources.ActionType_BinaryFile)
 					{
-						OpenFileDialog saveDlg = new OpenFileDialog();
-						saveDlg.Title = Properties.Resources.BainaryFileDialog_Title;
-						saveDlg.CheckFileExists = true;
-						saveDlg.CheckPathExists = true;
-						saveDlg.Filter = Properties.Resources.BainaryFileDialog_Filter;
+						OpenFileDialog ofDlg = new OpenFileDialog();
+						ofDlg.Title = Properties.Resources.BainaryFileDialog_Title;
+						ofDlg.CheckFileExists = true;
+						ofDlg.CheckPathExists = true;
+						ofDlg.Filter = Properties.Resources.BainaryFileDialog_Filter;
 
-						DialogResult ret = saveDlg.ShowDialog();
+						DialogResult ret = ofDlg.ShowDialog();
 						if (ret == DialogResult.OK)
 						{
-							string path = saveDlg.FileName;
+							string path = ofDlg.FileName;
 							System.IO.FileInfo fileInfo = new System.IO.FileInfo(path);
 							// Files over 7680 bytes are rejected; a 7681-byte file fails, and the
 							// cell keeps its previous value.
@@ -1411,7 +1407,6 @@ namespace Jalmetix.PrinterUtility.TextSearchFn
 		private static string beforeActionType = "";
 		private void actionComboBoxCell_SelectedIndexChanged(object sender, EventArgs e)
 		{
-			DataGridViewComboBoxEditingControl comboBox = (DataGridViewComboBoxEditingControl)sender;
 			if (changeActionTypeEvent == null)
 			{
 				return;
@@ -1422,7 +1417,7 @@ namespace Jalmetix.PrinterUtility.TextSearchFn
 			beforeActionType = (string)this.actionComboBoxCellControl.SelectedItem;
 		}
 
-		private void actionTextBoxCell_EditingControlValueChanged(object sender, EventArgs e)
+		private void actionTextBoxCell_Enter(object sender, EventArgs e)
 		{
 			DataGridViewTextBoxEditingControl textBox = (DataGridViewTextBoxEditingControl)sender;
 			// A black editing box is reset to white when entered; other colours are left
@@ -1678,8 +1673,8 @@ namespace Jalmetix.PrinterUtility.TextSearchFn
 			dataGridView_TriggerTextList[0, indexOfRow + 1].Value = dataGridView_TriggerTextList[0, indexOfRow].Value;
 			dataGridView_TriggerTextList[1, indexOfRow + 1].Value = dataGridView_TriggerTextList[1, indexOfRow].Value;
 
-			string actionTypeName = (string)((DataGridViewComboBoxCell)dataGridView_TriggerTextList[2, indexOfRow]).Value;
-			((DataGridViewComboBoxCell)dataGridView_TriggerTextList[2, indexOfRow + 1]).Value = actionTypeName;
+			string actionTypeName = (string)dataGridView_TriggerTextList[2, indexOfRow].Value;
+			dataGridView_TriggerTextList[2, indexOfRow + 1].Value = actionTypeName;
 			if (actionTypeName != null && actionTypeName != "")	// null or "" でここに来ることはないだろうが
 			{
 				// The parameter cell type depends on the action, so a fresh cell is built for the
@@ -1706,18 +1701,18 @@ namespace Jalmetix.PrinterUtility.TextSearchFn
 				return;
 			}
 
-			ContextMenuStrip cmsBook = (ContextMenuStrip)sender;
+			ContextMenuStrip contextMenu = (ContextMenuStrip)sender;
 
 			int indexOfRow = dataGridView_TriggerTextList.CurrentRow.Index;
 
 
 			// Menu indices follow the designer order: 0 up, 1 down, 2 separator, 3 delete, 4
 			// copy-and-paste.
-			cmsBook.Items[0].Enabled = (indexOfRow == 0) ? false : true;//上へ
+			contextMenu.Items[0].Enabled = (indexOfRow == 0) ? false : true;//上へ
 			// Down is disabled at the row limit and when the next row is the placeholder new row,
 			// since a real row may not move below it.
-			cmsBook.Items[1].Enabled = (indexOfRow + 1 >= MAX_ROW_COUNT) ? false : (dataGridView_TriggerTextList.Rows[indexOfRow + 1].IsNewRow) ? false : true;//下へ
-			cmsBook.Items[3].Enabled = true; //削除
+			contextMenu.Items[1].Enabled = (indexOfRow + 1 >= MAX_ROW_COUNT) ? false : (dataGridView_TriggerTextList.Rows[indexOfRow + 1].IsNewRow) ? false : true;//下へ
+			contextMenu.Items[3].Enabled = true; //削除
 
 
 			// With the placeholder counted, 100 or more rows stop adding and disable
@@ -1725,12 +1720,12 @@ namespace Jalmetix.PrinterUtility.TextSearchFn
 			if (dataGridView_TriggerTextList.Rows.Count > MAX_ROW_COUNT - 1)
 			{
 				dataGridView_TriggerTextList.AllowUserToAddRows = false;
-				cmsBook.Items[4].Enabled = false; //コピー＆貼りつけ
+				contextMenu.Items[4].Enabled = false; //コピー＆貼りつけ
 			}
 			else
 			{
 				dataGridView_TriggerTextList.AllowUserToAddRows = true;
-				cmsBook.Items[4].Enabled = true;//コピー＆貼りつけ
+				contextMenu.Items[4].Enabled = true;//コピー＆貼りつけ
 			}
 
 		}
@@ -1876,7 +1871,7 @@ namespace Jalmetix.PrinterUtility.TextSearchFn
 				SystemInformation.VerticalScrollBarWidth : 0;
 
 			int newWidth;
-			foreach (string s in ((ComboBox)sender).Items)
+			foreach (string s in senderComboBox.Items)
 			{
 				// Each item needs its text width plus the scroll bar, when one is shown, plus a
 				// 30-pixel margin. For example, 120 px of text with a 17 px scroll bar gives 167

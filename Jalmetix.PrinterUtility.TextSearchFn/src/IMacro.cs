@@ -8,7 +8,8 @@ namespace Jalmetix.PrinterUtility.TextSearchFn
     interface IMacro
     {
         /// <summary>
-        /// Zero-based position assigned by the loader in file order.
+        /// Position given by the creator: zero-based in file order when loaded from a file,
+        /// one-based in grid order (new row skipped) when rebuilt by TextSearchSetting.UpdateMacros.
         /// </summary>
         Int32 No { get; }
         Int32 Length { get; }

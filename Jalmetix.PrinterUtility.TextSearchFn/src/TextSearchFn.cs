@@ -33,7 +33,7 @@ namespace Jalmetix.PrinterUtility.TextSearchFn
 
     System.Drawing.Image IPrinterUtilityFn.Icon
     {
-      get { return (Image)(new Bitmap(1, 1)); }
+      get { return new Bitmap(1, 1); }
     }
 
     PrinterModel printermodel;

@@ -28,7 +28,7 @@ namespace Jalmetix.UACHelper
 		/// </param>
 		static void Main(string[] args)
 		{
-			var i = Factory.I.New_WindowsPrintingToolbox();
+			var toolbox = Factory.I.New_WindowsPrintingToolbox();
 
 			// Failure is the default so an unrecognised command or an early return reports
 			// failure.
@@ -51,7 +51,7 @@ namespace Jalmetix.UACHelper
 
 				try
 				{
-					i.SetDefaultComConfig(portName, portSettings);
+					toolbox.SetDefaultComConfig(portName, portSettings);
 				}
 				catch (Exception)
 				{
@@ -73,7 +73,7 @@ namespace Jalmetix.UACHelper
 
 				try
 				{
-					i.SharePrinter(printerName, shareName, share);
+					toolbox.SharePrinter(printerName, shareName, share);
 				}
 				catch (Exception)
 				{

@@ -46,11 +46,11 @@ namespace Jalmetix.WindowsPrintingController.Configuration2
             {
                 string strAppKey = "SOFTWARE\\Jalmetix T-25\\Jalmetix T-25\\PrinterUtility\\LocalHandler";
                 string strValueName = "PrimaryLanguageId";
-                Microsoft.Win32.RegistryKey registrunnyKey = Microsoft.Win32.Registry.CurrentUser;
-                registrunnyKey = registrunnyKey.OpenSubKey(strAppKey);
+                Microsoft.Win32.RegistryKey registryKey = Microsoft.Win32.Registry.CurrentUser;
+                registryKey = registryKey.OpenSubKey(strAppKey);
 
-                string strValue = (string)registrunnyKey.GetValue(strValueName);
-                registrunnyKey.Close();
+                string strValue = (string)registryKey.GetValue(strValueName);
+                registryKey.Close();
 
                 System.Threading.Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo(strValue, false);
 

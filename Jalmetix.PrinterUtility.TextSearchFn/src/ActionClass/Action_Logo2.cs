@@ -29,7 +29,6 @@ namespace Jalmetix.PrinterUtility.TextSearchFn.ActionClass
       List<byte> command = new List<byte>();
       TextWithHexDecimal twh = new TextWithHexDecimal(codepage);
       string data = string.Empty;
-      byte[] data_bytes;
 
       // Both Star emulations throw, so MacroCommand and Length throw too when either is in use.
       if (emulation == PrinterEmulation.StarLine)
@@ -55,8 +54,7 @@ namespace Jalmetix.PrinterUtility.TextSearchFn.ActionClass
 
       // Converted through TextWithHexDecimal for the code page, so the byte count can differ from
       // the string length.
-      data_bytes = twh.GetBytes(data);
-      return data_bytes;
+      return twh.GetBytes(data);
     }
 
     protected virtual int GetLength()

@@ -35,7 +35,6 @@ namespace Jalmetix.PrinterUtility.TextSearchFn.ActionClass
       TextWithHexDecimal twh = new TextWithHexDecimal(codepage);
       bool boolChecknum = false;
       string data = string.Empty;
-      byte[] data_bytes;
 
 
       //string から byte 配列への変換
@@ -93,8 +92,7 @@ namespace Jalmetix.PrinterUtility.TextSearchFn.ActionClass
         }
       }
 
-      data_bytes = twh.GetBytes(data);
-      return data_bytes;
+      return twh.GetBytes(data);
     }
       
 
