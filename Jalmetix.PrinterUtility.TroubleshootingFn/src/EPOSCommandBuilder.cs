@@ -1049,7 +1049,7 @@ namespace Jalmetix.PrinterUtility.TroubleshootingFn
 			List<byte> commands = new List<byte>();
 
 			// The function below is taken straight from the SP500 manual
-			commands.AddRange(new byte[] { 27, 64 });
+			commands.AddRange(C_CommandInitialization);
 			for (int space = 0; space < 9; space++)
 			{ commands.AddRange(new byte[] { 32, Convert.ToByte(space + 1 + 48), 32 }); }
 			commands.Add(10); //LF
@@ -1072,7 +1072,7 @@ namespace Jalmetix.PrinterUtility.TroubleshootingFn
 			commands.AddRange(new byte[] { 27, 105 });
 
 			// Then reset the printer
-			commands.AddRange(new byte[] { 27, 64 });
+			commands.AddRange(C_CommandInitialization);
 
 			// Return the command array
 			return commands.ToArray();
@@ -1101,7 +1101,7 @@ namespace Jalmetix.PrinterUtility.TroubleshootingFn
 			List<byte> commands = new List<byte>();
 
 			// The function below is taken straight from the SP500 manual
-			commands.AddRange(new byte[] { 27, 64 });
+			commands.AddRange(C_CommandInitialization);
 			for (int space = 0; space < 9; space++)
 			{ commands.AddRange(new byte[] { 32, Convert.ToByte(space + 1 + 48), 32 }); }
 			commands.Add(10); //LF
@@ -1124,7 +1124,7 @@ namespace Jalmetix.PrinterUtility.TroubleshootingFn
 			commands.AddRange(new byte[] { 27, 105 });
 
 			// Then reset the printer
-			commands.AddRange(new byte[] { 27, 64 });
+			commands.AddRange(C_CommandInitialization);
 
 			// Return the command array
 			return commands.ToArray();

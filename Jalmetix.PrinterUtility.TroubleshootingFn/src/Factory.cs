@@ -51,10 +51,8 @@ namespace Jalmetix.PrinterUtility.TroubleshootingFn
                 TestClassFactory.I.PrinterSettings
             };
             
-            ITestPrintCollection collection = new TestPrintClassCollection(model,emulation,
+            return new TestPrintClassCollection(model,emulation,
                 interfaceType, testClasses);
-
-            return collection;
         }
 
         #endregion

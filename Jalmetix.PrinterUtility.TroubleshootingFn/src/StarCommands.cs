@@ -1152,7 +1152,7 @@ namespace Jalmetix.PrinterUtility.TroubleshootingFn
         private static byte[] DP9Wire_HeadPinCheck()
         {
             var b1 = new List<byte>();
-            b1.AddRange(new byte[] { 0x1B, 0x40 });
+            b1.AddRange(C_CommandInitialization);
 
             // Print the number
             for (var i = 0; i < 9; i++)
@@ -1197,7 +1197,7 @@ namespace Jalmetix.PrinterUtility.TroubleshootingFn
         private static byte[] DP18Wire_HeadPinCheck()
         {
             var b1 = new List<byte>();
-            b1.AddRange(new byte[] { 0x1B, 0x40 });
+            b1.AddRange(C_CommandInitialization);
 
             // -----------------------------------------
             // Verifying #1 head

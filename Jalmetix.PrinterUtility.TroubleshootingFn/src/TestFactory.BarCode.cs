@@ -1,7 +1,7 @@
 namespace Jalmetix.PrinterUtility.TroubleshootingFn
 {
 	using Jalmetix.PrinterUtility.PrinterUtilityFn;
-	using DAT = Jalmetix.PrinterUtility.TroubleshootingFn.Properties.Resources;
+	using Jalmetix.PrinterUtility.TroubleshootingFn.Properties;
 	
 	/// <summary>
 	/// Supplies the troubleshooting tests through the explicit ITestFactory interface, so callers
@@ -16,7 +16,7 @@ namespace Jalmetix.PrinterUtility.TroubleshootingFn
 		{
 			get
 			{
-                return new Test(DAT.BARCODE_NAME, DAT.BARCODE_DESCRIPTION, new AcceptableModelEmulationInterface[]
+                return new Test(Resources.BARCODE_NAME, Resources.BARCODE_DESCRIPTION, new AcceptableModelEmulationInterface[]
                 {
                 new AcceptableModelEmulationInterface(PrinterModel.RPS_40, PrinterEmulation.MODEL_ESCPOS,new InterfaceType[]{InterfaceType.OPOS,InterfaceType.USB,InterfaceType.LAN,InterfaceType.PORT9100}),// RPS40モデル		
                 new AcceptableModelEmulationInterface(PrinterModel.RPS_40, PrinterEmulation.POINT_CARD  ,new InterfaceType[]{InterfaceType.OPOS,InterfaceType.USB,InterfaceType.LAN,InterfaceType.PORT9100}),	

@@ -6,11 +6,11 @@ namespace Jalmetix.PrinterUtility.TroubleshootingFn
     /// <summary>
     /// This special factory class based on Factory Method Pattern (http://www.dofactory.com/javascript/factory-method-pattern) is 
     /// intended to centralize all places, where names and description of tests are created. 
-    /// Also here are defined NecessaryModelEmulationInterface arrays for all tests.
+    /// Also here are defined AcceptableModelEmulationInterface arrays for all tests.
     /// 
     /// For possibility to add new test it is necessary to add new property (creator function), which will
     /// return instance of Test class with parameters. 
-    /// How to add new test see also Test, Functions class.
+    /// How to add new test see Test and ITestFactory.
     /// </summary>
     internal partial class TestFactory : ITestFactory
     {
@@ -88,7 +88,7 @@ namespace Jalmetix.PrinterUtility.TroubleshootingFn
 					};
                 // This empty array goes into the slot where FullCut passes
                 // PageCommands.TP_FullCut, so this test carries no page-format cut command.
-                byte[] fmbBytes = new byte[] { };
+                byte[] pageCommand = new byte[] { };
                 // The DP variant reuses the StarLine cut of the thermal test but takes the ESC/POS
                 // cut from DP_FullCutWithFeed instead of TP_FullCutWithFeed.
                 return new Test(name, 
@@ -96,7 +96,7 @@ namespace Jalmetix.PrinterUtility.TroubleshootingFn
                                 necessaryModelEmulationInterfaces, 
                                 StarCommands.TP_FullCut(),
                                 EPOSCommandBuilder.DP_FullCutWithFeed,
-                                fmbBytes
+                                pageCommand
                                 );
             }
         }

@@ -14,7 +14,7 @@ namespace Jalmetix.PrinterUtility.TroubleshootingFn
     public class TroubleshootingFn : IPrinterUtilityFn
     {
         private Control display;
-        private PrinterModel printermodeltitle;
+        private PrinterModel printerModel;
 
         /// <summary>
         /// Display stays null until Initialize runs, so the host must call it first.
@@ -23,8 +23,7 @@ namespace Jalmetix.PrinterUtility.TroubleshootingFn
             IPrinterConnection applicationSettings)
         {
             // The model is kept so that Title can pick the EscPos-specific wording later.
-            printermodeltitle = applicationSettings.PrinterModel;
-            PrinterModel currentModel = applicationSettings.PrinterModel;
+            printerModel = applicationSettings.PrinterModel;
             IPrimaryView view = Factory.I.New_PrimaryView();
             // The presenter is built against the view and the connection; its instance is not
             // stored here.
@@ -66,7 +65,7 @@ namespace Jalmetix.PrinterUtility.TroubleshootingFn
             {
                 // Only MiniPrinterEscPos gets the alternate title; every other model uses the
                 // default.
-                if (printermodeltitle == PrinterModel.MiniPrinterEscPos)
+                if (printerModel == PrinterModel.MiniPrinterEscPos)
                 {
 
                     return Resources.PLUGIN_TITLE_ESCPOS;

@@ -14,7 +14,7 @@ namespace Jalmetix.PrinterUtility.WindowsPrinterQueueFn
         private event SavePaperSizeEventHandler savePaperSizeEvent;
         private event AddPaperSizeEventHandler addPaperSizeEvent;
         private event DeletePaperSizeEventHandler deletePaperSizeEvent;
-        private event paperSizeChangedEventHandler paperSizeEnteredChangedEvent;
+        private event paperSizeChangedEventHandler paperSizeChangedEvent;
 
         #region constructor
         public PaperSizeView()
@@ -85,14 +85,10 @@ namespace Jalmetix.PrinterUtility.WindowsPrinterQueueFn
             remove { deletePaperSizeEvent -= value; }
         }
 
-        /// <summary>
-        /// The interface event paperSizeChangedEvent is backed by the differently named field
-        /// paperSizeEnteredChangedEvent.
-        /// </summary>
         event paperSizeChangedEventHandler IPaperSizesView.paperSizeChangedEvent
         {
-            add { paperSizeEnteredChangedEvent += value; }
-            remove { paperSizeEnteredChangedEvent -= value; }
+            add { paperSizeChangedEvent += value; }
+            remove { paperSizeChangedEvent -= value; }
         }
 
         bool IPaperSizesView.AddPaperSizeEnabled
@@ -210,24 +206,24 @@ namespace Jalmetix.PrinterUtility.WindowsPrinterQueueFn
         /// </summary>
         private void numberBox_Height_TextChanged(object sender, EventArgs e)
         {
-            if (paperSizeEnteredChangedEvent != null)
-                paperSizeEnteredChangedEvent(this.textBox_Name.Text,
+            if (paperSizeChangedEvent != null)
+                paperSizeChangedEvent(this.textBox_Name.Text,
                     this.numberBox_Width.Text,
                     this.numberBox_Height.Text);
         }
 
         private void numberBox_Width_TextChanged(object sender, EventArgs e)
         {
-            if (paperSizeEnteredChangedEvent != null)
-                paperSizeEnteredChangedEvent(this.textBox_Name.Text,
+            if (paperSizeChangedEvent != null)
+                paperSizeChangedEvent(this.textBox_Name.Text,
                     this.numberBox_Width.Text,
                     this.numberBox_Height.Text);
         }
 
         private void textBox_Name_TextChanged(object sender, EventArgs e)
         {
-            if (paperSizeEnteredChangedEvent != null)
-                paperSizeEnteredChangedEvent(this.textBox_Name.Text,
+            if (paperSizeChangedEvent != null)
+                paperSizeChangedEvent(this.textBox_Name.Text,
                     this.numberBox_Width.Text,
                     this.numberBox_Height.Text);
         }

@@ -78,8 +78,8 @@ namespace Jalmetix.PrinterUtility.WindowsPrinterQueueFn
         void IPrinterControl.OpenQueue(string printerName)
         {
             IProcessStarter ps = Helpers.Process.Factory.I.New_ProcessStarter();
-            string c = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
-            c += "\\DrariRio.PrinterUtility.WindowsPrinterQueueFn.PrintUiLauncher.exe";
+            string launcherPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
+            launcherPath += "\\DrariRio.PrinterUtility.WindowsPrinterQueueFn.PrintUiLauncher.exe";
 
             // 修正
             // Windows7でプリンター名に"@"が入っている場合は
@@ -94,7 +94,7 @@ namespace Jalmetix.PrinterUtility.WindowsPrinterQueueFn
 
             // /o opens the printer's queue window. The printer name must be escaped as above
             // before it is placed inside the quoted /n argument.
-            ps.LaunchExecutable(c, "printui.dll,PrintUIEntry /o /n \"" + printerName + "\"", "");
+            ps.LaunchExecutable(launcherPath, "printui.dll,PrintUIEntry /o /n \"" + printerName + "\"", "");
         }
 
         bool IPrinterControl.IsDriverInstalled(PrinterModel model)
@@ -146,8 +146,8 @@ namespace Jalmetix.PrinterUtility.WindowsPrinterQueueFn
         void IPrinterControl.PerformTestPrint(string printerName)
         {
             IProcessStarter ps = Helpers.Process.Factory.I.New_ProcessStarter();
-            string c = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
-            c += "\\DrariRio.PrinterUtility.WindowsPrinterQueueFn.PrintUiLauncher.exe";
+            string launcherPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
+            launcherPath += "\\DrariRio.PrinterUtility.WindowsPrinterQueueFn.PrintUiLauncher.exe";
 
             // 修正
             // Windows7でプリンター名に"@"が入っている場合は
@@ -162,7 +162,7 @@ namespace Jalmetix.PrinterUtility.WindowsPrinterQueueFn
 
             // /k prints a test page on the named printer. The escaping is the same as in
             // OpenQueue.
-            ps.LaunchExecutable(c, "printui.dll,PrintUIEntry /k /n \"" + printerName + "\"", "");
+            ps.LaunchExecutable(launcherPath, "printui.dll,PrintUIEntry /k /n \"" + printerName + "\"", "");
         }
 
         void IPrinterControl.SharePrinter(string printerName, string shareName, bool share)
@@ -455,10 +455,10 @@ namespace Jalmetix.PrinterUtility.WindowsPrinterQueueFn
                     + @"\smjb10br.inf" + "\"";
             }
             IProcessStarter ps = Helpers.Process.Factory.I.New_ProcessStarter();
-            string c = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
-            c += "\\DrariRio.PrinterUtility.WindowsPrinterQueueFn.PrintUiLauncher.exe";
+            string launcherPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
+            launcherPath += "\\DrariRio.PrinterUtility.WindowsPrinterQueueFn.PrintUiLauncher.exe";
             // The third argument is passed empty, just like in the other PrintUiLauncher calls.
-            return ps.LaunchExecutable(c, param, "");
+            return ps.LaunchExecutable(launcherPath, param, "");
         }
 
         /// <summary>
@@ -468,8 +468,8 @@ namespace Jalmetix.PrinterUtility.WindowsPrinterQueueFn
         private void StartPropertiesProcess(string printerName)
         {
             IProcessStarter ps = Helpers.Process.Factory.I.New_ProcessStarter();
-            string c = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
-            c += "\\DrariRio.PrinterUtility.WindowsPrinterQueueFn.PrintUiLauncher.exe";
+            string launcherPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
+            launcherPath += "\\DrariRio.PrinterUtility.WindowsPrinterQueueFn.PrintUiLauncher.exe";
 
             // 修正
             // Windows7でプリンター名に"@"が入っている場合は
@@ -482,7 +482,7 @@ namespace Jalmetix.PrinterUtility.WindowsPrinterQueueFn
             // '\'でエスケープしなければならない。
             printerName = printerName.Replace("\"", "\\\"");
 
-            ps.LaunchExecutable(c, "printui.dll,PrintUIEntry /p /n \"" + printerName + "\"", "");
+            ps.LaunchExecutable(launcherPath, "printui.dll,PrintUIEntry /p /n \"" + printerName + "\"", "");
         }
     }
 }

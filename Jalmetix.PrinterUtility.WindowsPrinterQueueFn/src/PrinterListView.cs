@@ -365,8 +365,7 @@ namespace Jalmetix.PrinterUtility.WindowsPrinterQueueFn
 
         private void button_SetAsDefault_Click(object sender, EventArgs e)
         {
-            string selectedPrinter = dataGridView_PrinterQueue.SelectedRows[0].Cells[PrinterNameColumn.Index].Value.ToString();
-            setDefaultPrinterEvent(selectedPrinter);
+            setDefaultPrinterEvent(dataGridView_PrinterQueue.SelectedRows[0].Cells[PrinterNameColumn.Index].Value.ToString());
         }
 
         private void button_PaperSize_Click(object sender, EventArgs e)

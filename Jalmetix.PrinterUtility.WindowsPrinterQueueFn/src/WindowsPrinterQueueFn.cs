@@ -43,7 +43,7 @@ namespace Jalmetix.PrinterUtility.WindowsPrinterQueueFn
             }
 
             //Check if drivers are installed
-            bool isdriver_generic_sp700 = false;
+            bool isdriver_specific_sp700 = false;
             // The flag is declared outside the try so the catch can read it.
             try
             {
@@ -101,7 +101,7 @@ namespace Jalmetix.PrinterUtility.WindowsPrinterQueueFn
                         string file = dir + "\\Star SP700\\SP712\\smjs712.inf";
                         if (File.Exists(file))
                         {
-                            isdriver_generic_sp700 = true;
+                            isdriver_specific_sp700 = true;
                         }
                     }
 
@@ -110,7 +110,7 @@ namespace Jalmetix.PrinterUtility.WindowsPrinterQueueFn
                         string file = dir + "\\Star SP700\\SP742\\smjs742.inf";
                         if (File.Exists(file))
                         {
-                            isdriver_generic_sp700 = true;
+                            isdriver_specific_sp700 = true;
                         }
                     }
 
@@ -119,7 +119,7 @@ namespace Jalmetix.PrinterUtility.WindowsPrinterQueueFn
                         string file = dir + "\\Star SP700\\SP717\\smjs717.inf";
                         if (File.Exists(file))
                         {
-                            isdriver_generic_sp700 = true;
+                            isdriver_specific_sp700 = true;
                         }
                     }
 
@@ -128,7 +128,7 @@ namespace Jalmetix.PrinterUtility.WindowsPrinterQueueFn
                         string file = dir + "\\Star SP700\\SP747\\smjs747.inf";
                         if (File.Exists(file))
                         {
-                            isdriver_generic_sp700 = true;
+                            isdriver_specific_sp700 = true;
                         }
                     }
 
@@ -141,7 +141,7 @@ namespace Jalmetix.PrinterUtility.WindowsPrinterQueueFn
                     {
                         // A model-specific SP700 file makes the shared smjs700.inf optional; only
                         // when none was found must the shared file exist.
-                        if (false == isdriver_generic_sp700)
+                        if (false == isdriver_specific_sp700)
                         {
                             if (File.Exists(dir + "\\Star SP700\\smjs700.inf") == false)
                             {
@@ -242,7 +242,7 @@ namespace Jalmetix.PrinterUtility.WindowsPrinterQueueFn
                 // FunctionNotSupportedException thrown for a missing driver file, so callers see
                 // only this message. It is suppressed only when a model-specific SP700 file was
                 // found.
-                if (isdriver_generic_sp700 == false)
+                if (isdriver_specific_sp700 == false)
                 {
                     throw new FunctionNotSupportedException("Error retrieving installed drivers");
                 }
