@@ -132,20 +132,20 @@ namespace Jalmetix.PrinterUtility.LogoStoreFn2
                     return null;
                 }
 
-                byte[] cmd, arg;
+                byte[] cmd, header;
                 if (capacityType == PRINTER_CAPACITY_TYPE.UNUSED)
                 {
                     cmd = new byte[] { 0x1D, 0x38, 0x4C, 0x02, 0x00, 0x00, 0x00, 0x30,  0x33 };
-                    arg = new byte[] { 0x37, 0x31 };
+                    header = new byte[] { 0x37, 0x31 };
                 }
                 else
                 {
                     cmd = new byte[] { 0x1D, 0x38, 0x4C, 0x02, 0x00, 0x00, 0x00, 0x30, 0x30 };
-                    arg = new byte[] { 0x37, 0x30 };
+                    header = new byte[] { 0x37, 0x30 };
                 }
-                var response = new byte[1];
+                var footer = new byte[1];
 
-                var receptionDataByte = QueryPrinterInfo(cmd, arg, 0, response, false);
+                var receptionDataByte = QueryPrinterInfo(cmd, header, 0, footer, false);
 
                 var charArr = new char[receptionDataByte.Length];
                 // Each reply byte becomes one char, so the digit bytes '1', '2', '8' parse to 128.

@@ -68,8 +68,7 @@ namespace Jalmetix.PrinterUtility.LogoStoreFn2
 			UpdateLogoPreview2(logo.ScaledAndDitheredBitmap.Bitmap, logo.DitheringMethod,
 			                   (int) (logo.Brightness*100));
 
-			DialogResult dialogResult = ShowDialog();
-			return dialogResult;
+			return ShowDialog();
 		}
 
 		void ILogoEditorView.UpdateLogoPreview(Bitmap bitmap, DitheringMethod ditheringMethod, int brightness)
@@ -222,8 +221,7 @@ namespace Jalmetix.PrinterUtility.LogoStoreFn2
 			{
 				return;
 			}
-			int size = hScrollBar_Size.Value;
-			changeSizeRequestedEvent(size);
+			changeSizeRequestedEvent(hScrollBar_Size.Value);
 		}
 
 		/// <summary>

@@ -506,8 +506,7 @@ namespace Jalmetix.PrinterUtility.LogoStoreFn2
             float widthScale = (float)maxPrintableWidth / (float)logo.Size.Width;
             float heigthScale = (float)maxStorableHeight / (float)logo.Size.Height;
             float fitScale = (widthScale < heigthScale) ? widthScale : heigthScale;
-            int tailoredMaxWidth = (int)((float)logo.Size.Width * fitScale);
-            return tailoredMaxWidth;
+            return (int)((float)logo.Size.Width * fitScale);
         }
 
         private static void MapPrinterModelToPrintableWidths(PrinterModel printerModel, out int maxPrintableWidth, out int defPrintableWidth)

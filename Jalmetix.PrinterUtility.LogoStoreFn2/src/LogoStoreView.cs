@@ -225,16 +225,13 @@ namespace Jalmetix.PrinterUtility.LogoStoreFn2 {
 		void ILogoStoreView.RefreshLogoList(Dictionary<string, ILogo> logoList) {
 
 			this.listViewLogoList.Items.Clear();
-			Dictionary<string, ILogo>.KeyCollection keyColl = logoList.Keys;
-			int size = 0;
-			foreach(string key in keyColl) {
+			foreach(string key in logoList.Keys) {
 				ILogo logo = logoList[key];
 
 				// Queue size estimate: (width × height + 14) / 8 bytes, truncated, then shown as
 				// whole KB. For 200 × 100 pixels, (20000 + 14) / 8 = 2501 bytes, shown as 2.
 				// Anything under 1024 bytes shows 0.
 				int byteCount = (logo.ScaledAndDitheredBitmap.Size.Width * logo.ScaledAndDitheredBitmap.Size.Height + 14) / 8;
-				size += byteCount;
 				int n = byteCount / 1024;
 				ListViewItem item = new ListViewItem(new string[] {key, logo.Filename, n.ToString()});
 				this.listViewLogoList.Items.Add(item);

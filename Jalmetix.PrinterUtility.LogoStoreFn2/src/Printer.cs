@@ -155,13 +155,12 @@ namespace Jalmetix.PrinterUtility.LogoStoreFn2 {
                     storeData.AddRange( resultArray );
 
                     //Pattern Matching
-                    List<byte> target = new List<byte>( header );
-                    List<byte> target1 = new List<byte>( footer );
+                    List<byte> headerList = new List<byte>( header );
+                    List<byte> footerList = new List<byte>( footer );
                     // Matching runs on the whole accumulated buffer after every read, so a reply
                     // split across several reads (one byte at a time on USBPrn and Net) is found
                     // once the footer finally arrives.
-                    bool result1 = DoPatternMatch( storeData, target, skipLength, target1, out headerPos, out footerPos );
-                    if( result1 ) {
+                    if( DoPatternMatch( storeData, headerList, skipLength, footerList, out headerPos, out footerPos ) ) {
                         break;
                     }
                 }
@@ -197,7 +196,7 @@ namespace Jalmetix.PrinterUtility.LogoStoreFn2 {
         // <returns>ロゴキーコードの配列。<see cref="length"/>が0の場合記録されているロゴキーコードがないことを示す。</returns>
         internal string[] GetAllStoredLogoKeyCode() {
 
-            // At most two attempts. The first uses the GS ( L m=50 list command; a timeout moves
+            // At most two attempts. The first uses the ESC GS ) L m=50 list command; a timeout moves
             // on to the GS 8 L command on the second pass. Once passOldLogoKeycodeCommand is true,
             // the first pass already uses GS 8 L and there is no second try.
             for( uint issueTimes = 0; issueTimes < 2; ++issueTimes ) {
@@ -333,9 +332,7 @@ namespace Jalmetix.PrinterUtility.LogoStoreFn2 {
 
                 char[] buffer = new char[]{ ( char )result[0], ( char )result[1], ( char )result[2], ( char )result[3]
                 };
-                string response = new string( buffer );
-
-                return response;
+                return new string( buffer );
             } catch( PortException ) {
                 return string.Empty;
             } catch( TimeoutException ) {

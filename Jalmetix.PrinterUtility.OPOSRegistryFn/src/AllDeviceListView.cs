@@ -9,7 +9,7 @@ namespace Jalmetix.PrinterUtility.OPOSRegistryFn
 {
     public class AllDeviceListView : Form, IAllDeviceListView
     {
-        private DeletePOSDeviceEventHandler d;
+        private DeletePOSDeviceEventHandler deletePOSDeviceEventHandlers;
 
         //error message box Provider
         private IMsgBoxProvider msgBoxProvider;
@@ -33,8 +33,8 @@ namespace Jalmetix.PrinterUtility.OPOSRegistryFn
 
         event DeletePOSDeviceEventHandler IAllDeviceListView.DeletePOSDevieceEvent
         {
-            add { d += value; }
-            remove { d -= value; }
+            add { deletePOSDeviceEventHandlers += value; }
+            remove { deletePOSDeviceEventHandlers -= value; }
         }
 
 
@@ -77,8 +77,8 @@ namespace Jalmetix.PrinterUtility.OPOSRegistryFn
         // BUTTON_CLICK //
         private void button_Delete_Click(object sender, EventArgs e)
         {
-            if(d!=null)
-                d.Invoke((string)listBox_POSDevices.SelectedItem);
+            if(deletePOSDeviceEventHandlers!=null)
+                deletePOSDeviceEventHandlers.Invoke((string)listBox_POSDevices.SelectedItem);
             // The handler may have changed the list, so the button state is checked again.
             button_Delete_Enable_Helper();
         }

@@ -303,8 +303,8 @@ namespace Jalmetix.PrinterUtility.OPOSRegistryFn
 				}
 				else
 				{
-					string[] logicalNames = registryPlumber.GetSubKeyNames(Registry.LocalMachine, @"SOFTWARE\OLEforRetail\ServiceOPOS\CashDrawer");
-					throw new NameAlreadyRegisteredException(this.deviceName, logicalNames);
+					string[] registeredDevices = registryPlumber.GetSubKeyNames(Registry.LocalMachine, @"SOFTWARE\OLEforRetail\ServiceOPOS\CashDrawer");
+					throw new NameAlreadyRegisteredException(this.deviceName, registeredDevices);
 				}
 			}
 
@@ -687,13 +687,13 @@ namespace Jalmetix.PrinterUtility.OPOSRegistryFn
 			if (timeout < 200 || timeout > 30000) goto nonAdaptableSettings;
 			if ( (string)values["Channel1"] != "1" && (string)values["Channel1"] != "0" ) goto nonAdaptableSettings;
 
-			uint pulseWidth1 = uint.Parse((string)values["OffPulse"]);
+			uint offPulseWidth = uint.Parse((string)values["OffPulse"]);
 
-			if (pulseWidth1 < 50 || pulseWidth1 > 1200) goto nonAdaptableSettings;
+			if (offPulseWidth < 50 || offPulseWidth > 1200) goto nonAdaptableSettings;
 			
-			uint pulseWidth2 = uint.Parse((string)values["OnPulse"]);
+			uint onPulseWidth = uint.Parse((string)values["OnPulse"]);
 
-			if (pulseWidth2 < 50 || pulseWidth2 > 1200) goto nonAdaptableSettings;
+			if (onPulseWidth < 50 || onPulseWidth > 1200) goto nonAdaptableSettings;
 
 			if ( (string)values["CapStatus"] != "0" && (string)values["CapStatus"] != "1" ) goto nonAdaptableSettings;
 			if ( (string)values["Active"] != "0" && (string)values["Active"] != "1" ) goto nonAdaptableSettings;

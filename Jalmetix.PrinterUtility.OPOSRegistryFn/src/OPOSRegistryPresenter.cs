@@ -53,13 +53,13 @@ namespace Jalmetix.PrinterUtility.OPOSRegistryFn {
                 // The version is packed as major*1000000 + minor*1000 + revision. 1013000 is
                 // 1.13.0, and only that exact value turns on the update option; newer, older and
                 // foreign COs are shown as installed without it.
-                if (posPrinterCoDescription.StartsWith("OPOS POSPrinter Control") && posPrinterCoVersion > 1013000) {
+                if (posPrinterCoDescription.StartsWith("OPOS POSPrinter Control") && posPrinterCoVersion > OPOSValues.VAL_POSPRINTER_CCO_VERSION) {
                     // i. installed newer version of CO, so it should be updatable for the installer compatibility.
                     UpdatePOSPrinterCOCheckBox(true /* installed */, false /* yet updatable */);
-                } else if (posPrinterCoDescription.StartsWith("OPOS POSPrinter Control") && posPrinterCoVersion == 1013000) {
+                } else if (posPrinterCoDescription.StartsWith("OPOS POSPrinter Control") && posPrinterCoVersion == OPOSValues.VAL_POSPRINTER_CCO_VERSION) {
                     // ii. installed previous version of CO
                     UpdatePOSPrinterCOCheckBox(true /* installed */, true /* updatable */);
-                } else if (posPrinterCoDescription.StartsWith("OPOS POSPrinter Control") && posPrinterCoVersion < 1013000) {
+                } else if (posPrinterCoDescription.StartsWith("OPOS POSPrinter Control") && posPrinterCoVersion < OPOSValues.VAL_POSPRINTER_CCO_VERSION) {
                     // iii. installed previous version of CO, however it shall be upgradable for the upgradable property.
                     UpdatePOSPrinterCOCheckBox(true /* installed */, false /* yet updatable */);
                 } else if (posPrinterCoDescription.StartsWith("OPOS POSPrinter Control") == false) {
@@ -77,7 +77,7 @@ namespace Jalmetix.PrinterUtility.OPOSRegistryFn {
 
             #region Update POSPrinter SO Information
             try {
-                // Step 1: get devPath
+                // Step 1: get soProgId
                 String soProgId = string.Empty;
                 // The SO ProgID depends on the printer model. T25 and BSC10BR each have their own
                 // ProgID, and every other model falls back to the shared one. The same mapping is
@@ -98,13 +98,13 @@ namespace Jalmetix.PrinterUtility.OPOSRegistryFn {
                 GetSOInformation(soProgId, out posPrinterSoDescription, out posPrinterSoVersion);
                 
                 // 1013005 (1.13.5) is the only SO version that enables the update option.
-                if (posPrinterSoVersion > 1013005) {
+                if (posPrinterSoVersion > OPOSValues.VAL_POSPRINTER_SO_VERSION) {
                     // i. installed newer version of SO, so it should be updatable for the installer compatibility.
                     UpdatePOSPrinterSOCheckBox(true /* installed */, false /* yet updatable */);
-                } else if (posPrinterSoVersion == 1013005) {
+                } else if (posPrinterSoVersion == OPOSValues.VAL_POSPRINTER_SO_VERSION) {
                     // ii. installed previous version of SO
                     UpdatePOSPrinterSOCheckBox(true /* installed */, true /* updatable */);
-                } else if (posPrinterSoVersion < 1013005) {
+                } else if (posPrinterSoVersion < OPOSValues.VAL_POSPRINTER_SO_VERSION) {
                     // iii. installed previous version of SO, however it shall be upgradable for the upgradable property.
                     UpdatePOSPrinterSOCheckBox(true /* installed */, false /* yet updatable */);
                 }
@@ -132,13 +132,13 @@ namespace Jalmetix.PrinterUtility.OPOSRegistryFn {
                 // Get da-infomation shall be required ProgID string as a parameter. For example, "OPOS.POSPrinter", "OPOS.CashDrawer", "OPOS.Scanner", etc.
                 GetCOInformation("OPOS.CashDrawer", out cashDrawerCoDescription, out cashDrawerCoVersion);
 
-                if (cashDrawerCoDescription.StartsWith("OPOS CashDrawer Control") && cashDrawerCoVersion > 1013000) {
+                if (cashDrawerCoDescription.StartsWith("OPOS CashDrawer Control") && cashDrawerCoVersion > OPOSValues.VAL_CASHDRAWER_CCO_VERSION) {
                     // i. installed newer version of CO, so it should be updatable for the installer compatibility.
                     UpdateCashDrawerCOCheckBox(true /* installed */, false /* yet updatable */);
-                } else if (cashDrawerCoDescription.StartsWith("OPOS CashDrawer Control") && cashDrawerCoVersion == 1013000) {
+                } else if (cashDrawerCoDescription.StartsWith("OPOS CashDrawer Control") && cashDrawerCoVersion == OPOSValues.VAL_CASHDRAWER_CCO_VERSION) {
                     // ii. installed previous version of CO
                     UpdateCashDrawerCOCheckBox(true /* installed */, true /* updatable */);
-                } else if (cashDrawerCoDescription.StartsWith("OPOS CashDrawer Control") && cashDrawerCoVersion < 1013000) {
+                } else if (cashDrawerCoDescription.StartsWith("OPOS CashDrawer Control") && cashDrawerCoVersion < OPOSValues.VAL_CASHDRAWER_CCO_VERSION) {
                     // iii. installed previous version of CO, however it shall be upgradable for the upgradable property.
                     UpdateCashDrawerCOCheckBox(true /* installed */, false /* yet updatable */);
                 } else if (cashDrawerCoDescription.StartsWith("OPOS CashDrawer Control") == false) {
@@ -156,7 +156,7 @@ namespace Jalmetix.PrinterUtility.OPOSRegistryFn {
 
             #region Update CashDrawerSO Information
             try {
-                // Step 1: get soPath
+                // Step 1: get soProgId
                 String soProgId = string.Empty;
                 if(printerConnection.PrinterModel == Jalmetix.PrinterUtility.PrinterUtilityFn.PrinterModel.T25){
                     soProgId = "T25.OPOSCashDrawer.Service.2009.T25";
@@ -172,13 +172,13 @@ namespace Jalmetix.PrinterUtility.OPOSRegistryFn {
                 String cashDrawerSoDescription;
                 Int32 cashDrawerSoVersion;
                 GetSOInformation(soProgId, out cashDrawerSoDescription, out cashDrawerSoVersion);
-                if (cashDrawerSoVersion > 1013005) {
+                if (cashDrawerSoVersion > OPOSValues.VAL_CASHDRAWER_SO_VERSION) {
                     // i. installed newer version of SO, so it should be updatable for the installer compatibility.
                     UpdateCashDrawerSOCheckBox(true /* installed */, false /* yet updatable */);
-                } else if (cashDrawerSoVersion == 1013005) {
+                } else if (cashDrawerSoVersion == OPOSValues.VAL_CASHDRAWER_SO_VERSION) {
                     // ii. installed previous version of SO
                     UpdateCashDrawerSOCheckBox(true /* installed */, true /* updatable */);
-                } else if (cashDrawerSoVersion < 1013005) {
+                } else if (cashDrawerSoVersion < OPOSValues.VAL_CASHDRAWER_SO_VERSION) {
                     // iii. installed previous version of SO, however it shall be upgradable for the upgradable property.
                     UpdateCashDrawerSOCheckBox(true /* installed */, false /* yet updatable */);
                 }
@@ -298,8 +298,8 @@ namespace Jalmetix.PrinterUtility.OPOSRegistryFn {
         private void WhenAddNewPOSPrinterRequested() {
             // Get the desired printer name.
             String deviceName;
-            // A Cancel ends the add without any change. OK with any name, including an empty one,
-            // goes on to the checks below.
+            // A Cancel ends the add without any change. The input box allows OK only for a
+            // non-blank name, which then goes on to the checks below.
             if (view.ShowInputBox(Jalmetix.PrinterUtility.OPOSRegistryFn.Properties.Resources.String_AddPOSPrinter_InputText, Jalmetix.PrinterUtility.OPOSRegistryFn.Properties.Resources.String_AddPOSPrinter_InputTitle, String.Empty, false, MessageBoxButtons.OKCancel, out deviceName) == DialogResult.Cancel) return;
 
             // Bad case as does not acceptable character as the registry-key name!

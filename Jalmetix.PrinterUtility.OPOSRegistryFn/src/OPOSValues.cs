@@ -1228,7 +1228,7 @@ namespace Jalmetix.PrinterUtility.OPOSRegistryFn
 						break;
 			}
 
-			// An interface type not listed here, such as vendor USB, adds no suffix.
+			// An interface type not listed here, such as WiFi, adds no suffix.
 			switch( interfaceType )
 			{
 					case InterfaceType.Serial:
@@ -1429,8 +1429,8 @@ namespace Jalmetix.PrinterUtility.OPOSRegistryFn
 			// port name, and that name must have three leading characters followed by digits
 			// before the n - 1 rule is applied.
 			string port = queueInfo.Substring( 7 );
-			string serialPort = Jalmetix.Helpers.Printing.Factory.I.New_WindowsPrintingToolbox().GetPrinter( port ).pPortName;
-			int number = int.Parse( serialPort.Substring( 3 ) );
+			string usbPortName = Jalmetix.Helpers.Printing.Factory.I.New_WindowsPrintingToolbox().GetPrinter( port ).pPortName;
+			int number = int.Parse( usbPortName.Substring( 3 ) );
 			return (number - 1).ToString();
 		}
 

@@ -264,8 +264,8 @@ namespace Jalmetix.PrinterUtility.OPOSRegistryFn
         private void WhenAddPOSPrinterLDNRequested()
         {
             string logicalName;
-            // Cancel ends here without checking the text. Any other result goes on, even when the
-            // entered name is empty.
+            // Cancel ends the add with no change. The input box allows OK only for a non-blank
+            // name.
             if (this.view.ShowInputBox(Properties.Resources.String_LDNQuery_InputText, Properties.Resources.String_LDNQuery_InputTitle, string.Empty, false, MessageBoxButtons.OKCancel, out logicalName) == DialogResult.Cancel)
             {
                 return;

@@ -334,14 +334,14 @@ namespace Jalmetix.PrinterUtility.OPOSRegistryFn
                     widthLine[i].Contains("180" + Properties.Resources.String_Unit_Dots) ||
                     widthLine[i].Contains("160" + Properties.Resources.String_Unit_Dots) ||
                     widthLine[i].Contains("150" + Properties.Resources.String_Unit_Dots) ||
-                    widthLine[i].Contains("80mm x Receipt (42 Columns)") ||
-                    widthLine[i].Contains("80mm x Receipt (48 Columns)") ||
-                    widthLine[i].Contains("50.8mm x Receipt (30 Columns)") ||
-                    widthLine[i].Contains("50.8mm x Receipt (33 Columns)") ||
-                    widthLine[i].Contains("80mm x Receipt (42 Columns)") ||
-                    widthLine[i].Contains("80mm x Receipt (48 Columns)") ||
-                    widthLine[i].Contains("50.8mm x Receipt (30 Columns)") ||
-                    widthLine[i].Contains("50.8mm x Receipt (33 Columns)"))
+                    widthLine[i].Contains(OPOSValues.VAL_BSC10_512DOT_STRING) ||
+                    widthLine[i].Contains(OPOSValues.VAL_BSC10_576DOT_STRING) ||
+                    widthLine[i].Contains(OPOSValues.VAL_BSC10_360DOT_STRING) ||
+                    widthLine[i].Contains(OPOSValues.VAL_BSC10_406DOT_STRING) ||
+                    widthLine[i].Contains(OPOSValues.VAL_BSC10BR_512DOT_STRING) ||
+                    widthLine[i].Contains(OPOSValues.VAL_BSC10BR_576DOT_STRING) ||
+                    widthLine[i].Contains(OPOSValues.VAL_BSC10BR_360DOT_STRING) ||
+                    widthLine[i].Contains(OPOSValues.VAL_BSC10BR_406DOT_STRING))
                 {
                     this.comboBox_RecLineWidth.Items.Add(widthLine[i]);
                 }
@@ -673,23 +673,23 @@ namespace Jalmetix.PrinterUtility.OPOSRegistryFn
                 {
                     newLine = "150";
                 }
-                else if (selectedItem.Contains("80mm x Receipt (42 Columns)") ||
-                         selectedItem.Contains("80mm x Receipt (42 Columns)"))
+                else if (selectedItem.Contains(OPOSValues.VAL_BSC10_512DOT_STRING) ||
+                         selectedItem.Contains(OPOSValues.VAL_BSC10BR_512DOT_STRING))
                 {
                     newLine = "512";
                 }
-                else if (selectedItem.Contains("80mm x Receipt (48 Columns)") ||
-                         selectedItem.Contains("80mm x Receipt (48 Columns)"))
+                else if (selectedItem.Contains(OPOSValues.VAL_BSC10_576DOT_STRING) ||
+                         selectedItem.Contains(OPOSValues.VAL_BSC10BR_576DOT_STRING))
                 {
                     newLine = "576";
                 }
-                else if (selectedItem.Contains("50.8mm x Receipt (30 Columns)") ||
-                         selectedItem.Contains("50.8mm x Receipt (30 Columns)"))
+                else if (selectedItem.Contains(OPOSValues.VAL_BSC10_360DOT_STRING) ||
+                         selectedItem.Contains(OPOSValues.VAL_BSC10BR_360DOT_STRING))
                 {
                     newLine = "360";
                 }
-                else if (selectedItem.Contains("50.8mm x Receipt (33 Columns)") ||
-                         selectedItem.Contains("50.8mm x Receipt (33 Columns)"))
+                else if (selectedItem.Contains(OPOSValues.VAL_BSC10_406DOT_STRING) ||
+                         selectedItem.Contains(OPOSValues.VAL_BSC10BR_406DOT_STRING))
                 {
                     newLine = "406";
                 }

@@ -594,9 +594,9 @@ namespace Jalmetix.PrinterUtility.OPOSRegistryFn
             }
             // Written as text and inside the 200 to 30000 range that LoadRegistration accepts.
             this.values["Timeout"] = "10000";
-            // The values here are the first entry of each model's accepted list in
-            // LoadRegistration. A model not listed gets none of these five values, and its
-            // registration will then fail to load.
+            // Each value is one LoadRegistration accepts for the model. RecLineWidth is the first
+            // entry of its list, except TM_TP60/TM_TP65 (512, the second). A model not listed
+            // gets none of these five values, and its registration will then fail to load.
             switch (model)
             {
                 case PrinterModel.TM_L90LN:
