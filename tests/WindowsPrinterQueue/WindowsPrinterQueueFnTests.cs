@@ -410,7 +410,10 @@ namespace Jalmetix.Tests.WindowsPrinterQueue
 
             Assert.Equal("/k " + printer + ": test page sent to 127.0.0.1", PrintUiLog("/k", printer));
             string expected = string.Join(" ", Encoding.ASCII.GetBytes("Printer: " + printer).Select(b => b.ToString("x2")));
-            Assert.Contains(expected, File.ReadAllText(Path.Combine(MainProgram.MainProgram.StandInDir, "printer.log")));
+            // The stand-in logs what it reads a moment after the launcher has sent it.
+            string log = "";
+            for (int i = 0; i < 50 && !(log = File.ReadAllText(Path.Combine(MainProgram.MainProgram.StandInDir, "printer.log"))).Contains(expected); i++) Thread.Sleep(100);
+            Assert.Contains(expected, log);
         }
 
         [Fact]
