@@ -430,7 +430,8 @@ namespace Jalmetix.PrinterUtility.LogoStoreFn2
             }
 
 
-            BinaryFormatter binFormat = new BinaryFormatter();
+            // The file comes from outside: only the types that an exported logo set holds are read.
+            BinaryFormatter binFormat = new BinaryFormatter() { Binder = new LogoListBinder() };
 
             //logoListを引き渡す前にクリア
             logoList.Clear();
@@ -1109,6 +1110,26 @@ namespace Jalmetix.PrinterUtility.LogoStoreFn2
                 {
                     fs.Close();
                 }
+            }
+        }
+
+        /// <summary>
+        /// Binds the types that an exported logo set holds and refuses any other.
+        /// </summary>
+        private sealed class LogoListBinder : System.Runtime.Serialization.SerializationBinder
+        {
+            private static readonly Type[] logoListTypes = { typeof(Dictionary<string, ILogo>), typeof(KeyValuePair<string, ILogo>), EqualityComparer<string>.Default.GetType(), typeof(Logo), typeof(Bitmap), typeof(Size), typeof(DitheringMethod) };
+
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                foreach (Type type in logoListTypes)
+                {
+                    if (type.FullName == typeName)
+                    {
+                        return type;
+                    }
+                }
+                throw new System.Runtime.Serialization.SerializationException(typeName);
             }
         }
     }
