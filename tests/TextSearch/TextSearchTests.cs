@@ -70,10 +70,10 @@ namespace Jalmetix.Tests.TextSearch
         /// <summary>
         /// Opens the function as the main window does: Initialize, then its Display shown.
         /// </summary>
-        private void Open()
+        private void Open(PrinterModel model = PrinterModel.SP532)
         {
             IPrinterUtilityFn fn = new TextSearchFn();
-            fn.Initialize(Connection(PrinterModel.SP532));
+            fn.Initialize(Connection(model));
             Form form = new Form();
             forms.Add(form);
             fn.Display.Dock = DockStyle.Fill;
@@ -184,6 +184,23 @@ namespace Jalmetix.Tests.TextSearch
             Click("button_SetPrint");
             Assert.Equal(2, messages.Texts.Count);
             AssertPrinterReceives(Hex("BINARYSTORE"));
+
+            // A logo with its cut counts the bytes it sends (FS p and the 5-byte ESC/POS cut): with a
+            // feed row of the rest, 7680 bytes fit, on SP532 ...
+            grid.Rows.Clear();
+            AddRow("LOGO", "Logo-Logo-Cut", "5");
+            AddRow("FILL", "Feed one line", "FILLER" + new string('z', 7660));
+            Click("button_SetPrint");
+            Assert.Equal(2, messages.Texts.Count);
+            AssertPrinterReceives(Hex("FILLER"));
+
+            // ... and on HM242BT5 (its logo chosen from the list), 7681 bytes are refused.
+            Open(PrinterModel.HM242BT5);
+            Enable();
+            AddRow("LOGO", "Logo-Logo-Cut", "Jump to SWITCH No.  5");
+            AddRow("FILL", "Feed one line", "OVERFILL" + new string('z', 7659));
+            Click("button_SetPrint");
+            Assert.Equal(3, messages.Texts.Count);
         }
 
         [Fact]

@@ -38,8 +38,8 @@ namespace Jalmetix.PrinterUtility.TextSearchFn.ActionClass
 		/// 長さ取得
 		/// </summary>
 		protected override int GetLength(){
-			// The 3 stands for the cut command's length.
-			return base.GetLength()+3;
+			// base.GetLength() builds this class's own command, so the cut is already counted.
+			return base.GetLength();
 		}
 		protected override string GetDescription()
 		{
@@ -94,7 +94,7 @@ namespace Jalmetix.PrinterUtility.TextSearchFn.ActionClass
 		/// 長さ取得
 		/// </summary>
 		protected override int GetLength(){
-			return base.GetLength()+3;
+			return base.GetLength();
 		}
 		protected override string GetDescription()
 		{

@@ -38,9 +38,8 @@ namespace Jalmetix.PrinterUtility.TextSearchFn.ActionClass
 		/// 長さ取得
 		/// </summary>
 		protected override int GetLength(){
-			// The 3 stands for the cut, so this equals the built command's length only while the
-			// cut command is 3 bytes.
-			return base.GetLength()+3;
+			// Counted from the built command: the cut is 3 bytes in the Star emulations and 5 in ESC/POS.
+			return CreateMacroCommand().Length;
 		}
 		protected override string GetDescription()
 		{
@@ -97,7 +96,7 @@ namespace Jalmetix.PrinterUtility.TextSearchFn.ActionClass
 		/// 長さ取得
 		/// </summary>
 		protected override int GetLength(){
-			return base.GetLength()+3;
+			return CreateMacroCommand().Length;
 		}
 		protected override string GetDescription()
 		{
