@@ -1014,6 +1014,12 @@ namespace Jalmetix.PrinterUtility.TextSearchFn
 				}
 
 				DataGridViewCell v = row.Cells["Action"];
+				// A row with a blank cell is left to the blank-cell check, which Run makes on the
+				// selected rows only.
+				if (v.Value == null || row.Cells["ActionParameter"].Value == null)
+				{
+					continue;
+				}
 				if (v.Value.ToString() == Properties.Resources.ActionType_Logo || v.Value.ToString() == Properties.Resources.ActionType_LogoCut || v.Value.ToString() == Properties.Resources.ActionType_CutLogo)
 				{
 					DataGridViewCell cell = row.Cells["ActionParameter"];
