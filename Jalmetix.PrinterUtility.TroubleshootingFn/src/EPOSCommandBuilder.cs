@@ -339,7 +339,7 @@ namespace Jalmetix.PrinterUtility.TroubleshootingFn
 
 				// Print CODE93
 				commands.AddRange(CommandHelperFunctions.Sb("Code93\n"));
-				commands.AddRange(C_BarCode_CODE93(CommandHelperFunctions.Sb(""), 10));
+				commands.AddRange(C_BarCode_CODE93(CommandHelperFunctions.Sb("ABCD123456"), 10));
 				commands.AddRange(C_LineFeed1);
 
 				// Print Codabar

@@ -112,6 +112,21 @@ namespace Jalmetix.Tests.Troubleshooting
                 byte[] escPosCommand = EPOSCommandBuilder.DP_Peripheral2Activated200Milliseconds;
                 Assert.Contains(Hex(escPosCommand), ReceivedSince(start, escPosCommand));
             }
+
+            // The bar code sheet: the Code93 data is as long as its command says, so the feed and
+            // the next caption follow it.
+            fn = Open(PrinterModel.RPS_31L, PrinterEmulation.ESCPOS, InterfaceType.Serial);
+            using (Form window = Show(fn))
+            {
+                TreeView tree = Find<TreeView>(fn, "treeView_TestNames");
+                tree.SelectedNode = tree.Nodes.Cast<TreeNode>().SelectMany(c => c.Nodes.Cast<TreeNode>()).Single(t => t.Text == "Bar code");
+                long start = new FileInfo(PrinterLog).Length;
+                Find<Button>(fn, "button_RunTest").PerformClick();
+
+                byte[] code93 = new byte[] { 0x1d, 0x6b, 0x48, 0x0a }.Concat(System.Text.Encoding.ASCII.GetBytes("ABCD123456")).Concat(new byte[] { 0x1b, 0x64, 0x01 })
+                    .Concat(System.Text.Encoding.ASCII.GetBytes("CodaBar\n")).ToArray();
+                Assert.Contains(Hex(code93), ReceivedSince(start, code93));
+            }
         }
 
         /// <summary>
