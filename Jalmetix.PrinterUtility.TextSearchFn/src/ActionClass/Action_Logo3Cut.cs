@@ -38,8 +38,8 @@ namespace Jalmetix.PrinterUtility.TextSearchFn.ActionClass
 		/// 長さ取得
 		/// </summary>
 		protected override int GetLength(){
-			// base.GetLength() builds this class's own command, so the cut is already counted.
-			return base.GetLength();
+			// Counted from the built command, cut included, as Action_TextCut does.
+			return CreateMacroCommand().Length;
 		}
 		protected override string GetDescription()
 		{
@@ -94,7 +94,7 @@ namespace Jalmetix.PrinterUtility.TextSearchFn.ActionClass
 		/// 長さ取得
 		/// </summary>
 		protected override int GetLength(){
-			return base.GetLength();
+			return CreateMacroCommand().Length;
 		}
 		protected override string GetDescription()
 		{
